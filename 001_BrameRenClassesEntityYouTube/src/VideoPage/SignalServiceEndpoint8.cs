@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace BrameRen.Classes.Entity.YouTube.VideoPage
+{
+    /// <summary>
+    /// Actions list stays null, not empty, when missing.
+    /// </summary>
+    public class SignalServiceEndpoint8
+    {
+        public string signal { get; set; }
+        public List<Action12> actions { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrameRen.Classes.Entity.YouTube.VideoPage2020
+{
+    /// <summary>
+    /// Wrapper matching the JSON key for web command metadata.
+    /// </summary>
+    public class CommandMetadata2
+    {
+        public WebCommandMetadata2 webCommandMetadata { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrameRen.Classes.Entity.YouTube.VideoPage2020
+{
+    public class HotkeyAccessibilityLabel
+    {
+        public AccessibilityData31 accessibilityData { get; set; }
+    }
+}

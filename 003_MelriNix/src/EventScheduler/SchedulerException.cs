@@ -1,0 +1,16 @@
+using System;
+
+
+namespace EventScheduler
+{
+    public class SchedulerException : System.Exception
+    {
+
+        public SchedulerException
+            (string
+             msg)
+            : base(msg)
+        {
+        }
+    }
+}

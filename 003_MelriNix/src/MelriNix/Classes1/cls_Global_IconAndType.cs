@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+namespace MelriNix.Classes1
+{
+    public class GetIconTaldalin
+    {
+        public GetIconTaldalin()
+        { }
+    
+    }
+
+
+    class Win32
+    {
+        public  const uint SHGFI_ICON = 0x000000100;     // get icon
+        public  const uint SHGFI_LARGEICON = 0x000000000;// get large icon
+        public  const uint SHGFI_SMALLICON = 0x000000001;// get small icon  
+
+        [DllImport("shell32.dll")]
+        public static extern IntPtr SHGetFileInfo(string pszPath,
+            uint dwFileAttributes,
+            ref SHFILEINFO psfi,
+            uint cbSizeFileInfo,
+            uint uFlags);
+
+        /// <summary>
+        /// Counts the icons this instance has added. It matches ImageList indexes only if every
+        /// image in imgList comes through this method.
+        /// </summary>
+        private int nIndex = 0;
+        /// <summary>
+        /// Returns the index the new icon took: 0 on the first call, then 1, 2 and so on.
+        /// </summary>
+        public int GetFileIcon(string srtFileName, ImageList imgList)
+        {
+            SHFILEINFO _SHFILEINFO = new SHFILEINFO();
+            IntPtr _IconIntPtr = Win32.SHGetFileInfo(
+
+            srtFileName, 0, ref _SHFILEINFO, (uint)System.Runtime.InteropServices.Marshal.SizeOf(_SHFILEINFO), 
+            ( Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
+            imgList.Images.Add(System.Drawing.Icon.FromHandle(_SHFILEINFO.hIcon));
+            return nIndex++;
+
+
+        }
+    }
+   
+}
