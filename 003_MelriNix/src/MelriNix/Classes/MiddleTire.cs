@@ -189,7 +189,7 @@ namespace MelriNix.Classes
             ZalroriaEn_Dc.ClsQuatelixEncryption clscrypt = new ZalroriaEn_Dc.ClsQuatelixEncryption();
             try
             {
-                return clscrypt.Decrypt(strQueryString, "");
+                return clscrypt.Decrypt(strQueryString, "ENCRYPTION_KEY_PLACEHOLDER");
             }
 
             catch (Exception ex)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using LogicNP.FolderView;
 using System.Data;
 using System.Threading;
 

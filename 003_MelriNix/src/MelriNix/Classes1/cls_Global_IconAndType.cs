@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using MelriNix.Classes;
 namespace MelriNix.Classes1
 {
     public class GetIconTaldalin

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using MelriNix.Classes.Entity;
-using MelriNix.Classes.Exceptions;
 namespace MelriNix.Classes.dbLayer
 {
     /// <summary>

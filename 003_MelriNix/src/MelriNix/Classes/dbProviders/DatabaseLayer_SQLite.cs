@@ -37,7 +37,7 @@ namespace MelriNix.Classes.dbProviders
         private string GetDatabasePath()
         {
             //Get complete path of SQLITE database file
-            return (System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\TaldalinIndividual.s3db" + ";Version=3;Pooling=True;Max Pool Size=100;");
+            return (System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "TaldalinIndividual.s3db") + ";Version=3;Pooling=True;Max Pool Size=100;");
         }
 
         #region Functions of databse manipulation for SQLITE

@@ -1,6 +1,6 @@
 namespace BrameRen.Classes.BAL
 {
-	public class GoogleSuggestion111
+	public class GoogleSuggestion
 	{
 		public string Phrase { get; set; }
 
