@@ -6,8 +6,13 @@ namespace Taldalin.Forms
     /// <summary>
     /// The Labels tab of the main window.
     /// </summary>
-    public class LabelsTab : UserControl
+    public partial class LabelsTab : UserControl
     {
+        public LabelsTab()
+        {
+            InitializeSearch();
+        }
+
         /// <summary>Verb Label: a dialog with the label tree; OK attaches the ticked labels.</summary>
         public static void RunLabelVerb(ArrayList arrPaths)
         {
@@ -15,11 +20,6 @@ namespace Taldalin.Forms
 
         /// <summary>Verb Comments: a dialog with a text box; OK attaches the comment.</summary>
         public static void RunCommentsVerb(ArrayList arrPaths)
-        {
-        }
-
-        /// <summary>Verb Auto_label: labels the chosen folders' trees.</summary>
-        public static void RunAutoLabelVerb(ArrayList arrFolders)
         {
         }
     }
