@@ -350,10 +350,10 @@ namespace MelriNix.Classes
         /// <param name="e"></param>
         public void TreeViewPersonalLabel_BeforeLabelEdit(TreeView TreeView_labels, NodeLabelEditEventArgs e)
         {
-            // Only shows a message. e.CancelEdit is not set here, so the edit itself is not
-            // blocked by this handler.
-            if (e.Node == TreeView_labels.TopNode)
+            // The root "Labels" node (Name "0") cannot be edited.
+            if (e.Node.Name == "0")
             {
+                e.CancelEdit = true;
                 MessageBox.Show("The ‘edit’ command does not apply to the ‘Labels’ root node.");
                 return;
             }
