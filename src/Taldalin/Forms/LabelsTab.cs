@@ -42,7 +42,7 @@ namespace Taldalin.Forms
             tvLabels.AfterSelect += (s, e) => ShowDocuments();
             tvLabels.BeforeLabelEdit += (s, e) => label.TreeViewPersonalLabel_BeforeLabelEdit(tvLabels, e);
             tvLabels.AfterLabelEdit += Labels_AfterLabelEdit;
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 300 };
+            SplitContainer split = new SplitContainer { Width = 1000, SplitterDistance = 350, FixedPanel = FixedPanel.Panel1 };
             split.Panel1.Controls.Add(tvLabels);
             split.Panel1.Controls.Add(Buttons(
                 "Add", new EventHandler(Labels_Add),
@@ -344,7 +344,8 @@ namespace Taldalin.Forms
             ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
             for (int i = 0; i < columns.Length; i += 2)
             {
-                list.Columns.Add((string)columns[i], i == 0 ? 350 : 150).Tag = columns[i + 1];
+                string title = (string)columns[i];
+                list.Columns.Add(title, title == "Path" || title == "Comments" ? 350 : 150).Tag = columns[i + 1];
             }
             list.ColumnClick += List_ColumnClick;
             return list;
