@@ -36,6 +36,8 @@ namespace Taldalin
 
             Google_API.Google_Search_URL = ConfigurationManager.AppSettings["Google_Search_URL"] ?? Google_API.Google_Search_URL;
             Google_API.Google_Search_Suggesion_URL = ConfigurationManager.AppSettings["Google_Search_Suggesion_URL"] ?? Google_API.Google_Search_Suggesion_URL;
+            DownloadsTab.DuckDuckGo_Search_URL = ConfigurationManager.AppSettings["DuckDuckGo_Search_URL"] ?? DownloadsTab.DuckDuckGo_Search_URL;
+            BrameRen.Classes.DAL.Software_upgrade_dal.Update_Service_URL = ConfigurationManager.AppSettings["Update_Service_URL"] ?? BrameRen.Classes.DAL.Software_upgrade_dal.Update_Service_URL;
         }
 
         /// <summary>

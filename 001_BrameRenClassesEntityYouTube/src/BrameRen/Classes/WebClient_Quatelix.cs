@@ -48,7 +48,7 @@ namespace BrameRen.Classes
         {
             try
             {
-                mode = Mode.ajaxString;
+                mode = Mode.HeadOnly;
                 Stream data = OpenRead(url.Trim());
                 mode = Mode.none;
                 return data;

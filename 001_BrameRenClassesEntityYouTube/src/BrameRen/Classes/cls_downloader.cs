@@ -295,7 +295,7 @@ namespace BrameRen.Classes
 
 
 
-		public System.Collections.Generic.List<Download_List> GetLink_And_Title (string Content, string Content_TextOnly, string Download_Location1, int Download_Type_ID1, string Download_Type_Text1)
+		public System.Collections.Generic.List<Download_List> GetLink_And_Title (string Content, string Content_TextOnly, string Download_Location1, int Download_Type_ID1, string Download_Type_Text1, string Page_URL = null)
 		{
 		HtmlDocument ContentNode = new HtmlDocument();
 		// HtmlAgilityPack parses loose markup without throwing, so malformed pages still yield
@@ -317,8 +317,10 @@ namespace BrameRen.Classes
 		{
 		foreach (HtmlNode HN in link)
 		{
-		// The href is stored raw, not made absolute or unescaped; the description is always empty.
+		// The href is made absolute against Page_URL when it is given, else stored raw; the
+		// description is always empty.
 		strURL = Convert.ToString(HN.GetAttributeValue("href", string.Empty));
+		if (Page_URL != null) strURL = GetAbsluteURL(Page_URL, strURL);
 		strTitle = Convert.ToString(HN.InnerText);
 
 		arrLinks.Add(new Download_List { URL = strURL, Title = strTitle, Description = strDescription, Download_Location = Download_Location1, Download_Type_ID = Download_Type_ID1, Download_Type_Text = Download_Type_Text1});

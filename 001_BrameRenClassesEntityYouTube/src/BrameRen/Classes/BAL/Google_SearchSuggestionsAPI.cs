@@ -23,18 +23,8 @@ namespace BrameRen.Classes.BAL
                 throw new ArgumentException("Argument cannot be null or empty!", nameof(query));
             }
 
-            // Expects CompleteSuggestion elements, each with a suggestion child that carries a
-            // data attribute. If the child or the attribute is missing, a NullReferenceException
-            // is thrown.
-            var suggestions = XDocument.Parse(string.Empty)
-                                 .Descendants("CompleteSuggestion")
-                                 .Select(suggestion => new GoogleSuggestion()
-                                 {
-                                     Phrase = suggestion.Element("suggestion").Attribute("data").Value
-                                 })
-                                 .ToList();
-
-            return suggestions;
+            // Fetched from the suggest URL of the settings; null when the reply cannot be read.
+            return new Google_Search_bal().Search_in_Google_Suggestion(Google_API.Google_Search_Suggesion_URL + Uri.EscapeDataString(query));
         }
     }
 }

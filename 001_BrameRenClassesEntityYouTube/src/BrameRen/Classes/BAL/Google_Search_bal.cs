@@ -98,18 +98,18 @@ namespace BrameRen.Classes.BAL
                 HtmlWeb hw = new HtmlWeb();                
                 HtmlNodeCollection hnc = hw.Load(url).DocumentNode.SelectNodes("//div[contains(@class,'links_main links_deep result__body')]");
                 int index = 0;
-                // index only advances on success, so after one failed result the later results
-                // read the h2 and snippet of the previous position.
+                // index advances for every result, so a failed result does not shift the later
+                // ones onto its h2 and snippet.
                 foreach (HtmlNode link in hnc)
                 {
                     try
                         {
                         downloadsearch_list.Add(DuckDuckGo_GetTitle(link, index));
-                        index++;
                     }
                     catch
                         {
                     }
+                    index++;
                 }
                 return downloadsearch_list;
             }

@@ -32,9 +32,14 @@ namespace BrameRen.Classes.DAL
 
     public class Software_upgrade_dal : MelriNix.Classes.dbLayer.Validation_dbl
     {
+        /// <summary>
+        /// The update service's base address; the start sets it from the program's settings.
+        /// </summary>
+        public static string Update_Service_URL = "https://updates.example/Taldalin_Updates_202080001.svc/JSON/";
+
         public Software_upgrade_dal()
         {
-            API_Base_URL = "https://updates.example/Taldalin_Updates_202080001.svc/JSON/";
+            API_Base_URL = Update_Service_URL;
             // The user name is read from local data; it is empty when no row exists or reading
             // fails.
             APIUserName = GetValidationStringFromClient_Encripted();
