@@ -1,6 +1,10 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization and its Files provider), which is
-// Windows-only and served by no registry. It holds the members this program calls.
+// Windows-only and served by no registry. It holds the members this program calls and does the sync
+// for real: each replica keeps what it held at the last run in filesync.metadata in its root, so new,
+// changed, deleted and renamed files are found; the orchestrator applies one side's changes to the
+// other (one way or both ways, the newer copy winning where both changed).
 using System;
+using System.Collections.Generic;
 
 namespace Microsoft.Synchronization
 {
@@ -14,15 +18,61 @@ namespace Microsoft.Synchronization
 
         public Guid GetGuidId { get; private set; }
     }
-}
 
-namespace Microsoft.Synchronization.Files
-{
-    /// <summary>The dates of one file, as the sync filters read them.</summary>
-    public class FileData
+    public enum SyncDirectionOrder
     {
-        public DateTime LastWriteTime { get; set; }
-        public DateTime CreationTime { get; set; }
-        public DateTime LastAccessTime { get; set; }
+        Upload,
+        Download,
+        UploadAndDownload,
+        DownloadAndUpload
+    }
+
+    public enum ChangeType
+    {
+        Create,
+        Update,
+        Delete,
+        Rename
+    }
+
+    /// <summary>A replica the orchestrator syncs.</summary>
+    public abstract class SyncProvider
+    {
+        internal abstract void DetectChanges();
+        internal abstract void ApplyChangesFrom(SyncProvider source);
+        internal abstract void SaveMetadata();
+    }
+
+    /// <summary>Syncs LocalProvider and RemoteProvider in the given direction (Upload: local to remote).</summary>
+    public class SyncOrchestrator
+    {
+        public SyncProvider LocalProvider { get; set; }
+        public SyncProvider RemoteProvider { get; set; }
+        public SyncDirectionOrder Direction { get; set; }
+
+        public void Synchronize()
+        {
+            LocalProvider.DetectChanges();
+            RemoteProvider.DetectChanges();
+            List<SyncProvider[]> steps = new List<SyncProvider[]>();
+            if (Direction != SyncDirectionOrder.Download)
+            {
+                steps.Add(new[] { LocalProvider, RemoteProvider });
+            }
+            if (Direction != SyncDirectionOrder.Upload)
+            {
+                steps.Add(new[] { RemoteProvider, LocalProvider });
+            }
+            if (Direction == SyncDirectionOrder.DownloadAndUpload)
+            {
+                steps.Reverse();
+            }
+            foreach (SyncProvider[] step in steps)
+            {
+                step[1].ApplyChangesFrom(step[0]);
+            }
+            LocalProvider.SaveMetadata();
+            RemoteProvider.SaveMetadata();
+        }
     }
 }

@@ -122,7 +122,7 @@ namespace MelriNix.Classes
         {
             try
             {
-                if (error_path.Trim() != "" || error_msg.Trim() != "" || sync_list_id > 0)
+                if (error_path.Trim() != "" && error_msg.Trim() != "" && sync_list_id > 0)
                 {
                     Sync_List_Error_Insert(sync_list_id.ToString(), error_path,error_msg);
                 }
@@ -896,9 +896,7 @@ namespace MelriNix.Classes
 
 
                                   dv1 = new DataView();
-                                  // The database label master is taken by its default name
-                                  // "Table3", which is the fourth result table.
-                                  dv1.Table = ds_SyncDetailspath.Tables["Table3"];
+                                  dv1.Table = ds_SyncDetailspath.Tables["Label_Master"];
                                   dv1.RowFilter = " Label_Name ='" + str_Lable_All[j - 1].Replace("'", "''") + "'";
                                   if (dv1.Count > 0)
                                   {
@@ -909,7 +907,7 @@ namespace MelriNix.Classes
                                           // Sets the label_id_path field as a side effect. The
                                           // next lines read it together with the name path, so the
                                           // two stay aligned index by index.
-                                          Label_id_Path_inDB = GetLables_inHilarcy_2(dv1[i1][0].ToString(), ds_SyncDetailspath.Tables["Table3"], "Label_ID");
+                                          Label_id_Path_inDB = GetLables_inHilarcy_2(dv1[i1][0].ToString(), ds_SyncDetailspath.Tables["Label_Master"], "Label_ID");
                                           str_Lable_Name = Label_id_Path_inDB.Trim().Split(Label_seprator, StringSplitOptions.RemoveEmptyEntries);
                                           str_Lable_Name_id = label_id_path.Trim().Split(Label_seprator, StringSplitOptions.RemoveEmptyEntries);
                                           label_id_path = "";
@@ -1122,7 +1120,7 @@ namespace MelriNix.Classes
 
 
                                   dv1 = new DataView();
-                                  dv1.Table = ds_SyncDetailspath.Tables["Table3"];
+                                  dv1.Table = ds_SyncDetailspath.Tables["Label_Master"];
                                   dv1.RowFilter = " Label_Name ='" + str_Lable_All[j - 1].Replace("'", "''") + "'";
                                   if (dv1.Count > 0)
                                   {
@@ -1130,7 +1128,7 @@ namespace MelriNix.Classes
                                       {
                                           Label_id_Path_inDB = "";
                                           label_id_path = "";
-                                          Label_id_Path_inDB = GetLables_inHilarcy_2(dv1[i1][0].ToString(), ds_SyncDetailspath.Tables["Table3"], "Label_ID");
+                                          Label_id_Path_inDB = GetLables_inHilarcy_2(dv1[i1][0].ToString(), ds_SyncDetailspath.Tables["Label_Master"], "Label_ID");
                                           str_Lable_Name = Label_id_Path_inDB.Trim().Split(Label_seprator, StringSplitOptions.RemoveEmptyEntries);
                                           str_Lable_Name_id = label_id_path.Trim().Split(Label_seprator, StringSplitOptions.RemoveEmptyEntries);
                                           label_id_path = "";
@@ -1766,7 +1764,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                         // Reloads the database rows for the target before each save. The duplicate
                         // checks then see rows inserted for earlier entries.
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
@@ -1780,7 +1778,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1803,7 +1801,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
 
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
@@ -1860,7 +1858,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), intbookmark, 0, 0, "");
                     }
@@ -1870,7 +1868,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1891,7 +1889,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = testleetable + "\\" + Path.GetFileName(dr["path"].ToString());
+                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
 
@@ -2647,10 +2645,10 @@ namespace MelriNix.Classes
                 if (ds_XmlData != null && ds_XmlData.Tables["BookmarkDetails"] != null)
                 {
                     dv1.Table = ds_XmlData.Tables["BookmarkDetails"];
-                    dv1.RowFilter = " SUBSTRING(Path," + destfilename.Length + ", LEN(Path) - 1)= '" + destfilename.Replace("'", "''") + "'";
+                    dv1.RowFilter = " IIF(LEN(Path) < " + destfilename.Length + ", '', SUBSTRING(Path, LEN(Path) - " + (destfilename.Length - 1) + ", " + destfilename.Length + "))= '" + destfilename.Replace("'", "''") + "'";
                     if (dv1.Count > 0)
                     {
-                        dv2.Table = ds_AcutalData.Tables["BookmarkDetails"];
+                        dv2.Table = ds_AcutalData.Tables["Bookmarks_doc"];
                         dv2.RowFilter = " Path= '" + destPath.Replace("'", "''") + "'";
                         if (dv2.Count == 0)
                         {
@@ -2667,7 +2665,7 @@ namespace MelriNix.Classes
                         // Comments are collected first and sent only when at least one is new.
                         List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
                         dv1.Table = ds_XmlData.Tables["CommentDetails"];
-                        dv1.RowFilter = " SUBSTRING(Path," + destfilename.Length + ", LEN(Path) - 1)= '" + destfilename.Replace("'", "''") + "'";
+                        dv1.RowFilter = " IIF(LEN(Path) < " + destfilename.Length + ", '', SUBSTRING(Path, LEN(Path) - " + (destfilename.Length - 1) + ", " + destfilename.Length + "))= '" + destfilename.Replace("'", "''") + "'";
                         for (int i = 0; i <= dv1.Count - 1; i++)
                         {
                             dv2.Table = ds_AcutalData.Tables[1];
@@ -2840,7 +2838,7 @@ namespace MelriNix.Classes
 
                 dv2 = new DataView();
                 dv2.Table = ds_XmlData.Tables["LabelDetails"];
-                dv2.RowFilter = "Label_ID ='" + label_id + "' and SUBSTRING(Path," + destfilename.Length + ", LEN(Path) - 1)= '" + destfilename.Replace("'", "''") + "'";
+                dv2.RowFilter = "Label_ID ='" + label_id + "' and IIF(LEN(Path) < " + destfilename.Length + ", '', SUBSTRING(Path, LEN(Path) - " + (destfilename.Length - 1) + ", " + destfilename.Length + "))= '" + destfilename.Replace("'", "''") + "'";
                 if (dv2.Count == 1)
                 {
                     // Column 1 of the XML detail row is Doc_Type_ID.
@@ -2875,7 +2873,7 @@ namespace MelriNix.Classes
                 if (ds_XmlData.Tables["LabelMaster"] != null && ds_XmlData.Tables["LabelDetails"] != null)
                 {
                     dv1.Table = ds_XmlData.Tables["LabelDetails"];
-                    dv1.RowFilter = " SUBSTRING(Path," + destfilename.Length + ", LEN(Path) - 1)= '" + destfilename.Replace("'", "''") + "'";
+                    dv1.RowFilter = " IIF(LEN(Path) < " + destfilename.Length + ", '', SUBSTRING(Path, LEN(Path) - " + (destfilename.Length - 1) + ", " + destfilename.Length + "))= '" + destfilename.Replace("'", "''") + "'";
                     for (int i = 0; i <= dv1.Count - 1; i++)
                     {
                         SaveLabelDetails(dv1[i][3].ToString(), destfilename, destpath);
@@ -2970,7 +2968,7 @@ namespace MelriNix.Classes
                 if (dt_label != null)
                 {
                     dTV_label.Table = dt_label;
-                    dTV_label.RowFilter = " SUBSTRING(Path," + path.Length + ", LEN(Path) - 1)= '" + path.Replace("'", "''") + "'";
+                    dTV_label.RowFilter = " IIF(LEN(Path) < " + path.Length + ", '', SUBSTRING(Path, LEN(Path) - " + (path.Length - 1) + ", " + path.Length + "))= '" + path.Replace("'", "''") + "'";
                 }
 
 

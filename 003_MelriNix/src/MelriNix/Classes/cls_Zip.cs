@@ -137,12 +137,12 @@ namespace MelriNix.Classes
 
                 zip.NewZip(strZip);
 
-                // The check below sees only the result of the final append. With an empty list
-                // this stays false and the method returns an empty string.
+                // With an empty list this stays false and the method returns an empty string.
                 bool success1 = false;
                 foreach (string s in arrAttchments)
                 {
                     success1 = zip.AppendFiles(s.Trim(), true);
+                    if (!success1) break;
                 }
 
                 if (!success1)

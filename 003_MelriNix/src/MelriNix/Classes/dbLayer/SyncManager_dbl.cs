@@ -838,6 +838,7 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
                             {
                                 // Starts from parent 0, so top-level labels are the ones with
                                 // P_Label_ID 0, and they are recreated at top level.
+                                _Inserted_Count = 0;
                                 Label_Master_Offline_Sync_Recursiv_Async(cmd, 0, 0, lst_Label_Master, lst_Label_Documents, backgroundWorker);
                                 dbTrans.Commit();
                             }
