@@ -194,7 +194,7 @@ namespace Taldalin.Forms
                     kinds.Add(kind);
                 }
             }
-            string extensions = new cls_Label().GetSelected_FileExtention(kinds);
+            string extensions = kinds.Count == 0 ? "" : new cls_Label().GetSelected_FileExtention(kinds);
             if (Convert.ToBoolean(job["IsOthers"]))
             {
                 extensions += "," + job["FileOtherExtention"];
