@@ -50,13 +50,14 @@ namespace Taldalin.Forms
             AddButton(messageButtons, "Export tags to zip...", (s, e) => Export());
             AddButton(messageButtons, "Import zip...", (s, e) => Import());
 
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 380 };
+            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(friends);
             split.Panel1.Controls.Add(friendButtons);
             split.Panel2.Controls.Add(messages);
             split.Panel2.Controls.Add(attachments);
             split.Panel2.Controls.Add(messageButtons);
             Controls.Add(split);
+            Load += (s, e) => split.SplitterDistance = Width * 2 / 5;
 
             Communicate_dbl comm = new Communicate_dbl();
             messageType.DisplayMember = "MessageType";
@@ -226,15 +227,23 @@ namespace Taldalin.Forms
             }
         }
 
+        /// <summary>Unpacks the chosen zip into a folder named after it, beside it.</summary>
         private void Import()
         {
             using (OpenFileDialog open = new OpenFileDialog { Filter = "Zip files (*.zip)|*.zip" })
-            using (FolderBrowserDialog folder = new FolderBrowserDialog { Description = "Unpack into this folder" })
             {
-                if (open.ShowDialog() == DialogResult.OK && folder.ShowDialog() == DialogResult.OK)
+                if (open.ShowDialog() == DialogResult.OK)
                 {
-                    ImportZip(open.FileName, folder.SelectedPath);
-                    MessageBox.Show("Imported into " + folder.SelectedPath + ".", "Import");
+                    string folder = Path.Combine(Path.GetDirectoryName(open.FileName), Path.GetFileNameWithoutExtension(open.FileName));
+                    try
+                    {
+                        ImportZip(open.FileName, folder);
+                        MessageBox.Show("Imported into " + folder + ".", "Import");
+                    }
+                    catch (IOException ex)
+                    {
+                        MessageBox.Show("Could not import: " + ex.Message, "Import");
+                    }
                 }
             }
         }

@@ -20,9 +20,12 @@ namespace Taldalin.Forms
             panel.Controls.Add(new Label { Text = "Friend's port", AutoSize = true });
             panel.Controls.Add(port);
             Button ok = new Button { Text = "Send", DialogResult = DialogResult.OK };
+            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             panel.Controls.Add(ok);
+            panel.Controls.Add(cancel);
             Controls.Add(panel);
             AcceptButton = ok;
+            CancelButton = cancel;
         }
 
         public string MessageText

@@ -31,7 +31,7 @@ namespace Taldalin.Forms
         public SyncJobDialog(DataRow job)
         {
             Text = job == null ? "Add sync job" : "Change sync job";
-            Width = 620;
+            Width = 780;
             Height = 420;
             direction.Items.AddRange(new object[] { "One-way", "Two-way" });
             filterFormat.Items.AddRange(new object[] { "All", "Sync only following formats", "Don't sync following formats" });
