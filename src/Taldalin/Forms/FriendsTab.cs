@@ -336,7 +336,15 @@ namespace Taldalin.Forms
         public static void StartListener()
         {
             Functions.GetPort = Convert.ToInt32(ConfigurationManager.AppSettings["Friends_Listen_Port"] ?? Functions.GetPort.ToString());
-            StartListener(IPAddress.Any, Functions.GetPort, Path.Combine(Startup.ProgramFolder, "Received"));
+            try
+            {
+                StartListener(IPAddress.Any, Functions.GetPort, Path.Combine(Startup.ProgramFolder, "Received"));
+            }
+            catch (SocketException ex)
+            {
+                // Another program holds the port: the window still opens, nothing is received.
+                Functions.ErrorReport("Friends listener on port " + Functions.GetPort + ": " + ex.Message);
+            }
         }
 
         /// <summary>Listens on address:port; each message is saved in its own folder under receiveFolder.</summary>
