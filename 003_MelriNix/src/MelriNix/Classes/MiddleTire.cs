@@ -851,9 +851,10 @@ namespace MelriNix.Classes
                 }
                 else if (Directory.Exists(path))
                 {
-                    char[] p = { '\\' };
+                    // a drive is "C:\" (one part) on Windows and "/" (no part) on Linux
+                    char[] p = { '\\', Path.DirectorySeparatorChar };
                     string[] parts = path.Split(p, StringSplitOptions.RemoveEmptyEntries);
-                    if (parts.Length == 1)
+                    if (parts.Length == (Path.DirectorySeparatorChar == '/' ? 0 : 1))
                     {
                         return true;
                     }

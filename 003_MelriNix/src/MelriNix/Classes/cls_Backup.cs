@@ -18,13 +18,26 @@ namespace MelriNix.Classes
         /// String stores the destination path
         /// </param>
         /// <returns>
-        /// No value
+        /// The folder the backup was written in: for a full job a new one per day, named with the
+        /// prefix of GetFolderNamePrefix; for an incremental job one folder that keeps the copies
+        /// of every run.
         /// </returns>
-        public void Backup_Take(string strLocation,string strBackupList_ID)
+        public string Backup_Take(string strLocation,string strBackupList_ID)
         {
-           
+            DataRow drJob = FTP_Upload_list_GetFor_Upload(strBackupList_ID).Tables[0].Rows[0];
+            strJob_ID = strBackupList_ID;
+            intNoOfBackup = Convert.ToInt32(drJob["RemoveOlderThan"]);
+            isFTP_Location = drJob["Backup_Location_ID"].ToString().Trim() == "2";
+            // an incremental job copies only the files written since its last run (stored in UTC)
+            dtChangedSince = null;
+            if (drJob["Job_Type"].ToString().Trim() == "2")
+            {
+                dtChangedSince = drJob["Last_backup_date"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(drJob["Last_backup_date"]);
+            }
+
             DirectoryInfo DestFol;
-            DestFol=new DirectoryInfo(strLocation+@"\"+DateTime.Now.Date.ToString().Replace("/","_").Replace(" ","_").Replace(":","_"));
+            string strFolderName = dtChangedSince == null ? DateTime.Now.Date.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "_") : "Incremental";
+            DestFol = new DirectoryInfo(Path.Combine(strLocation, GetFolderNamePrefix(drJob["Backup_name"].ToString().Trim()) + strFolderName));
             DestFol.Create();
             DataTable dt = (Bakup_Source_Display(strBackupList_ID)).Tables[0];
             string strSourceFolder;
@@ -34,6 +47,7 @@ namespace MelriNix.Classes
                 //create destination folder name
 
                 strSourceFolder = dr["Source_Path"].ToString().Trim();
+                strBackup_SourceID = dr["ID"].ToString();
 
                 DirectoryInfo dinfo = new DirectoryInfo(dr["Source_Path"].ToString().Trim());
 
@@ -83,8 +97,95 @@ namespace MelriNix.Classes
                 }  // finish creating the destination source folder name
 
                 ReadFiles(dr["Source_Path"].ToString().Trim(), strSourceFolder);
+
+                // a full copy is uploaded folder by folder, an incremental one file by file (ReadFiles)
+                if (isFTP_Location && dtChangedSince == null)
+                {
+                    FTP_Upload_List_Insert(strBackupList_ID, strBackup_SourceID, strSourceFolder, "2");
+                }
             }
+            return DestFol.FullName;
         }
+
+        /// <summary>
+        /// Runs one backup job: checks the space a full copy needs, takes the backup, prunes the old
+        /// full backups, uploads what waits in FTP_Upload_List when the location is FTP and records
+        /// the run. Errors are written per source to Backup_Source_Error.
+        /// </summary>
+        public void Backup_Run(string strBackupList_ID)
+        {
+            DataRow drJob = FTP_Upload_list_GetFor_Upload(strBackupList_ID).Tables[0].Rows[0];
+            string strDestination = drJob["Backup_path"].ToString().Trim();
+            string strBackupName = drJob["Backup_name"].ToString().Trim();
+            if (!Directory.Exists(strDestination))
+            {
+                throw new DirectoryNotFoundException("The backup location " + strDestination + " of " + strBackupName + " is invalid, please select a valid location");
+            }
+
+            bool isFull = drJob["Job_Type"].ToString().Trim() != "2";
+            if (isFull)
+            {
+                bool isSpace = true;
+                foreach (DataRow dr in Bakup_Source_Display(strBackupList_ID).Tables[0].Rows)
+                {
+                    string strSource = dr["Source_Path"].ToString().Trim();
+                    if (Directory.Exists(strSource) && !IsAvalableSpace_forFullbackup(strSource, strDestination))
+                    {
+                        Bakcup_Source_Error_Insert_Into_Database(dr["ID"].ToString(), strSource, "Not enough free space on " + strDestination);
+                        isSpace = false;
+                    }
+                }
+                if (!isSpace)
+                {
+                    return;
+                }
+            }
+
+            Backup_Take(strDestination, strBackupList_ID);
+            if (isFull)
+            {
+                DeleteBackup(strDestination, Convert.ToInt32(drJob["RemoveOlderThan"]), GetFolderNamePrefix(strBackupName));
+            }
+
+            if (drJob["Backup_Location_ID"].ToString().Trim() == "2")
+            {
+                string strHost = drJob["FTP_Host"].ToString().Trim();
+                string strUser = drJob["FTP_User"].ToString().Trim();
+                string strPassword = drJob["FTP_Password"].ToString().Trim();
+                string strFTPPath = drJob["FTP_Path"].ToString().Trim();
+                bool isPassive = drJob["Passive_Mode"].ToString().Trim() == "1";
+                using (cls_Zip objZip = new cls_Zip())
+                {
+                    // rows that failed before are tried again; a row leaves the list once uploaded
+                    foreach (DataRow dr in FTP_Upload_list_GetFor_Upload(strBackupList_ID).Tables[1].Rows)
+                    {
+                        string strPath = dr["Upload_path"].ToString();
+                        try
+                        {
+                            bool isUploaded = dr["path_type_ID"].ToString().Trim() == "2"
+                                ? objZip.Upload_DirectoryTree(strHost, strUser, strPassword, isPassive, strPath, strFTPPath)
+                                : objZip.Upload_Incrementalbackup(strHost, strUser, strPassword, isPassive, strPath, strFTPPath, strDestination);
+                            if (!isUploaded)
+                            {
+                                throw new IOException("Upload to " + strHost + strFTPPath + " failed; it is tried again on the next run");
+                            }
+                            FTP_Upload_List_Delete(strBackupList_ID, strPath);
+                        }
+                        catch (Exception ex)
+                        {
+                            Bakcup_Source_Error_Insert_Into_Database(dr["Bakup_Source_ID"].ToString(), strPath, ex.Message);
+                        }
+                    }
+                }
+            }
+            Backup_list_Update_Last_Backup_date(strBackupList_ID);
+        }
+
+        private string strJob_ID, strBackup_SourceID;
+        private int intNoOfBackup;
+        private bool isFTP_Location;
+        private DateTime? dtChangedSince;
+        private const string strVersion_PostFIX = "OrgDbkp14";
         
 
         /// <summary>
@@ -102,13 +203,42 @@ namespace MelriNix.Classes
         private void ReadFiles(string path, string strLocation)
         {
             DirectoryInfo sourceFol = new DirectoryInfo(path);
-            FileInfo[] arrayFile = sourceFol.GetFiles();
+            FileInfo[] arrayFile;
+            try
+            {
+                arrayFile = sourceFol.GetFiles();
+            }
+            catch (Exception ex)
+            {
+                // a folder that cannot be read is logged against its source; the others go on
+                Bakcup_Source_Error_Insert_Into_Database(strBackup_SourceID, path, ex.Message);
+                return;
+            }
 
 
-            //backup all the files
+            //backup all the files; an incremental backup keeps each changed file under a new version name
             foreach (FileInfo Fi in arrayFile)
             {
-                Fi.CopyTo(strLocation +@"\"+ Fi.Name, true);
+                try
+                {
+                    if (dtChangedSince == null)
+                    {
+                        Fi.CopyTo(strLocation + @"\" + Fi.Name, true);
+                    }
+                    else if (Fi.LastWriteTimeUtc > dtChangedSince.Value)
+                    {
+                        FileInfo fiCopy = Fi.CopyTo(Path.Combine(strLocation, GetFileName_version(Fi.Name, strVersion_PostFIX)), true);
+                        DeleteIncrementalBackup_Files(strLocation, intNoOfBackup, Fi.Name, strVersion_PostFIX);
+                        if (isFTP_Location)
+                        {
+                            FTP_Upload_List_Insert(strJob_ID, strBackup_SourceID, fiCopy.FullName, "1");
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Bakcup_Source_Error_Insert_Into_Database(strBackup_SourceID, Fi.FullName, ex.Message);
+                }
             }
 
             //call all the sub directories

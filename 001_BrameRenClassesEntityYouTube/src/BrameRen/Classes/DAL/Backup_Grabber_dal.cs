@@ -224,6 +224,13 @@ namespace BrameRen.Classes.DAL
             }
         }
 
+        /// <summary>Restores the tables of the base class and the Download_* tables.</summary>
+        protected override void Application_Restore_Table(string strTableName, DataTable dtData, System.Data.SQLite.SQLiteCommand cmd)
+        {
+            base.Application_Restore_Table(strTableName, dtData, cmd);
+            Application_Restore_UpdateTable_Grabber(strTableName, dtData, cmd);
+        }
+
         /// <summary>
         /// Replaces the whole contents of one named table with the rows given, using the caller's
         /// command so it can share the caller's connection and transaction.
@@ -255,9 +262,8 @@ namespace BrameRen.Classes.DAL
                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Download_Location", Convert.ToString(dr["Download_Location"]).Trim()));
                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Downloaded_FilePath", Convert.ToString(dr["Downloaded_FilePath"]).Trim()));
                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Download_Type_ID", dr["Download_Type_ID"].ToString().Trim()));
-                    // Stored dates are passed through the local-to-GMT conversion on the way back
-                    // into the database.
-                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Added_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Added_Date"])));
+                    // Stored dates (UTC) go back into the database as they were saved.
+                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Added_Date", dr["Added_Date"]));
                     // An empty or DBNull date is written as NULL instead of being converted.
                     if (string.IsNullOrEmpty(Convert.ToString(dr["Download_Date"])))
                     {
@@ -265,7 +271,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Download_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Download_Date"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Download_Date", dr["Download_Date"]));
                     }
 
                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Status", dr["Status"].ToString().Trim()));
@@ -276,7 +282,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Archive_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Archive_Date"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Archive_Date", dr["Archive_Date"]));
                     }
                     string ErrorMsgTxt = "";
                     try
@@ -311,7 +317,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", dr["Date1"]));
                     }
 
                     cmd.ExecuteNonQuery();
@@ -347,7 +353,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", dr["Date1"]));
                     }
 
                     if (string.IsNullOrEmpty(Convert.ToString(dr["Updated_Date"])))
@@ -356,7 +362,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Updated_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Updated_Date"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Updated_Date", dr["Updated_Date"]));
                     }
 
                     cmd.ExecuteNonQuery();
@@ -381,7 +387,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Date1", dr["Date1"]));
                     }
                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Status", dr["Status"].ToString().Trim()));
 
@@ -409,7 +415,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Created_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Created_Date"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Created_Date", dr["Created_Date"]));
                     }
                     if (string.IsNullOrEmpty(Convert.ToString(dr["Updated_Date"])))
                     {
@@ -417,7 +423,7 @@ namespace BrameRen.Classes.DAL
                     }
                     else
                     {
-                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Updated_Date", MelriNix.Classes.Functions.Convert_LocalTime_To_GMT(dr["Updated_Date"])));
+                        cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Updated_Date", dr["Updated_Date"]));
                     }
 
                     cmd.ExecuteNonQuery();

@@ -465,9 +465,7 @@ namespace MelriNix.Classes.dbLayer
         {
             try
             {
-                // This writes to Backup_Source, while the other source statements in this class
-                // use the Bakup_Source table.
-                string SQL = "Update Backup_Source set Error_Status=@Error_Status Where ID=@ID";
+                string SQL = "Update Bakup_Source set Error_Status=@Error_Status Where ID=@ID";
                 SQLInsert_Update_Delete_Data(SQL,"@Error_Status", Error_Status, "@ID", ID);
                                 
             }
@@ -1026,10 +1024,8 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@Backup_Source_ID", dr["Backup_Source_ID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Error_Path", dr["Error_Path"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Error_msg", dr["Error_msg"].ToString().Trim()));
-                    // Date values pass through Functions.Convert_LocalTime_To_GMT on restore,
-                    // while the export read them as stored. Calling this on data that never left
-                    // the database could shift the stored times.
-                    cmd.Parameters.Add(new SQLiteParameter("@Date1", Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                    // Dates are stored in UTC and restored as they were saved.
+                    cmd.Parameters.Add(new SQLiteParameter("@Date1", dr["Date1"]));
                     
                     cmd.ExecuteNonQuery();
                 }
@@ -1066,7 +1062,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@FTP_Password",dr["FTP_Password"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Passive_Mode",dr["Passive_Mode"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@FTP_Path",dr["FTP_Path"].ToString().Trim()));
-                    cmd.Parameters.Add(new SQLiteParameter("@Date1", Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Date1", dr["Date1"]));
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -1085,7 +1081,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@ID", dr["ID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Bakup_list_ID", dr["Bakup_list_ID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Source_Path", dr["Source_Path"].ToString().Trim()));
-                    cmd.Parameters.Add(new SQLiteParameter("@Date2", Functions.Convert_LocalTime_To_GMT(dr["Date2"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Date2", dr["Date2"]));
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -1110,7 +1106,7 @@ namespace MelriNix.Classes.dbLayer
                     // string.
                     cmd.Parameters.Add(new SQLiteParameter("@File_Extention", Path.GetExtension(dr["Path"].ToString().Trim()).Replace(".", "")));
 
-                    cmd.Parameters.Add(new SQLiteParameter("@Date1", Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Date1", dr["Date1"]));
 
                     cmd.ExecuteNonQuery();
                 }
@@ -1132,7 +1128,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@OutlookFolderEntryID", dr["OutlookFolderEntryID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@OutlookFolderStoreID", dr["OutlookFolderStoreID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@File_Extention", Path.GetExtension(dr["Path"].ToString().Trim()).Replace(".","")));
-                    cmd.Parameters.Add(new SQLiteParameter("@Date1", Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Date1", dr["Date1"]));
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -1162,7 +1158,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@Label_ID", dr["Label_ID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@Label_Name", dr["Label_Name"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@P_Label_ID", dr["P_Label_ID"].ToString().Trim()));
-                    cmd.Parameters.Add(new SQLiteParameter("@Created_date", Functions.Convert_LocalTime_To_GMT(dr["Created_date"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Created_date", dr["Created_date"]));
 
                     cmd.ExecuteNonQuery();
                 }
@@ -1186,7 +1182,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@OutlookFolderEntryID", dr["OutlookFolderEntryID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@OutlookFolderStoreID", dr["OutlookFolderStoreID"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@File_Extention", Path.GetExtension(dr["Path"].ToString().Trim()).Replace(".", "")));
-                    cmd.Parameters.Add(new SQLiteParameter("@Date1", Functions.Convert_LocalTime_To_GMT(dr["Date1"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@Date1", dr["Date1"]));
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -1313,14 +1309,14 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@IsLabel",Convert.ToBoolean( dr["IsLabel"])));
                     cmd.Parameters.Add(new SQLiteParameter("@IsComment",Convert.ToBoolean( dr["IsComment"])));
                     cmd.Parameters.Add(new SQLiteParameter("@IsSubFolders", Convert.ToBoolean( dr["IsSubFolders"])));
-                    cmd.Parameters.Add(new SQLiteParameter("@CreatedOn",Functions.Convert_LocalTime_To_GMT(dr["CreatedOn"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@CreatedOn",dr["CreatedOn"]));
                     if (string.IsNullOrEmpty(dr["LastSyncDate"].ToString()))
                     {
                         cmd.Parameters.Add(new SQLiteParameter("@LastSyncDate", null));
                     }
                     else
                     {
-                        cmd.Parameters.Add(new SQLiteParameter("@LastSyncDate", Functions.Convert_LocalTime_To_GMT(dr["LastSyncDate"])));
+                        cmd.Parameters.Add(new SQLiteParameter("@LastSyncDate", dr["LastSyncDate"]));
                     }
                     cmd.ExecuteNonQuery();
                 }
@@ -1361,7 +1357,7 @@ namespace MelriNix.Classes.dbLayer
                     cmd.Parameters.Add(new SQLiteParameter("@MessageType", dr["MessageType"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@IPAddress", dr["IPAddress"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@MessageContent", dr["MessageContent"].ToString().Trim()));
-                    cmd.Parameters.Add(new SQLiteParameter("@MessageDate",Functions.Convert_LocalTime_To_GMT(dr["MessageDate"])));
+                    cmd.Parameters.Add(new SQLiteParameter("@MessageDate",dr["MessageDate"]));
                     cmd.Parameters.Add(new SQLiteParameter("@Attachment", dr["Attachment"].ToString().Trim()));
                     cmd.Parameters.Add(new SQLiteParameter("@LinkID",dr["LinkID"].ToString().Trim()));
                     
@@ -1387,6 +1383,32 @@ namespace MelriNix.Classes.dbLayer
             }
         }
 
+        /// <summary>
+        /// The real name of a table in a backup file: the first eleven are saved as "Table" to
+        /// "Table10" (see Application_Backup), the others under their own names.
+        /// </summary>
+        public static string Application_Restore_TableName(string strTableName)
+        {
+            string[] arrNames = { "Backup_Source_Error", "Bakup_list", "Bakup_Source", "Bookmarks_doc", "Doc_Comments",
+                "FTP_Upload_List", "Label_Documents", "Label_Master", "Reports_Track", "Reports_Track_Settings", "Backup_Application_Data" };
+            if (strTableName == "Table")
+            {
+                return arrNames[0];
+            }
+            int intIndex;
+            if (strTableName.StartsWith("Table") && int.TryParse(strTableName.Substring(5), out intIndex) && intIndex < arrNames.Length)
+            {
+                return arrNames[intIndex];
+            }
+            return strTableName;
+        }
+
+        /// <summary>Restores one table of a backup file; Backup_Grabber_dal adds the Download_* tables.</summary>
+        protected virtual void Application_Restore_Table(string strTableName, DataTable dtData, SQLiteCommand cmd)
+        {
+            Application_Restore_UpdateTable(strTableName, dtData, cmd);
+        }
+
         //Restore
         public void Application_Restore(string strXML_FileName)
         {
@@ -1403,10 +1425,13 @@ namespace MelriNix.Classes.dbLayer
                         {
                             try
                             {
-                                
-                                // The commit runs with no work between BeginTransaction and
-                                // Commit, so this method writes nothing and never reads
-                                // strXML_FileName.
+                                sqliteCommand.Transaction = trn;
+                                DataSet dsBackup = new DataSet();
+                                dsBackup.ReadXml(strXML_FileName, XmlReadMode.ReadSchema);
+                                foreach (DataTable dt in dsBackup.Tables)
+                                {
+                                    Application_Restore_Table(Application_Restore_TableName(dt.TableName), dt, sqliteCommand);
+                                }
                                 trn.Commit();
                             }
                             catch (Exception ex)
