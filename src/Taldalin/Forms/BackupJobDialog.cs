@@ -16,6 +16,7 @@ namespace Taldalin.Forms
         private readonly ComboBox cboType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
         private readonly BackupSettingsPanel settings = new BackupSettingsPanel();
         private readonly DataGridView grdSources = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false };
+        private readonly TextBox txtSource = new TextBox { Width = 300 };
         private readonly DataTable dtSources;
 
         /// <param name="drJob">A row of Bakup_List_Display, or null for a new job.</param>
@@ -57,37 +58,49 @@ namespace Taldalin.Forms
             top.Controls.Add(cboType);
             settings.Dock = DockStyle.Top;
 
-            Button btnAddSource = new Button { Text = "Add source folder...", AutoSize = true };
-            btnAddSource.Click += (s, e) => AddSource();
+            Button btnBrowseSource = new Button { Text = "Browse...", AutoSize = true };
+            btnBrowseSource.Click += (s, e) => BrowseSource();
+            Button btnAddSource = new Button { Text = "Add source folder", AutoSize = true };
+            btnAddSource.Click += (s, e) =>
+            {
+                if (txtSource.Text.Trim() != "")
+                {
+                    AddSource(txtSource.Text.Trim());
+                    txtSource.Clear();
+                }
+            };
             Button btnOK = new Button { Text = "OK", AutoSize = true };
             btnOK.Click += (s, e) => Save();
             Button btnCancel = new Button { Text = "Cancel", AutoSize = true, DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { btnAddSource, btnOK, btnCancel });
+            buttons.Controls.AddRange(new Control[] { btnOK, btnCancel });
+            FlowLayoutPanel sourceRow = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
+            sourceRow.Controls.AddRange(new Control[] { txtSource, btnBrowseSource, btnAddSource });
             CancelButton = btnCancel;
 
             GroupBox grpSources = new GroupBox { Text = "Source folders", Dock = DockStyle.Fill };
             grpSources.Controls.Add(grdSources);
+            grpSources.Controls.Add(sourceRow);
             Controls.Add(grpSources);
             Controls.Add(buttons);
             Controls.Add(settings);
             Controls.Add(top);
         }
 
-        public void AddSource(string strPath)
+        private void AddSource(string strPath)
         {
             DataRow dr = dtSources.NewRow();
             dr["Source_Path"] = strPath;
             dtSources.Rows.Add(dr);
         }
 
-        private void AddSource()
+        private void BrowseSource()
         {
             using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    AddSource(dlg.SelectedPath);
+                    txtSource.Text = dlg.SelectedPath;
                 }
             }
         }
@@ -95,6 +108,10 @@ namespace Taldalin.Forms
         private void Save()
         {
             grdSources.EndEdit();
+            foreach (DataRow dr in dtSources.Select("Source_Path IS NULL OR Source_Path = ''"))
+            {
+                dtSources.Rows.Remove(dr);
+            }
             if (txtName.Text.Trim() == "" || settings.Folder == "" || dtSources.Rows.Count == 0)
             {
                 MessageBox.Show("Please give a name, a backup folder and at least one source folder.", Text);

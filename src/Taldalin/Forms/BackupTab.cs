@@ -34,13 +34,8 @@ namespace Taldalin.Forms
 
             grdJobs.SelectionChanged += (s, e) => ShowSources();
             grdSources.SelectionChanged += (s, e) => ShowErrors();
-            grdJobs.CellFormatting += (s, e) =>
-            {
-                if (grdJobs.Columns[e.ColumnIndex].Name == "Error_Status" && e.Value != null && e.Value != DBNull.Value)
-                {
-                    e.Value = "Errors";
-                }
-            };
+            grdJobs.CellFormatting += ShowErrorStatus;
+            grdSources.CellFormatting += ShowErrorStatus;
             Scheduler.SchedulerEvent += OnSchedulerEvent;
             Disposed += (s, e) => Scheduler.SchedulerEvent -= OnSchedulerEvent;
             Load += (s, e) =>
@@ -407,6 +402,15 @@ namespace Taldalin.Forms
 
         #endregion
 
+        /// <summary>Error_Status holds the ID of one error row or null; it is shown as "Errors" or blank.</summary>
+        private static void ShowErrorStatus(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (((DataGridView)sender).Columns[e.ColumnIndex].Name == "Error_Status" && e.Value != null && e.Value != DBNull.Value)
+            {
+                e.Value = "Errors";
+            }
+        }
+
         private static DataGridView Grid()
         {
             return new DataGridView
@@ -427,6 +431,7 @@ namespace Taldalin.Forms
             {
                 col.Visible = Array.IndexOf(arrNames, col.Name) >= 0;
             }
+            grid.AutoResizeColumns();
         }
 
         private static Button Button(string strText, EventHandler click)
