@@ -194,7 +194,13 @@ namespace Taldalin.Forms
         private TabPage ApplicationDataPage()
         {
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            buttons.Controls.Add(Button("Save settings", (s, e) => SaveApplicationData()));
+            buttons.Controls.Add(Button("Save settings", (s, e) =>
+            {
+                if (SaveApplicationData())
+                {
+                    MessageBox.Show("The application data backup settings are saved.", "Backup");
+                }
+            }));
             buttons.Controls.Add(Button("Back up now", (s, e) => BackupApplicationData()));
             buttons.Controls.Add(Button("Restore...", (s, e) => RestoreApplicationData()));
             buttons.Controls.Add(lblLastBackup);
@@ -218,7 +224,7 @@ namespace Taldalin.Forms
             }
         }
 
-        private void SaveApplicationData()
+        private bool SaveApplicationData()
         {
             try
             {
@@ -229,17 +235,21 @@ namespace Taldalin.Forms
                         appSettings.Passive, appSettings.FTPPath);
                 }
                 ScheduleApplicationDataBackup();
-                MessageBox.Show("The application data backup settings are saved.", "Backup");
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Backup");
+                return false;
             }
         }
 
         private void BackupApplicationData()
         {
-            SaveApplicationData();
+            if (!SaveApplicationData())
+            {
+                return;
+            }
             Cursor = Cursors.WaitCursor;
             using (Backup_Grabber_bal objGrabber = new Backup_Grabber_bal())
             {
