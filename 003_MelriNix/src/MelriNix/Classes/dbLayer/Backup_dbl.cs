@@ -1387,7 +1387,7 @@ namespace MelriNix.Classes.dbLayer
         /// The real name of a table in a backup file: the first eleven are saved as "Table" to
         /// "Table10" (see Application_Backup), the others under their own names.
         /// </summary>
-        public static string Application_Restore_TableName(string strTableName)
+        private static string Application_Restore_TableName(string strTableName)
         {
             string[] arrNames = { "Backup_Source_Error", "Bakup_list", "Bakup_Source", "Bookmarks_doc", "Doc_Comments",
                 "FTP_Upload_List", "Label_Documents", "Label_Master", "Reports_Track", "Reports_Track_Settings", "Backup_Application_Data" };
