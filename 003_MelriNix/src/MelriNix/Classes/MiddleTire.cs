@@ -391,7 +391,7 @@ namespace MelriNix.Classes
                 {
                     strFileName = System.IO.Path.GetFileNameWithoutExtension(newFileName) + strNewExt;
                 }
-                strNewPath = strpath.Substring(0, strpath.LastIndexOf("\\")) + "\\" + strFileName;
+                strNewPath = Path.Combine(Path.GetDirectoryName(strpath), strFileName);
                 fi.MoveTo(strNewPath);
                 return strNewPath;
 

@@ -107,7 +107,7 @@ namespace MelriNix.Classes.baLayer
             else
                 {
                 if(treeNode.Parent.Name!="0")
-                    IsParentChecked(treeNode.Parent);
+                    return IsParentChecked(treeNode.Parent);
                 else
                     return true;
                 
@@ -553,7 +553,8 @@ namespace MelriNix.Classes.baLayer
 
                                     foreach (DataRow row in dataview.Table.Rows)
                                     {
-                                        lst_Label_Master.Add(new Label_Master { Label_ID = Convert.ToInt32(row["Label_ID"]), Label_Name = row["Label_Name"].ToString().Trim(), P_Label_ID = Convert.ToInt32(row["P_Label_ID"]), IsSelected = 0, Count1 = 0 });
+                                        // A sync file's LabelMaster keeps the label's id in "ID".
+                                        lst_Label_Master.Add(new Label_Master { Label_ID = Convert.ToInt32(row[dataview.Table.Columns.Contains("Label_ID") ? "Label_ID" : "ID"]), Label_Name = row["Label_Name"].ToString().Trim(), P_Label_ID = Convert.ToInt32(row["P_Label_ID"]), IsSelected = 0, Count1 = 0 });
 
                                     }
                                 }

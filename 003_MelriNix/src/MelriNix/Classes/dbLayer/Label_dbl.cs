@@ -461,6 +461,10 @@ namespace MelriNix.Classes.dbLayer
                 }
             }
 
+            if (strSQL == "" && (RootPaths.Trim() != "" || File_Extention.Trim() != ""))
+            {
+                strSQL = SQL_LabelDocuments + " WHERE 1=1 ";
+            }
             if (RootPaths.Trim() != "")
             {
                 strSQL = strSQL + " AND (" + Search_Query_Root_Path(RootPaths) + ") ";
@@ -532,7 +536,7 @@ namespace MelriNix.Classes.dbLayer
                                         " WHERE LM.Label_ID IN (" + Label_ID + ")" +
                                         " and LD.File_Extention in(" + FileExt + ")" +
                                         " and " + FilterPath + "" +
-                                          " 'union " +
+                                          " union " +
                                         "SELECT Distinct Doc_Type_ID,LD.Path,LD.Label_ID,LD.OutlookFolderEntryID, LD.OutlookFolderStoreID" +
                                         " FROM Label_Documents LD" +
                                         " left join Label_Master LM" +
@@ -547,7 +551,7 @@ namespace MelriNix.Classes.dbLayer
                                         " WHERE LM.Label_ID IN (" + Label_ID + ")" +
                                         " and LD.File_Extention in(" + FileExt + ")" +
                                         " and " + FilterPath + "" +
-                                          " 'union " +
+                                          " union " +
                                         "SELECT Doc_Type_ID,LD.Path,LD.Label_ID,LD.OutlookFolderEntryID, LD.OutlookFolderStoreID" +
                                         " FROM Label_Documents LD" +
                                         " left join Label_Master LM" +
@@ -1519,7 +1523,8 @@ namespace MelriNix.Classes.dbLayer
                     IsExt = false;
                     if (arrList.Count > 0)
                     {
-                        for (int i = 3; i <= searchPattern.Trim().Length; i++)
+                        // Only a repeated pattern is skipped: outside Windows "*.doc" does not also match "*.docx".
+                        for (int i = searchPattern.Trim().Length; i <= searchPattern.Trim().Length; i++)
                         {
                             if (arrList.Contains(searchPattern.Trim().Substring(0, i).Trim()))
                             {
