@@ -115,5 +115,189 @@ namespace Taldalin.Tests
                 Assert.Equal(new[] { "c.jpg", "d.mp3" }, rows.Select("P_Label_ID=" + except).Select(r => Path.GetFileName(r[1].ToString())));
             }
         }
+
+        /// <summary>Attaches the labels (made when missing), a bookmark and a comment to a file.</summary>
+        private static void Tag(string file, string[] labels, bool bookmark, string comment)
+        {
+            cls_Label tags = new cls_Label();
+            foreach (string label in labels)
+            {
+                int id = new Label_dbl().Label_Master_Display_With_Label_Count().Tables[0].Select("Label_Name='" + label + "'").Length == 0
+                    ? new Label_dbl().Label_Master_Insert(label, 0) : LabelId(label);
+                tags.Attach_Personal_Label(new ArrayList { file + "|1" }, new ArrayList { id.ToString() });
+            }
+            if (bookmark)
+            {
+                tags.Attach_Bookmarks(new ArrayList { file + "|1" });
+            }
+            if (comment != null)
+            {
+                tags.Attach_Personal_Comments(new ArrayList { file + "|1" }, comment);
+            }
+        }
+
+        [Fact]
+        public void Search_finds_documents_by_label_and_by_keyword_and_shows_latest_and_details()
+        {
+            TestDatabase.Fresh();
+            string folder = NewFolder();
+            string invoice = NewFile(folder, "invoice.pdf");
+            string letter = NewFile(folder, "letter.doc");
+            Tag(invoice, new[] { "Tax" }, true, "paid in March");
+            Tag(letter, new[] { "Family" }, false, "birthday letter");
+            LabelsTab tab = new LabelsTab();
+
+            Assert.Equal(new[] { "invoice.pdf" }, Paths(tab.SearchDocuments(LabelId("Tax").ToString(), false, false, "", "", new ArrayList(), true, true)));
+            Assert.Equal(new[] { "letter.doc" }, Paths(tab.SearchDocuments("", false, true, "birthday", "", new ArrayList(), true, true)));
+            Assert.Equal(new[] { "invoice.pdf", "letter.doc" }, Paths(tab.SearchShowLatest()));
+
+            DataSet details = tab.SearchShowDetails(invoice);
+            Assert.Equal("Tax", Assert.Single(details.Tables["t0"].Rows.Cast<DataRow>())["Label_Name"]);
+            Assert.Single(details.Tables["t1"].Rows);
+            Assert.Equal("paid in March", Assert.Single(details.Tables["t2"].Rows.Cast<DataRow>())["Comments"]);
+        }
+
+        [Fact]
+        public void Labels_and_keywords_match_all_with_AND_and_any_with_OR()
+        {
+            TestDatabase.Fresh();
+            string folder = NewFolder();
+            Tag(NewFile(folder, "both.txt"), new[] { "Red", "Green" }, false, "red apple green pear");
+            Tag(NewFile(folder, "red.txt"), new[] { "Red" }, false, "red apple");
+            LabelsTab tab = new LabelsTab();
+            string ids = LabelId("Red") + "," + LabelId("Green");
+
+            Assert.Equal(new[] { "both.txt", "red.txt" }, Paths(tab.SearchDocuments(ids, false, false, "", "", new ArrayList(), true, true)));
+            Assert.Equal(new[] { "both.txt" }, Paths(tab.SearchDocuments(ids, false, false, "", "", new ArrayList(), false, true)));
+            Assert.Equal(new[] { "both.txt", "red.txt" }, Paths(tab.SearchDocuments("", false, true, "apple,pear", "", new ArrayList(), true, true)));
+            Assert.Equal(new[] { "both.txt" }, Paths(tab.SearchDocuments("", false, true, "apple,pear", "", new ArrayList(), true, false)));
+        }
+
+        [Fact]
+        public void A_folder_or_an_extension_alone_searches_the_labelled_documents()
+        {
+            TestDatabase.Fresh();
+            string folder = NewFolder();
+            string other = NewFolder();
+            Tag(NewFile(folder, "a.doc"), new[] { "Work" }, false, null);
+            Tag(NewFile(folder, "b.pdf"), new[] { "Work" }, false, null);
+            Tag(NewFile(other, "c.doc"), new[] { "Home" }, false, null);
+
+            Assert.Equal(new[] { "a.doc", "b.pdf" }, Paths(new LabelsTab().SearchDocuments("", false, false, "", folder, new ArrayList(), true, true)));
+            Assert.Equal(new[] { "a.doc", "c.doc" }, Paths(new Label_dbl().Document_Search("", false, false, "", "", "'doc'", true, true).Tables[0]));
+        }
+
+        [Fact]
+        public void Tags_follow_a_renamed_or_moved_file_or_folder_and_go_with_a_deleted_one()
+        {
+            TestDatabase.Fresh();
+            string folder = NewFolder();
+            string target = NewFolder();
+            string file = NewFile(folder, "draft.txt");
+            Tag(file, new[] { "Novel" }, true, "chapter one");
+            LabelsTab tab = new LabelsTab();
+
+            string renamed = tab.SearchRename(file, "final");
+            Assert.Equal(Path.Combine(folder, "final.txt"), renamed);
+            Assert.True(File.Exists(renamed));
+            Assert.Empty(tab.SearchShowDetails(file).Tables["t0"].Rows);
+            DataSet details = tab.SearchShowDetails(renamed);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { details.Tables["t0"].Rows.Count, details.Tables["t1"].Rows.Count, details.Tables["t2"].Rows.Count });
+
+            string moved = tab.SearchMove(folder, target);
+            string movedFile = Path.Combine(moved, "final.txt");
+            Assert.True(File.Exists(movedFile));
+            Assert.Equal("Novel", Assert.Single(tab.SearchShowDetails(movedFile).Tables["t0"].Rows.Cast<DataRow>())["Label_Name"]);
+
+            using (new Dialogs(DialogResult.Yes))
+            {
+                Assert.True(tab.SearchDelete(moved));
+            }
+            Assert.False(Directory.Exists(moved));
+            Assert.Empty(tab.SearchShowLatest().Rows);
+        }
+
+        /// <summary>Every label as "parent/name" ("name" at the top), sorted.</summary>
+        private static string[] LabelTree()
+        {
+            using (SQLiteConnection cnn = new SQLiteConnection("Data Source=" + Startup.DatabaseFile))
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT IFNULL(P.Label_Name || '/', '') || L.Label_Name FROM Label_Master L LEFT JOIN Label_Master P ON P.Label_ID=L.P_Label_ID", cnn))
+            {
+                DataTable rows = new DataTable();
+                da.Fill(rows);
+                return rows.Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+            }
+        }
+
+        /// <summary>Loads the file in the dialog and waits until its labels are in the tree.</summary>
+        private static void Load(ImportLabelsDialog dialog, string file)
+        {
+            dialog.LoadXml(file);
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while ((dialog.Loading || dialog.XmlTree.Nodes.Count == 0) && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void Import_merges_the_ticked_labels_of_a_labels_export_under_the_chosen_label()
+        {
+            TestDatabase.Fresh();
+            int archive = new Label_dbl().Label_Master_Insert("Archive", 0);
+            DataTable labels = new DataTable("Labels");
+            labels.Columns.Add("Label_ID", typeof(int));
+            labels.Columns.Add("Label_Name");
+            labels.Columns.Add("P_Label_ID", typeof(int));
+            labels.Rows.Add(1, "Work", 0);
+            labels.Rows.Add(2, "Clients", 1);
+            labels.Rows.Add(3, "Acme", 2);
+            labels.Rows.Add(4, "Home", 0);
+            DataSet export = new DataSet("Export");
+            export.Tables.Add(labels);
+            string file = Path.Combine(NewFolder(), "labels.xml");
+            export.WriteXml(file);
+
+            using (ImportLabelsDialog dialog = new ImportLabelsDialog())
+            {
+                Load(dialog, file);
+                Assert.Equal("Labels(4)", dialog.XmlTree.Nodes[0].Text);
+                TreeNode clients = dialog.XmlTree.Nodes.Find("2", true)[0];
+                Assert.Equal("Acme", clients.Nodes[0].Text);
+                clients.Checked = true;
+                dialog.XmlTree_AfterCheck(dialog.XmlTree, new TreeViewEventArgs(clients, TreeViewAction.ByMouse));
+                dialog.ImportUnder(archive);
+            }
+
+            Assert.Equal(new[] { "Archive", "Archive/Clients", "Clients/Acme" }, LabelTree());
+        }
+
+        [Fact]
+        public void Import_reads_an_application_data_backup_and_a_sync_file()
+        {
+            TestDatabase.Fresh();
+            new Label_dbl().Label_Master_Insert("Rome", new Label_dbl().Label_Master_Insert("Trips", 0));
+            string folder = NewFolder();
+            string backup = Path.Combine(folder, "backup.xml");
+            new Backup_dbl().Application_Backup().WriteXml(backup, XmlWriteMode.WriteSchema);
+            DataSet sync = new cls_SyncManager().SyncCreateTable(new DataSet("Sync"));
+            sync.Tables["LabelMaster"].Rows.Add(7, "Music", "0", DateTime.Now);
+            sync.Tables["LabelMaster"].Rows.Add(8, "Jazz", "7", DateTime.Now);
+            sync.Tables["LabelDetails"].Rows.Add(1, 1, "/x/song.mp3", "8", DateTime.Now);
+            string synced = Path.Combine(folder, "sync.xml");
+            sync.WriteXml(synced);
+            TestDatabase.Fresh();
+
+            using (ImportLabelsDialog dialog = new ImportLabelsDialog())
+            {
+                Load(dialog, backup);
+                dialog.ImportUnder(0);
+                Load(dialog, synced);
+                dialog.ImportUnder(0);
+            }
+
+            Assert.Equal(new[] { "Music", "Music/Jazz", "Trips", "Trips/Rome" }, LabelTree());
+        }
     }
 }
