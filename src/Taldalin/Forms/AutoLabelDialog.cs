@@ -53,6 +53,7 @@ namespace Taldalin.Forms
             labelTree.HideSelection = false;
             labelTree.BeforeExpand += (s, e) => labels.GetLables_BeforeExpand(e, labelTree);
 
+            modeAll.AutoSize = modeOnly.AutoSize = modeExcept.AutoSize = true;
             modeAll.Text = "All files";
             modeAll.Checked = true;
             modeOnly.Text = "Only these types";

@@ -89,8 +89,9 @@ namespace Taldalin.Forms
             searchTypes.Items.AddRange(AutoLabelDialog.FileTypes);
             searchTypes.CheckOnClick = true;
             searchTypes.MultiColumn = true;
-            searchTypes.Width = 300;
-            searchTypes.Height = 50;
+            searchTypes.ColumnWidth = 110;
+            searchTypes.Width = 340;
+            searchTypes.Height = 56;
             Button search = new Button { Text = "Search", AutoSize = true };
             search.Click += (s, e) => SearchDocuments(SearchCheckedLabels(searchTree.Nodes), searchBookmarks.Checked, searchInComments.Checked,
                 searchKeywords.Text, searchFolders.Text, new ArrayList(searchTypes.CheckedItems), searchLabelsOr.Checked, searchKeywordsOr.Checked);
@@ -105,13 +106,16 @@ namespace Taldalin.Forms
             });
             SearchGrid(searchResults);
 
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
-            split.Panel1.Controls.Add(searchTree);
-            split.Panel1.Controls.Add(reload);
-            split.Panel2.Controls.Add(searchResults);
-            split.Panel2.Controls.Add(options);
+            Panel labels = new Panel { Dock = DockStyle.Left, Width = 240 };
+            labels.Controls.Add(searchTree);
+            labels.Controls.Add(reload);
+            Panel found = new Panel { Dock = DockStyle.Fill };
+            found.Controls.Add(searchResults);
+            found.Controls.Add(options);
             TabPage page = new TabPage("Search");
-            page.Controls.Add(split);
+            page.Controls.Add(found);
+            page.Controls.Add(new Splitter { Dock = DockStyle.Left });
+            page.Controls.Add(labels);
             searchLabelTree.GetLables_inTree(0, searchTree);
             return page;
         }
@@ -224,7 +228,7 @@ namespace Taldalin.Forms
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            grid.DataBindingComplete += (s, e) => grid.AutoResizeColumns();
             // A double-click on a row with a path shows its details and offers it for the file actions.
             grid.CellDoubleClick += (s, e) =>
             {
