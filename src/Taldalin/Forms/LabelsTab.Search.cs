@@ -16,8 +16,8 @@ namespace Taldalin.Forms
     /// </summary>
     public partial class LabelsTab
     {
-        private readonly TabControl searchPages = new TabControl();
-        private readonly Splitter searchSplitter = new Splitter();
+        private TabPage searchLatestPage;
+        private TabPage searchDetailsPage;
         private readonly cls_Label searchLabels = new cls_Label();
         private readonly Import_Label_bal searchLabelTree = new Import_Label_bal();
 
@@ -46,28 +46,17 @@ namespace Taldalin.Forms
 
         private void InitializeSearch()
         {
-            searchPages.TabPages.Add(SearchPage());
-            searchPages.TabPages.Add(SearchLatestPage());
-            searchPages.TabPages.Add(SearchDetailsPage());
-            searchPages.TabPages.Add(SearchFilePage());
-            searchPages.TabPages.Add(SearchToolsPage());
-            searchPages.SelectedIndexChanged += (s, e) =>
+            labelPages.TabPages.Add(SearchPage());
+            labelPages.TabPages.Add(searchLatestPage = SearchLatestPage());
+            labelPages.TabPages.Add(searchDetailsPage = SearchDetailsPage());
+            labelPages.TabPages.Add(SearchFilePage());
+            labelPages.TabPages.Add(SearchToolsPage());
+            labelPages.SelectedIndexChanged += (s, e) =>
             {
-                if (searchPages.SelectedIndex == 1)
+                if (labelPages.SelectedTab == searchLatestPage)
                 {
                     SearchShowLatest();
                 }
-            };
-            searchPages.Dock = DockStyle.Bottom;
-            searchPages.Height = 300;
-            searchSplitter.Dock = DockStyle.Bottom;
-            Controls.Add(searchSplitter);
-            Controls.Add(searchPages);
-            // Docked last in the collection, so laid out before any Fill part of the tab.
-            Load += (s, e) =>
-            {
-                searchSplitter.SendToBack();
-                searchPages.SendToBack();
             };
         }
 
@@ -236,7 +225,7 @@ namespace Taldalin.Forms
                 {
                     searchFilePath.Text = Convert.ToString(grid.Rows[e.RowIndex].Cells["Path"].Value);
                     SearchShowDetails(searchFilePath.Text);
-                    searchPages.SelectedIndex = 2;
+                    labelPages.SelectedTab = searchDetailsPage;
                 }
             };
         }
