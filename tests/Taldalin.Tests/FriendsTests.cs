@@ -8,16 +8,12 @@ using System.Net.Sockets;
 using MelriNix.Classes.dbLayer;
 using Taldalin.Forms;
 using Xunit;
+using static Taldalin.Tests.TestDatabase;
 
 namespace Taldalin.Tests
 {
     public class FriendsTests
     {
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        }
-
         private static string Tagged(string folder, string name, string label)
         {
             string file = Path.Combine(folder, name);

@@ -10,23 +10,12 @@ using MelriNix.Classes;
 using MelriNix.Classes.dbLayer;
 using Taldalin.Forms;
 using Xunit;
+using static Taldalin.Tests.TestDatabase;
 
 namespace Taldalin.Tests
 {
     public class LabelSearchTests
     {
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        }
-
-        private static string NewFile(string folder, string name)
-        {
-            string file = Path.Combine(folder, name);
-            File.WriteAllText(file, "x");
-            return file;
-        }
-
         /// <summary>"label name: file names" for every attached document, sorted.</summary>
         private static string[] Attached()
         {

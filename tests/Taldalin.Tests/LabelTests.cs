@@ -8,23 +8,12 @@ using MelriNix.ContextMenu1;
 using MelriNix.Windows.Forms.Components;
 using Taldalin.Forms;
 using Xunit;
+using static Taldalin.Tests.TestDatabase;
 
 namespace Taldalin.Tests
 {
     public class LabelTests
     {
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        }
-
-        private static string NewFile(string folder, string name)
-        {
-            string file = Path.Combine(folder, name);
-            File.WriteAllText(file, "x");
-            return file;
-        }
-
         /// <summary>Runs verb with the paths; when its dialog T opens, fill is called on it and it is closed with OK.</summary>
         private static void RunVerbAnswering<T>(Action<T> fill, params string[] args) where T : Form
         {

@@ -7,16 +7,12 @@ using MelriNix.Classes;
 using MelriNix.Classes.dbLayer;
 using Taldalin.Forms;
 using Xunit;
+using static Taldalin.Tests.TestDatabase;
 
 namespace Taldalin.Tests
 {
     public class SyncTests
     {
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        }
-
         private static string Write(string folder, string name, string text)
         {
             string file = Path.Combine(folder, name);

@@ -1,5 +1,4 @@
 using System.Data;
-using System.IO;
 using MelriNix.Classes.dbLayer;
 using Xunit;
 
@@ -11,9 +10,8 @@ namespace Taldalin.Tests
         public void Bookmark_verb_bookmarks_the_given_file_and_folder()
         {
             TestDatabase.Fresh();
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            string file = Path.Combine(folder, "notes.txt");
-            File.WriteAllText(file, "x");
+            string folder = TestDatabase.NewFolder();
+            string file = TestDatabase.NewFile(folder, "notes.txt");
 
             using (Dialogs dialogs = new Dialogs())
             {
