@@ -227,7 +227,7 @@ namespace Taldalin.Tests
             string source = Folder("src/Letters");
             File.WriteAllText(Path.Combine(Folder("src/Letters/old"), "b.txt"), "b");
             string job = AddJob("Letters", Folder("dest"), "1", "2", source);
-            Exec("UPDATE Bakup_list SET FTP_Host='" + host + "', FTP_User='user', FTP_Password='pass', FTP_Path='/'");
+            Exec("UPDATE Bakup_list SET FTP_Host=@Host, FTP_User='user', FTP_Password='pass', FTP_Path='/'", host);
 
             new cls_Backup().Backup_Run(job);
 
@@ -292,11 +292,12 @@ namespace Taldalin.Tests
             return id;
         }
 
-        private static void Exec(string sql)
+        private static void Exec(string sql, string host = null)
         {
             using (SQLiteConnection cnn = new SQLiteConnection("Data Source=" + Startup.DatabaseFile))
             using (SQLiteCommand cmd = new SQLiteCommand(sql, cnn))
             {
+                cmd.Parameters.AddWithValue("@Host", host);
                 cnn.Open();
                 cmd.ExecuteNonQuery();
             }
