@@ -15,6 +15,8 @@ namespace Taldalin.Tests
         private readonly System.Threading.Timer timer;
         private readonly DialogResult answer;
         public readonly List<string> Texts = new List<string>();
+        /// <summary>When set, answers the dialogs that are not message boxes.</summary>
+        public Action<Form> Answer;
 
         public Dialogs(DialogResult answer = DialogResult.OK)
         {
@@ -46,7 +48,17 @@ namespace Taldalin.Tests
                 {
                     Texts.Add(text != null ? Convert.ToString(text.GetValue(form)) : form.Text);
                 }
-                form.BeginInvoke(new Action(() => { form.DialogResult = answer; form.Close(); }));
+                Action<Form> act = text == null ? Answer : null;
+                form.BeginInvoke(new Action(() =>
+                {
+                    if (act != null)
+                    {
+                        act(form);
+                        return;
+                    }
+                    form.DialogResult = answer;
+                    form.Close();
+                }));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
@@ -28,6 +29,11 @@ namespace Taldalin.Tests
                     .Select(g => g.Key + ": " + string.Join(",", g.Select(r => Path.GetFileName(r[1].ToString())).OrderBy(n => n, StringComparer.Ordinal)))
                     .OrderBy(s => s, StringComparer.Ordinal).ToArray();
             }
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         private static int LabelId(string name)
@@ -61,16 +67,23 @@ namespace Taldalin.Tests
             NewFile(sub, "b.doc");
             NewFile(sub, "c.docx");
 
+            int projects = new Label_dbl().Label_Master_Insert("Projects", 0);
+
             using (Dialogs dialogs = new Dialogs())
             {
+                dialogs.Answer = form =>
+                {
+                    TreeView labels = Controls(form).OfType<TreeView>().Single();
+                    labels.SelectedNode = labels.Nodes.Find(projects.ToString(), true)[0];
+                    ((Button)form.AcceptButton).PerformClick();
+                };
                 Startup.RunVerb(new[] { "Auto_label", root });
                 Assert.Contains("Auto-label completed.", dialogs.Texts);
             }
 
             string top = Path.GetFileName(root);
             Assert.Equal(new[] { "Letters: b.doc,c.docx", top + ": a.txt,b.doc,c.docx" }.OrderBy(s => s, StringComparer.Ordinal), Attached());
-            DataTable children = new Label_dbl().Label_Master_Display(LabelId(top)).Tables[0];
-            Assert.Equal("Letters", Assert.Single(children.Rows.Cast<DataRow>())["Label_Name"]);
+            Assert.Equal(new[] { "Projects", "Projects/" + top, top + "/Letters" }.OrderBy(s => s, StringComparer.Ordinal), LabelTree());
         }
 
         [Fact]
@@ -78,7 +91,7 @@ namespace Taldalin.Tests
         {
             TestDatabase.Fresh();
             string root = NewFolder();
-            foreach (string name in new[] { "a.doc", "b.docx", "c.jpg", "d.mp3" })
+            foreach (string name in new[] { "a.doc", "b.docx", "c.jpg", "d.mp3", "e" })
             {
                 NewFile(root, name);
             }
@@ -101,7 +114,7 @@ namespace Taldalin.Tests
                 DataTable rows = new DataTable();
                 da.Fill(rows);
                 Assert.Equal(new[] { "a.doc", "b.docx" }, rows.Select("P_Label_ID=" + only).Select(r => Path.GetFileName(r[1].ToString())));
-                Assert.Equal(new[] { "c.jpg", "d.mp3" }, rows.Select("P_Label_ID=" + except).Select(r => Path.GetFileName(r[1].ToString())));
+                Assert.Equal(new[] { "c.jpg", "d.mp3", "e" }, rows.Select("P_Label_ID=" + except).Select(r => Path.GetFileName(r[1].ToString())));
             }
         }
 
@@ -163,6 +176,17 @@ namespace Taldalin.Tests
         }
 
         [Fact]
+        public void A_search_with_nothing_to_search_by_finds_nothing()
+        {
+            TestDatabase.Fresh();
+            Tag(NewFile(NewFolder(), "a.txt"), new[] { "Work" }, false, "apple");
+            LabelsTab tab = new LabelsTab();
+
+            Assert.Empty(tab.SearchDocuments("", false, false, "", "", new ArrayList(), true, true).Rows);
+            Assert.Empty(tab.SearchDocuments("", false, false, "apple", "", new ArrayList(), true, true).Rows);
+        }
+
+        [Fact]
         public void A_folder_or_an_extension_alone_searches_the_labelled_documents()
         {
             TestDatabase.Fresh();
@@ -180,11 +204,18 @@ namespace Taldalin.Tests
         public void Tags_follow_a_renamed_or_moved_file_or_folder_and_go_with_a_deleted_one()
         {
             TestDatabase.Fresh();
-            string folder = NewFolder();
+            string folder = Directory.CreateDirectory(Path.Combine(NewFolder(), "proj")).FullName;
             string target = NewFolder();
             string file = NewFile(folder, "draft.txt");
             Tag(file, new[] { "Novel" }, true, "chapter one");
             LabelsTab tab = new LabelsTab();
+            List<string> siblings = new List<string>();
+            Action<string> besides = path =>
+            {
+                siblings.Add(NewFile(Directory.CreateDirectory(path + "2").FullName, "g.txt"));
+                siblings.Add(NewFile(Path.GetDirectoryName(path), Path.GetFileName(path) + ".txt"));
+                siblings.ForEach(sibling => Tag(sibling, new[] { "Keep" }, false, null));
+            };
 
             string renamed = tab.SearchRename(file, "final");
             Assert.Equal(Path.Combine(folder, "final.txt"), renamed);
@@ -193,17 +224,21 @@ namespace Taldalin.Tests
             DataSet details = tab.SearchShowDetails(renamed);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { details.Tables["t0"].Rows.Count, details.Tables["t1"].Rows.Count, details.Tables["t2"].Rows.Count });
 
+            besides(folder);
+            folder = tab.SearchRename(folder, "project");
+            besides(folder);
             string moved = tab.SearchMove(folder, target);
             string movedFile = Path.Combine(moved, "final.txt");
             Assert.True(File.Exists(movedFile));
             Assert.Equal("Novel", Assert.Single(tab.SearchShowDetails(movedFile).Tables["t0"].Rows.Cast<DataRow>())["Label_Name"]);
 
+            besides(moved);
             using (new Dialogs(DialogResult.Yes))
             {
                 Assert.True(tab.SearchDelete(moved));
             }
             Assert.False(Directory.Exists(moved));
-            Assert.Empty(tab.SearchShowLatest().Rows);
+            Assert.Equal(siblings.OrderBy(n => n, StringComparer.Ordinal), tab.SearchShowLatest().Rows.Cast<DataRow>().Select(r => r["Path"].ToString()).OrderBy(n => n, StringComparer.Ordinal));
         }
 
         /// <summary>Every label as "parent/name" ("name" at the top), sorted.</summary>

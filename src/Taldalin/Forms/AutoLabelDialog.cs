@@ -22,6 +22,7 @@ namespace Taldalin.Forms
         private readonly RadioButton modeExcept = new RadioButton();
         private readonly CheckedListBox typeList = new CheckedListBox();
         private readonly Import_Label_bal labels = new Import_Label_bal();
+        private int parentID;
 
         public AutoLabelDialog(ArrayList arrFolders)
         {
@@ -89,6 +90,7 @@ namespace Taldalin.Forms
             table.Controls.Add(files, 2, 0);
 
             Button ok = new Button { Text = "Start", DialogResult = DialogResult.OK };
+            ok.Click += (s, e) => parentID = labelTree.SelectedNode == null ? 0 : Convert.ToInt32(labelTree.SelectedNode.Name);
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.AddRange(new Control[] { cancel, ok });
@@ -104,10 +106,10 @@ namespace Taldalin.Forms
             get { return new ArrayList(folderList.Items); }
         }
 
-        /// <summary>The chosen label, 0 for the top level.</summary>
+        /// <summary>The label chosen when Start was pressed, 0 for the top level.</summary>
         public int ParentID
         {
-            get { return labelTree.SelectedNode == null ? 0 : Convert.ToInt32(labelTree.SelectedNode.Name); }
+            get { return parentID; }
         }
 
         /// <summary>0 all files, 1 only the ticked types, 2 all but them.</summary>

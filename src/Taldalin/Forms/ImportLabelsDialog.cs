@@ -68,7 +68,7 @@ namespace Taldalin.Forms
             import.Click += (s, e) =>
             {
                 ImportUnder(LabelTree.SelectedNode == null ? 0 : Convert.ToInt32(LabelTree.SelectedNode.Name));
-                MessageBox.Show("Labels imported.", "Taldalin", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(lst_Label_Master.Count == 0 ? "No labels loaded: nothing imported." : "Labels imported.", "Taldalin", MessageBoxButtons.OK, MessageBoxIcon.Information);
             };
             Button close = new Button { Text = "Close", AutoSize = true, DialogResult = DialogResult.Cancel };
             status.AutoSize = true;

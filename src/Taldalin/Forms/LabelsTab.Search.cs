@@ -270,7 +270,8 @@ namespace Taldalin.Forms
                     .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
                     .Select(x => "'" + x.Trim().TrimStart('*', '.').Replace("'", "''") + "'"));
             }
-            DataTable rows = searchLabels.Document_Search(Label_IDs, IsBookmarks, IsInComments, strKeyword, FilterPaths, File_Extention, IsLabel_Condition_OR, IsKeyword_Condition_OR).Tables[0];
+            DataSet found = searchLabels.Document_Search(Label_IDs, IsBookmarks, IsInComments, strKeyword, FilterPaths, File_Extention, IsLabel_Condition_OR, IsKeyword_Condition_OR);
+            DataTable rows = found.Tables.Count == 0 ? new DataTable() : found.Tables[0];
             searchResults.DataSource = rows;
             return rows;
         }

@@ -74,22 +74,22 @@ namespace MelriNix.Classes.dbLayer
                     {
                         using (SQLiteTransaction sqlTran = conn.BeginTransaction())
                         {
-                            cmd.CommandText = "UPDATE Label_Documents SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Label_Documents SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + Path.DirectorySeparatorChar));
                             cmd.Parameters.Add(new SQLiteParameter("@Path", strPath.Trim()));
                             cmd.Parameters.Add(new SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
 
-                            cmd.CommandText = "UPDATE Bookmarks_doc SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Bookmarks_doc SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + Path.DirectorySeparatorChar));
                             cmd.Parameters.Add(new SQLiteParameter("@Path", strPath.Trim()));
                             cmd.Parameters.Add(new SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
 
-                            cmd.CommandText = "UPDATE Doc_Comments SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Doc_Comments SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                            cmd.Parameters.Add(new SQLiteParameter("@PathLike", strPath.Trim() + Path.DirectorySeparatorChar));
                             cmd.Parameters.Add(new SQLiteParameter("@Path", strPath.Trim()));
                             cmd.Parameters.Add(new SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
@@ -179,18 +179,21 @@ namespace MelriNix.Classes.dbLayer
                                 if (doc_type == 2)
                                 {
 
-                                    cmd.CommandText = "Delete from Bookmarks_doc where path like @old_path_like";
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Bookmarks_doc where path = @old_path or substr(path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
 
-                                    cmd.CommandText = "Delete from Doc_Comments where path like @old_path_like";
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Doc_Comments where path = @old_path or substr(path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
 
-                                    cmd.CommandText = "Delete from Label_Documents where path like @old_path_like";
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Label_Documents where path = @old_path or substr(path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
 
                                 }
@@ -219,24 +222,24 @@ namespace MelriNix.Classes.dbLayer
                                 }
                                 if (doc_type == 2)
                                 {
-                                    cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Bookmarks_doc SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                     cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
 
-                                    cmd.CommandText = "Update Doc_Comments SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Doc_Comments SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                     cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
 
-                                    cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Label_Documents SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                     cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                     cmd.ExecuteNonQuery();
                                 }
                             }
@@ -1591,7 +1594,7 @@ namespace MelriNix.Classes.dbLayer
                     {
                         try
                         {
-                            if (strExtention.Contains(foundFile.Extension.ToLower()))
+                            if (foundFile.Extension != "" && strExtention.Contains(foundFile.Extension.ToLower()))
                             {
                                 IsAttach = false;
                             }
