@@ -1,8 +1,10 @@
 // Stand-in for Microsoft Sync Framework's file sync provider (Microsoft.Synchronization.Files), see
 // Microsoft.Synchronization.cs. A replica is a folder; what it held at the last run (relative path,
 // size, time, content hash) is kept in filesync.metadata in its root, so a run finds the files
-// created, changed, deleted and renamed (gone under one name, there under another with the same
-// content) since then, and applies them to the other replica, raising the framework's events.
+// deleted and renamed (gone under one name, there under another with the same content) since then.
+// The other replica gets those and every file it lacks or holds an older copy of, raising the
+// framework's events; a delete or rename it did not take is left out of the metadata, so it is
+// sent again on the next run.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,6 +112,7 @@ namespace Microsoft.Synchronization.Files
         private readonly List<string> changed = new List<string>();
         private readonly List<string> deleted = new List<string>();
         private readonly List<KeyValuePair<string, string>> renamed = new List<KeyValuePair<string, string>>();
+        private readonly List<string> unsynced = new List<string>();
 
         public FileSyncProvider(Guid replicaId, string replicaRootPath, FileSyncScopeFilter filter, FileSyncOptions options)
         {
@@ -155,24 +158,21 @@ namespace Microsoft.Synchronization.Files
             }
         }
 
-        internal override void ApplyChangesFrom(SyncProvider sourceProvider)
+        internal override void ApplyChangesFrom(SyncProvider sourceProvider, bool keepOwnChanges)
         {
             FileSyncProvider source = (FileSyncProvider)sourceProvider;
-            List<string> toCopy = new List<string>(source.changed);
             foreach (KeyValuePair<string, string> rename in source.renamed)
             {
                 string from = FullPath(rename.Key);
                 string to = FullPath(rename.Value);
-                if (File.Exists(from) && !File.Exists(to) && HashOf(from) == source.previous[rename.Key].Hash)
+                if (File.Exists(from) && !File.Exists(to) && HashOf(from) == source.previous[rename.Key].Hash
+                    && !Apply(ChangeType.Rename, from, to, source.FullPath(rename.Value), rename.Key, rename.Value, () => File.Move(from, to)))
                 {
-                    Apply(ChangeType.Rename, from, to, source.FullPath(rename.Value), rename.Key, rename.Value, () => File.Move(from, to));
-                }
-                else
-                {
-                    toCopy.Add(rename.Value);
+                    source.unsynced.AddRange(new[] { rename.Key, rename.Value });
                 }
             }
-            foreach (string rel in toCopy)
+            // In a two-way sync the files this replica deleted or renamed away go back, not come here.
+            foreach (string rel in source.current.Keys.Where(k => !keepOwnChanges || !deleted.Contains(k) && !renamed.Any(r => r.Key == k)))
             {
                 string from = source.FullPath(rel);
                 string to = FullPath(rel);
@@ -190,9 +190,10 @@ namespace Microsoft.Synchronization.Files
             foreach (string rel in source.deleted)
             {
                 string path = FullPath(rel);
-                if (File.Exists(path) && HashOf(path) == source.previous[rel].Hash)
+                if (File.Exists(path) && HashOf(path) == source.previous[rel].Hash
+                    && !Apply(ChangeType.Delete, path, null, null, rel, null, () => File.Delete(path)))
                 {
-                    Apply(ChangeType.Delete, path, null, null, rel, null, () => File.Delete(path));
+                    source.unsynced.Add(rel);
                 }
             }
         }
@@ -201,7 +202,19 @@ namespace Microsoft.Synchronization.Files
         {
             previous = LoadMetadata();
             List<string> lines = new List<string> { "replica\t" + replicaId };
-            foreach (KeyValuePair<string, Entry> item in Scan())
+            Dictionary<string, Entry> entries = Scan();
+            foreach (string rel in unsynced)
+            {
+                if (previous.ContainsKey(rel))
+                {
+                    entries[rel] = previous[rel];
+                }
+                else
+                {
+                    entries.Remove(rel);
+                }
+            }
+            foreach (KeyValuePair<string, Entry> item in entries)
             {
                 lines.Add(item.Key + "\t" + item.Value.Size + "\t" + item.Value.Ticks + "\t" + item.Value.Hash);
             }
@@ -212,7 +225,7 @@ namespace Microsoft.Synchronization.Files
         {
         }
 
-        private void Apply(ChangeType type, string currentPath, string newPath, string newDataPath, string oldRel, string newRel, Action action)
+        private bool Apply(ChangeType type, string currentPath, string newPath, string newDataPath, string oldRel, string newRel, Action action)
         {
             ApplyingChangeEventArgs applying = new ApplyingChangeEventArgs(type, DataOf(currentPath), DataOf(newDataPath));
             if (ApplyingChange != null)
@@ -221,7 +234,7 @@ namespace Microsoft.Synchronization.Files
             }
             if (applying.SkipChange)
             {
-                return;
+                return false;
             }
             try
             {
@@ -237,12 +250,13 @@ namespace Microsoft.Synchronization.Files
                 {
                     SkippedChange(this, new SkippedChangeEventArgs(type, currentPath, newPath, ex));
                 }
-                return;
+                return false;
             }
             if (AppliedChange != null)
             {
                 AppliedChange(this, new AppliedChangeEventArgs(type, oldRel, newRel));
             }
+            return true;
         }
 
         private string FullPath(string rel)

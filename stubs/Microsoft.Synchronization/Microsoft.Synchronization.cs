@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization and its Files provider), which is
 // Windows-only and served by no registry. It holds the members this program calls and does the sync
-// for real: each replica keeps what it held at the last run in filesync.metadata in its root, so new,
-// changed, deleted and renamed files are found; the orchestrator applies one side's changes to the
-// other (one way or both ways, the newer copy winning where both changed).
+// for real: each replica keeps what it held at the last run in filesync.metadata in its root, so
+// deleted and renamed files are found; the orchestrator gives each side those and the files it lacks
+// or holds an older copy of (one way or both ways, the newer copy winning where both changed).
 using System;
 using System.Collections.Generic;
 
@@ -39,7 +39,7 @@ namespace Microsoft.Synchronization
     public abstract class SyncProvider
     {
         internal abstract void DetectChanges();
-        internal abstract void ApplyChangesFrom(SyncProvider source);
+        internal abstract void ApplyChangesFrom(SyncProvider source, bool keepOwnChanges);
         internal abstract void SaveMetadata();
     }
 
@@ -69,7 +69,7 @@ namespace Microsoft.Synchronization
             }
             foreach (SyncProvider[] step in steps)
             {
-                step[1].ApplyChangesFrom(step[0]);
+                step[1].ApplyChangesFrom(step[0], steps.Count > 1);
             }
             LocalProvider.SaveMetadata();
             RemoteProvider.SaveMetadata();

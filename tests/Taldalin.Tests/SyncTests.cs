@@ -80,6 +80,24 @@ namespace Taldalin.Tests
         }
 
         [Fact]
+        public void A_new_destination_gets_every_file_and_a_failed_copy_arrives_once_its_cause_is_gone()
+        {
+            TestDatabase.Fresh();
+            string source = NewFolder(), first = NewFolder(), second = NewFolder();
+            Write(source, "a.txt", "a");
+            Write(source, Path.Combine("clash", "f.txt"), "f");
+            Sync(source, first, 0, 0, "");
+            Write(second, "clash", "blocks the folder");
+
+            DataRow job = Sync(source, second, 0, 0, "");
+            Assert.Equal("a", File.ReadAllText(Path.Combine(second, "a.txt")));
+            File.Delete(Path.Combine(second, "clash"));
+            Run(Convert.ToInt32(job["ID"]));
+
+            Assert.Equal("f", File.ReadAllText(Path.Combine(second, "clash", "f.txt")));
+        }
+
+        [Fact]
         public void Two_way_sync_leaves_out_the_excluded_kinds_and_the_newer_copy_wins()
         {
             TestDatabase.Fresh();
