@@ -159,6 +159,13 @@ namespace Taldalin.Tests
 
             Assert.False(File.Exists(Path.Combine(destination, "draft.txt")));
             AssertTagged(Path.Combine(destination, "final.txt"));
+
+            TestDatabase.Fresh();
+            using (new Dialogs())
+            {
+                Startup.RunVerb(new[] { "Extract_synced_tags", destination });
+            }
+            AssertTagged(Path.Combine(destination, "final.txt"));
         }
 
         [Fact]

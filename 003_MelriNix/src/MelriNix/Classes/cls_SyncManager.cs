@@ -3525,7 +3525,7 @@ namespace MelriNix.Classes
                             {
                                 // Only the SourcePath element under a Sourcepath parent counts. A
                                 // SourcePath tag used elsewhere is ignored.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerXml.ToString().ToLower() == strsourcepath.ToString().ToLower())
+                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerXml.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
                                 {
                                     if (dtRenameMoveFile.Rows.Count > 0)
                                     {
@@ -3533,8 +3533,8 @@ namespace MelriNix.Classes
                                         {
                                             // Each row rewrites and saves the XML file once. Old
                                             // and new values are relative and prefixed with the
-                                            // source provider root.
-                                            UpdateXML(f.FullName, "Path", sourceprovider_RootDirectoryPath + dr["OldPath"].ToString(), sourceprovider_RootDirectoryPath + dr["NewPath"].ToString());
+                                            // destination root, as the XML's paths are.
+                                            UpdateXML(f.FullName, "Path", strDestination_RootPath + dr["OldPath"].ToString(), strDestination_RootPath + dr["NewPath"].ToString());
 
                                         }
                                     }
