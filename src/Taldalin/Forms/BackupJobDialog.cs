@@ -15,7 +15,7 @@ namespace Taldalin.Forms
         private readonly TextBox txtName = new TextBox { Width = 300 };
         private readonly ComboBox cboType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
         private readonly BackupSettingsPanel settings = new BackupSettingsPanel();
-        private readonly DataGridView grdSources = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false };
+        private readonly DataGridView grdSources = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
         private readonly TextBox txtSource = new TextBox { Width = 300 };
         private readonly DataTable dtSources;
 
