@@ -212,9 +212,11 @@ namespace Taldalin.Tests
             List<string> siblings = new List<string>();
             Action<string> besides = path =>
             {
-                siblings.Add(NewFile(Directory.CreateDirectory(path + "2").FullName, "g.txt"));
-                siblings.Add(NewFile(Path.GetDirectoryName(path), Path.GetFileName(path) + ".txt"));
-                siblings.ForEach(sibling => Tag(sibling, new[] { "Keep" }, false, null));
+                foreach (string sibling in new[] { NewFile(Directory.CreateDirectory(path + "2").FullName, "g.txt"), NewFile(Path.GetDirectoryName(path), Path.GetFileName(path) + ".txt") })
+                {
+                    Tag(sibling, new[] { "Keep" }, false, null);
+                    siblings.Add(sibling);
+                }
             };
 
             string renamed = tab.SearchRename(file, "final");
