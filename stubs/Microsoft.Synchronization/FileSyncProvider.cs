@@ -1,7 +1,8 @@
 // Stand-in for Microsoft Sync Framework's file sync provider (Microsoft.Synchronization.Files), see
-// Microsoft.Synchronization.cs. A replica is a folder; what it held at the last run (relative path,
-// size, time, content hash) is kept in filesync.metadata in its root, so a run finds the files
-// deleted and renamed (gone under one name, there under another with the same content) since then.
+// Microsoft.Synchronization.cs. A replica is a folder; what it held when it was last synced with each
+// other replica (relative path, size, time, content hash, one section per other replica's id) is kept
+// in filesync.metadata in its root, so a run finds the files deleted and renamed (gone under one name,
+// there under another with the same content) since the last run with that same replica.
 // The other replica gets those and every file it lacks or holds an older copy of, raising the
 // framework's events; a delete or rename it did not take is left out of the metadata, so it is
 // sent again on the next run.
@@ -107,6 +108,7 @@ namespace Microsoft.Synchronization.Files
 
         private readonly Guid replicaId;
         private readonly FileSyncScopeFilter filter;
+        private Guid peerId;
         private Dictionary<string, Entry> previous = new Dictionary<string, Entry>();
         private Dictionary<string, Entry> current = new Dictionary<string, Entry>();
         private readonly List<string> changed = new List<string>();
@@ -127,9 +129,10 @@ namespace Microsoft.Synchronization.Files
         public event EventHandler<AppliedChangeEventArgs> AppliedChange;
         public event EventHandler<SkippedChangeEventArgs> SkippedChange;
 
-        internal override void DetectChanges()
+        internal override void DetectChanges(SyncProvider peer)
         {
-            previous = LoadMetadata();
+            peerId = ((FileSyncProvider)peer).replicaId;
+            previous = LoadMetadata(peerId);
             current = Scan();
             changed.Clear();
             deleted.Clear();
@@ -200,8 +203,8 @@ namespace Microsoft.Synchronization.Files
 
         internal override void SaveMetadata()
         {
-            previous = LoadMetadata();
-            List<string> lines = new List<string> { "replica\t" + replicaId };
+            Dictionary<Guid, Dictionary<string, Entry>> peers = LoadMetadata();
+            previous = LoadMetadata(peerId);
             Dictionary<string, Entry> entries = Scan();
             foreach (string rel in unsynced)
             {
@@ -214,9 +217,15 @@ namespace Microsoft.Synchronization.Files
                     entries.Remove(rel);
                 }
             }
-            foreach (KeyValuePair<string, Entry> item in entries)
+            peers[peerId] = entries;
+            List<string> lines = new List<string> { "replica\t" + replicaId };
+            foreach (KeyValuePair<Guid, Dictionary<string, Entry>> peer in peers)
             {
-                lines.Add(item.Key + "\t" + item.Value.Size + "\t" + item.Value.Ticks + "\t" + item.Value.Hash);
+                lines.Add("peer\t" + peer.Key);
+                foreach (KeyValuePair<string, Entry> item in peer.Value)
+                {
+                    lines.Add(item.Key + "\t" + item.Value.Size + "\t" + item.Value.Ticks + "\t" + item.Value.Hash);
+                }
             }
             File.WriteAllLines(Path.Combine(RootDirectoryPath, MetadataFileName), lines);
         }
@@ -283,26 +292,41 @@ namespace Microsoft.Synchronization.Files
             }
         }
 
-        private Dictionary<string, Entry> LoadMetadata()
+        private Dictionary<string, Entry> LoadMetadata(Guid peer)
         {
-            Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
+            Dictionary<string, Entry> entries;
+            return LoadMetadata().TryGetValue(peer, out entries) ? entries : new Dictionary<string, Entry>();
+        }
+
+        /// <summary>What this replica held when it was last synced with each other replica, by that replica's id.</summary>
+        private Dictionary<Guid, Dictionary<string, Entry>> LoadMetadata()
+        {
+            Dictionary<Guid, Dictionary<string, Entry>> peers = new Dictionary<Guid, Dictionary<string, Entry>>();
             string file = Path.Combine(RootDirectoryPath, MetadataFileName);
             if (!File.Exists(file))
             {
-                return entries;
+                return peers;
             }
             string[] lines = File.ReadAllLines(file);
             // Metadata written for another replica id (the ID file was made anew) is not this replica's.
             if (lines.Length == 0 || lines[0] != "replica\t" + replicaId)
             {
-                return entries;
+                return peers;
             }
+            Dictionary<string, Entry> entries = null;
             foreach (string line in lines.Skip(1))
             {
                 string[] parts = line.Split('\t');
-                entries[parts[0]] = new Entry { Size = long.Parse(parts[1]), Ticks = long.Parse(parts[2]), Hash = parts[3] };
+                if (parts.Length == 2 && parts[0] == "peer")
+                {
+                    peers[Guid.Parse(parts[1])] = entries = new Dictionary<string, Entry>();
+                }
+                else if (entries != null)
+                {
+                    entries[parts[0]] = new Entry { Size = long.Parse(parts[1]), Ticks = long.Parse(parts[2]), Hash = parts[3] };
+                }
             }
-            return entries;
+            return peers;
         }
 
         private Dictionary<string, Entry> Scan()

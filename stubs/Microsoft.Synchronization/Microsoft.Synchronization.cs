@@ -1,8 +1,9 @@
 // Stand-in for Microsoft Sync Framework (Microsoft.Synchronization and its Files provider), which is
 // Windows-only and served by no registry. It holds the members this program calls and does the sync
-// for real: each replica keeps what it held at the last run in filesync.metadata in its root, so
-// deleted and renamed files are found; the orchestrator gives each side those and the files it lacks
-// or holds an older copy of (one way or both ways, the newer copy winning where both changed).
+// for real: each replica keeps, in filesync.metadata in its root, what it held when it was last synced
+// with each other replica, so the files deleted and renamed since then are found; the orchestrator
+// gives each side those and the files it lacks or holds an older copy of (one way or both ways, the
+// newer copy winning where both changed).
 using System;
 using System.Collections.Generic;
 
@@ -38,7 +39,7 @@ namespace Microsoft.Synchronization
     /// <summary>A replica the orchestrator syncs.</summary>
     public abstract class SyncProvider
     {
-        internal abstract void DetectChanges();
+        internal abstract void DetectChanges(SyncProvider peer);
         internal abstract void ApplyChangesFrom(SyncProvider source, bool keepOwnChanges);
         internal abstract void SaveMetadata();
     }
@@ -52,8 +53,8 @@ namespace Microsoft.Synchronization
 
         public void Synchronize()
         {
-            LocalProvider.DetectChanges();
-            RemoteProvider.DetectChanges();
+            LocalProvider.DetectChanges(RemoteProvider);
+            RemoteProvider.DetectChanges(LocalProvider);
             List<SyncProvider[]> steps = new List<SyncProvider[]>();
             if (Direction != SyncDirectionOrder.Download)
             {

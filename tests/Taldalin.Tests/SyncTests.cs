@@ -38,10 +38,10 @@ namespace Taldalin.Tests
             return new cls_SyncManager().Sync_List_View("Sync_List.ID", "ASC").Tables[0].Select("ID=" + id)[0];
         }
 
-        private static void Tag(string file)
+        private static void Tag(string file, string parent = "Work")
         {
             Label_dbl labels = new Label_dbl();
-            int work = labels.Label_Master_Insert("Work", 0);
+            int work = labels.Label_Master_Insert(parent, 0);
             labels.Attach_Personal_Label(labels.Label_Master_Insert("Project", work).ToString(), file, "1");
             labels.Attach_Personal_Comments("check this", file, "1");
             labels.Attach_Bookmarks(file, "1");
@@ -80,21 +80,31 @@ namespace Taldalin.Tests
         }
 
         [Fact]
-        public void A_new_destination_gets_every_file_and_a_failed_copy_arrives_once_its_cause_is_gone()
+        public void A_new_destination_gets_every_file_and_each_destination_gets_every_delete_and_rename()
         {
             TestDatabase.Fresh();
             string source = NewFolder(), first = NewFolder(), second = NewFolder();
             Write(source, "a.txt", "a");
+            Write(source, "p.txt", "p");
+            Write(source, "q.txt", "q");
             Write(source, Path.Combine("clash", "f.txt"), "f");
-            Sync(source, first, 0, 0, "");
+            DataRow firstJob = Sync(source, first, 0, 0, "");
             Write(second, "clash", "blocks the folder");
 
             DataRow job = Sync(source, second, 0, 0, "");
             Assert.Equal("a", File.ReadAllText(Path.Combine(second, "a.txt")));
             File.Delete(Path.Combine(second, "clash"));
             Run(Convert.ToInt32(job["ID"]));
-
             Assert.Equal("f", File.ReadAllText(Path.Combine(second, "clash", "f.txt")));
+
+            File.Delete(Path.Combine(source, "p.txt"));
+            File.Move(Path.Combine(source, "q.txt"), Path.Combine(source, "q2.txt"));
+            Run(Convert.ToInt32(firstJob["ID"]));
+            Run(Convert.ToInt32(job["ID"]));
+            foreach (string destination in new[] { first, second })
+            {
+                Assert.Equal(new[] { "a.txt", "q2.txt" }, Directory.GetFiles(destination, "?*.txt").Select(Path.GetFileName).OrderBy(n => n));
+            }
         }
 
         [Fact]
@@ -152,6 +162,7 @@ namespace Taldalin.Tests
             TestDatabase.Fresh();
             string source = NewFolder(), destination = NewFolder();
             Tag(Write(source, "draft.txt", "d"));
+            Tag(Write(source, "draft.txt.bak", "b"), "Old");
             DataRow job = Sync(source, destination, 0, 0, "", tags: true);
 
             File.Move(Path.Combine(source, "draft.txt"), Path.Combine(source, "final.txt"));
@@ -159,6 +170,8 @@ namespace Taldalin.Tests
 
             Assert.False(File.Exists(Path.Combine(destination, "draft.txt")));
             AssertTagged(Path.Combine(destination, "final.txt"));
+            AssertTagged(Path.Combine(destination, "draft.txt.bak"));
+            Assert.Equal(0, new Label_dbl().GetDocDetailsBokmark_Comment_Label(Path.Combine(destination, "final.txt.bak")).Tables[2].Rows.Count);
 
             TestDatabase.Fresh();
             using (new Dialogs())

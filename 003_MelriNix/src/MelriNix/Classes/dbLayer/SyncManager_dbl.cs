@@ -940,8 +940,8 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
         /// <summary>
         /// Rewrites stored paths after files or folders were renamed or moved. Each row's OldPath
         /// and NewPath are relative and are prefixed with the root. For example, root "C:\R",
-        /// OldPath "\a" and NewPath "\b" turn "C:\R\a\f.txt" into "C:\R\b\f.txt". The LIKE prefix
-        /// also matches a longer sibling name such as "C:\R\ab". Rows are applied in table order,
+        /// OldPath "\a" and NewPath "\b" turn "C:\R\a\f.txt" into "C:\R\b\f.txt". Only the old path
+        /// itself and the paths under it change, not a longer sibling name such as "C:\R\ab". Rows are applied in table order,
         /// so a later row sees the paths written by earlier ones.
         /// </summary>
         public void Rename_Path_InDatabse_for_Sync(DataTable dtRenameMoveFile, string sourceprovider_RootDirectoryPath)
@@ -967,22 +967,22 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
     
                                 // The same three updates run against labels, bookmarks and
                                 // comments, so all three stay consistent for one rename.
-                                cmd.CommandText = "UPDATE Label_Documents SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + "%"));
+                                cmd.CommandText = "UPDATE Label_Documents SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + Path.DirectorySeparatorChar));
                                 cmd.Parameters.Add(new SQLiteParameter("@Path", oldPathTemp.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@newPath", NewPathTemp.Trim()));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
 
-                                cmd.CommandText = "UPDATE Bookmarks_doc SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + "%"));
+                                cmd.CommandText = "UPDATE Bookmarks_doc SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + Path.DirectorySeparatorChar));
                                 cmd.Parameters.Add(new SQLiteParameter("@Path", oldPathTemp.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@newPath", NewPathTemp.Trim()));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
 
-                                cmd.CommandText = "UPDATE Doc_Comments SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + "%"));
+                                cmd.CommandText = "UPDATE Doc_Comments SET Path=@newPath || substr(Path, length(@Path) + 1) where Path=@Path or substr(Path, 1, length(@PathLike)) = @PathLike COLLATE NOCASE";
+                                cmd.Parameters.Add(new SQLiteParameter("@PathLike", oldPathTemp.Trim() + Path.DirectorySeparatorChar));
                                 cmd.Parameters.Add(new SQLiteParameter("@Path", oldPathTemp.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@newPath", NewPathTemp.Trim()));
                                 cmd.ExecuteNonQuery();
