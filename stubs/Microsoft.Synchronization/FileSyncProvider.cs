@@ -204,7 +204,6 @@ namespace Microsoft.Synchronization.Files
         internal override void SaveMetadata()
         {
             Dictionary<Guid, Dictionary<string, Entry>> peers = LoadMetadata();
-            previous = LoadMetadata(peerId);
             Dictionary<string, Entry> entries = Scan();
             foreach (string rel in unsynced)
             {
