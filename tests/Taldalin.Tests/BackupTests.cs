@@ -93,6 +93,12 @@ namespace Taldalin.Tests
 
             string backup = Path.GetFileName(Directory.GetFiles(Path.Combine(root, "backups")).Single());
             Assert.True(File.Exists(Path.Combine(ftpFolder, "up", "backups", backup)));
+
+            // a folder given with a trailing backslash goes to the same place
+            SaveApplicationDataSettings(Folder("more") + @"\", "2", host, "/up");
+            new Backup_Grabber_bal().Take_Application_Data_backup_Grabber();
+            backup = Path.GetFileName(Directory.GetFiles(Path.Combine(root, "more")).Single());
+            Assert.True(File.Exists(Path.Combine(ftpFolder, "up", "more", backup)));
         }
 
         [Fact]

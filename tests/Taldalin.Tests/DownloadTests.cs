@@ -1,4 +1,6 @@
 using System;
+using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -230,15 +232,47 @@ namespace Taldalin.Tests
         [Fact]
         public void Links_of_a_page_are_added_with_absolute_URLs_and_titles()
         {
-            string page = server.Write("index.htm", "<html><body><a href=\"docs/one.htm\">One</a> <a href=\"/two.htm\">Two</a> <a href=\"http://127.0.0.1/three.htm\">Three</a></body></html>");
+            string page = server.Write("index.htm", "<html><body><a href=\"docs/one.htm\">One</a> <a href=\"/two.htm\">Two</a> <a href=\"http://127.0.0.1/three.htm\">Three</a> <a href=\"//127.0.0.2/four.htm\">Four</a></body></html>");
             tab.txtURLs.Text = page;
 
             tab.AddLinksOfPage();
 
-            Assert.Equal(new[] { server.BaseURL + "docs/one.htm", server.BaseURL + "two.htm", "http://127.0.0.1/three.htm" },
+            Assert.Equal(new[] { server.BaseURL + "docs/one.htm", server.BaseURL + "two.htm", "http://127.0.0.1/three.htm", "http://127.0.0.2/four.htm" },
                 tab.grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells["URL"].Tag));
             Assert.Equal("One", Cell(0, "URL"));
-            Assert.Equal(3, new Download_List_bal().Download_List_Count_Navigation().Pending);
+            Assert.Equal(4, new Download_List_bal().Download_List_Count_Navigation().Pending);
+        }
+
+        [Fact]
+        public void Stored_GMT_dates_read_back_in_local_time_under_a_culture_without_AM_PM()
+        {
+            Add("http://127.0.0.1/a.htm");
+            using (SQLiteConnection cnn = new SQLiteConnection("Data Source=" + Startup.DatabaseFile))
+            using (SQLiteCommand cmd = new SQLiteCommand("UPDATE Download_List SET Added_Date='2024-01-01 15:30:00'", cnn))
+            {
+                cnn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.DateTimeFormat.AMDesignator = culture.DateTimeFormat.PMDesignator = "";
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+                TimeZoneInfo.ClearCachedData();
+
+                DateTime local = new DateTime(2024, 1, 1, 21, 0, 0);
+                Assert.Equal(local, new Download_List_bal().Download_List_Display().Single().Added_Date);
+                Assert.Equal(local, DateFormats.Convert_GMT_To_LocalTime("Mon, 01 Jan 2024 15:30:00 GMT"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

@@ -163,13 +163,16 @@ namespace Taldalin.Tests
             string source = NewFolder(), destination = NewFolder();
             Tag(Write(source, "draft.txt", "d"));
             Tag(Write(source, "draft.txt.bak", "b"), "Old");
+            Tag(Write(source, "notes.txt", "n"), "Notes");
             DataRow job = Sync(source, destination, 0, 0, "", tags: true);
 
             File.Move(Path.Combine(source, "draft.txt"), Path.Combine(source, "final.txt"));
+            File.Move(Path.Combine(source, "notes.txt"), Path.Combine(source, "notes & more.txt"));
             Run(Convert.ToInt32(job["ID"]));
 
             Assert.False(File.Exists(Path.Combine(destination, "draft.txt")));
             AssertTagged(Path.Combine(destination, "final.txt"));
+            AssertTagged(Path.Combine(destination, "notes & more.txt"));
             AssertTagged(Path.Combine(destination, "draft.txt.bak"));
             Assert.Equal(0, new Label_dbl().GetDocDetailsBokmark_Comment_Label(Path.Combine(destination, "final.txt.bak")).Tables[2].Rows.Count);
 
@@ -179,6 +182,7 @@ namespace Taldalin.Tests
                 Startup.RunVerb(new[] { "Extract_synced_tags", destination });
             }
             AssertTagged(Path.Combine(destination, "final.txt"));
+            AssertTagged(Path.Combine(destination, "notes & more.txt"));
         }
 
         [Fact]

@@ -383,7 +383,7 @@ namespace Taldalin.Forms
             worker.ProgressChanged += (s, e) => searchStatus.Text = "Labelling... " + (++steps);
             worker.RunWorkerCompleted += (s, e) =>
             {
-                searchStatus.Text = "Auto-label completed.";
+                searchStatus.Text = e.Error == null ? "Auto-label completed." : "Auto-label failed: " + e.Error.Message;
                 searchLabelTree.GetLables_inTree(0, searchTree);
             };
             searchStatus.Text = "Labelling...";
@@ -413,13 +413,15 @@ namespace Taldalin.Forms
                 }
                 worker = SearchAutoLabelWorker(dialog);
             }
+            Exception error = null;
+            worker.RunWorkerCompleted += (s, e) => error = e.Error;
             worker.RunWorkerAsync();
             while (worker.IsBusy)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
-            MessageBox.Show("Auto-label completed.", "Taldalin", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(error == null ? "Auto-label completed." : "Auto-label failed: " + error.Message, "Taldalin", MessageBoxButtons.OK, error == null ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
     }
 }

@@ -41,15 +41,16 @@ namespace BrameRen.Classes
 
         public static DateTime Convert_GMT_To_LocalTime(string strDate)
         {
-            // The parsed value is marked as UTC without being shifted, so the input text is taken
-            // to be in GMT.
-            DateTime dt = DateTime.SpecifyKind(DateTime.Parse(strDate), DateTimeKind.Utc);
+            // Text without a zone is taken to be in GMT; text with a GMT or Z designator is read
+            // as that instant, and either way the value is kept in UTC before the one shift.
+            DateTime dt = DateTime.SpecifyKind(DateTime.Parse(strDate, null, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal), DateTimeKind.Utc);
 
             //Convert to local time
             dt = dt.ToLocalTime();
             // Formatting and reparsing drops the seconds and milliseconds, so the result is
-            // accurate to the minute.
-            return Convert.ToDateTime(dt.ToString(DateFormat_DD_MMM_yyyy_hh_mm_tt));
+            // accurate to the minute; both use the invariant culture, whose AM/PM marker is never
+            // empty.
+            return Convert.ToDateTime(dt.ToString(DateFormat_DD_MMM_yyyy_hh_mm_tt, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
         }
 
     }

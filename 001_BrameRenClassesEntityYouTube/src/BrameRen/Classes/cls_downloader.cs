@@ -265,11 +265,10 @@ namespace BrameRen.Classes
 		sInput = sInput.Substring(0,sInput.Length - 2);
 		}
 
-		// Only the leading "//" matters, but Replace changes every "//", so "//host/a//b" becomes
-		// "/host/a/b" and is then resolved as a path on the page's own host.
+		// A protocol-relative "//host/a" takes the page's scheme and keeps its own host and path.
 		if (sInput.StartsWith("//"))
 		{
-		sInput = sInput.Replace("//", "/");
+		sInput = new Uri(sectionURL.Trim()).Scheme + ":" + sInput;
 		}
 
 

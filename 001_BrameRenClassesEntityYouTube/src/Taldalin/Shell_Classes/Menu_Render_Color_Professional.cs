@@ -21,21 +21,23 @@ namespace Taldalin.Shell_Classes
 
             // Forces regular weight on every item, so bold items such as default entries are drawn
             // plain too.
-            e.TextFont = new Font(e.Item.Font, FontStyle.Regular);
+            Font font = new Font(e.Item.Font, FontStyle.Regular);
+            e.TextFont = font;
 
             if (e.Item.Selected)
             {
-                e.TextFont = new Font(e.Item.Font, FontStyle.Regular);
+                e.TextFont = font;
             }
 
             if (e.Item.Pressed)
             {
-                e.TextFont = new Font(e.Item.Font, FontStyle.Regular);
+                e.TextFont = font;
             }
 
             // The base call draws with the ForeColor and TextFont set above, so these assignments
-            // must come before it.
+            // must come before it; the font is released once the text is drawn.
             base.OnRenderItemText(e);
+            font.Dispose();
 
        }
 

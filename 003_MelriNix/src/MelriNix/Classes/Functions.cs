@@ -254,12 +254,12 @@ namespace MelriNix.Classes
 
 
         /// <summary>
-        /// The parsed value is relabelled as UTC without shifting, then converted to local time.
-        /// Null or unparsable text throws.
+        /// Text without a zone is taken as UTC, text with a GMT or Z designator as that instant;
+        /// the UTC value is converted to local time once. Null or unparsable text throws.
         /// </summary>
         public static string Convert_GMT_To_LocalTime(string strDate)
         {
-            DateTime d = DateTime.SpecifyKind(DateTime.Parse(strDate), DateTimeKind.Utc);
+            DateTime d = DateTime.SpecifyKind(DateTime.Parse(strDate, null, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal), DateTimeKind.Utc);
             return d.ToLocalTime().ToString(strDateTimeFormat);
         }
 

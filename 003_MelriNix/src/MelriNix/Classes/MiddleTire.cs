@@ -442,6 +442,10 @@ namespace MelriNix.Classes
             FileInfo fi = new FileInfo(strSourcepath);
             try
             {
+                if (overwrite && File.Exists(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath)))
+                {
+                    File.Delete(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                }
                 fi.MoveTo(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
 
             }
@@ -717,7 +721,7 @@ namespace MelriNix.Classes
         public bool IsEmail(string strEmail)
         {
             return System.Text.RegularExpressions.
-                Regex.IsMatch(strEmail, @"^[_a-z0-9-]+(\.[_a-z0-9-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*(\.([a-z]){2,4})$");
+                Regex.IsMatch(strEmail, @"^[_a-z0-9-]+(\.[_a-z0-9-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*(\.([a-z]){2,4})$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
         #endregion
 
@@ -824,7 +828,7 @@ namespace MelriNix.Classes
 
         public bool IsAlphaNumeric(string str)
         {
-            return  !System.Text.RegularExpressions.Regex.IsMatch(str, @"[^a-zA-Z0-9 ]");
+            return  !System.Text.RegularExpressions.Regex.IsMatch(str, @"[^a-zA-Z0-9]");
         }
        #endregion
 
@@ -1143,7 +1147,8 @@ namespace MelriNix.Classes
 
             catch (Exception ex)
             {
-                throw ex;
+                // rethrown here it would end the program, as nothing on this thread catches it
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -1288,7 +1293,13 @@ namespace MelriNix.Classes
 
             }
             catch
-            { Status_SetLabel("DONE", lblStatus); }
+            {
+                // "DONE" is tried once; if that fails too, the label is left as it is
+                if (strPath != "DONE")
+                {
+                    Status_SetLabel("DONE", lblStatus);
+                }
+            }
         }
         private delegate void SetCallbackStatus_SetLabel(string strPath, Label lblStatus);
         #endregion

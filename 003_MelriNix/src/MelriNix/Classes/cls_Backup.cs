@@ -61,7 +61,8 @@ namespace MelriNix.Classes
                     {
                         LocalFolderName.Create();
                     }
-                    DirectoryInfo dirLocalfolderThisSource = new DirectoryInfo(LocalFolderName.FullName.ToString() + @"\" + dinfo.Name.ToString());
+                    // a drive root such as C:\ is named C, without its colon and backslash
+                    DirectoryInfo dirLocalfolderThisSource = new DirectoryInfo(LocalFolderName.FullName.ToString() + @"\" + dinfo.Name.ToString().Replace(":", "").TrimEnd('\\'));
                     if (!dirLocalfolderThisSource.Exists)
                     {
                         dirLocalfolderThisSource.Create();

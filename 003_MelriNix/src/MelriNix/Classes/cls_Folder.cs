@@ -26,12 +26,16 @@ namespace MelriNix.Classes
         uint cbSizeFileInfo,
         uint uFlags);
 
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
     }
     public class cls_Manage_files : MiddleTire
     {
         /// <summary>
         /// Returns the small shell icon for strpath. If the path cannot be resolved, hIcon stays
-        /// zero and Icon.FromHandle throws.
+        /// zero and Icon.FromHandle throws. The icon returned is a copy, so the shell's handle is
+        /// destroyed here.
         /// </summary>
         public System.Drawing.Icon Get_icon_FromFile(string strpath)
         {
@@ -41,7 +45,8 @@ namespace MelriNix.Classes
                 strpath, 0, ref _SHFILEINFO, (uint)System.Runtime.InteropServices.Marshal.SizeOf(_SHFILEINFO),
                 (Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
 
-            System.Drawing.Icon _Icon = System.Drawing.Icon.FromHandle(_SHFILEINFO.hIcon);
+            System.Drawing.Icon _Icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(_SHFILEINFO.hIcon).Clone();
+            Win32.DestroyIcon(_SHFILEINFO.hIcon);
 
             return _Icon;
 

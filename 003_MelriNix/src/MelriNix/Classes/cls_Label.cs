@@ -1178,7 +1178,7 @@ namespace MelriNix.Classes
             try
             {
                 // Opens the item on a separate thread so a slow shell launch does not block the
-                // UI. Exceptions on that thread are not returned to the caller.
+                // UI. Errors on that thread are shown there, not returned to the caller.
                 Thread newThread = new Thread(OpenFileFolder_ProcessThread);
                 newThread.Start(command);
             }
@@ -1204,7 +1204,8 @@ namespace MelriNix.Classes
             }
             catch (Exception ex)
             {
-                throw ex;
+                // rethrown here it would end the program, as nothing on this thread catches it
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -1273,7 +1273,8 @@ namespace MelriNix.Classes
                         {
                             if (Label_Path.ToUpper () == GetLables_inHilarcy_2(dv2[i][0].ToString(), ds_SyncDetailspath.Tables[3], "Label_ID").ToUpper ())
                             {
-                                // label_id_new stays "0" when no candidate path matches.
+                                // label_id_new stays "0" when no candidate path matches, and
+                                // nothing is attached then.
                                 label_id_new = dv2[i][0].ToString ();
                                 break;
                             }
@@ -1287,7 +1288,7 @@ namespace MelriNix.Classes
                 dv2 = new DataView();
                 dv2.Table = ds_SyncDetailspath_Temp.Tables["LabelDetails"];
                 dv2.RowFilter = "Label_ID ='" + label_id + "' and Path='" + PrevDestpath.Replace("'", "''") + "'";
-                if  (dv2.Count == 1 && label_id_new.ToString().Trim() !="")
+                if  (dv2.Count == 1 && label_id_new.ToString().Trim() !="0")
                     Clsobj_Label.Attach_Personal_Label(label_id_new.ToString(), strdestpath + acutalpath, dv2[0][1].ToString());
 
             }
@@ -2592,9 +2593,10 @@ namespace MelriNix.Classes
 
                 dv2 = new DataView();
                 dv2.Table = ds_AcutalData.Tables[2];
-                // Duplicate check against database label details (Tables[2]) for this exact path.
-                dv2.RowFilter = "Label_ID ='" + label_id + "' and Path='" + destfilename.Replace("'", "''") + "'";
-                if (dv2.Count == 0)
+                // Duplicate check against database label details (Tables[2]) for this exact path,
+                // under the matched database label; a label with no match is not attached.
+                dv2.RowFilter = "Label_ID ='" + labelid_new + "' and Path='" + destfilename.Replace("'", "''") + "'";
+                if (dv2.Count == 0 && labelid_new != "0")
                 {
                     if (File.Exists(destfilename))
                         Clsobj_Label.Attach_Personal_Label(labelid_new.Trim(), destfilename.Trim(), "1");
@@ -3008,11 +3010,11 @@ namespace MelriNix.Classes
                 XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
                 for (int i = 0; i < Targetdepth.Count; i++)
                 {
-                    if (Targetdepth[i].InnerXml.Trim() == oldPath.Trim() && Targetdepth[i].ParentNode.LocalName.Trim() != "DestPath")
+                    if (Targetdepth[i].InnerText.Trim() == oldPath.Trim() && Targetdepth[i].ParentNode.LocalName.Trim() != "DestPath")
                     {
-                        // Assigning InnerXml parses newpath as markup, so characters such as '&'
-                        // or '<' in a path are read as XML syntax.
-                        Targetdepth[i].InnerXml = newpath;
+                        // Paths are read and written as text, so characters such as '&' or '<'
+                        // in a path are escaped, not read as XML syntax.
+                        Targetdepth[i].InnerText = newpath;
                     }
                 }
                 xmldoc.Save(xmlpath);
@@ -3046,7 +3048,7 @@ namespace MelriNix.Classes
                 XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
                 for (int i = 0; i < Targetdepth.Count; i++)
                 {
-                    Targetdepth[i].InnerXml = newrootpath + Targetdepth[i].InnerXml.Substring(oldrootpath.Length);
+                    Targetdepth[i].InnerText = newrootpath + Targetdepth[i].InnerText.Substring(oldrootpath.Length);
 
                 }
                 xmldoc.Save(xmlpath);
@@ -3197,8 +3199,9 @@ namespace MelriNix.Classes
                                 {
                                     Meldanor_DS_temp = Fill_Comment_Bookmark_Label_Details(Meldanor_DS_temp);
 
-                                    // ReadXml merges into the same Meldanor_DS for every file, so
-                                    // rows from earlier files remain when later ones are applied.
+                                    // Each file is read into a new DataSet, so rows from earlier
+                                    // files are not applied again under this file's root.
+                                    Meldanor_DS = new DataSet();
                                     Meldanor_DS.ReadXml(f.FullName);
                                     DataView dv = new DataView();
                                     if (Meldanor_DS != null && Meldanor_DS.Tables["DestPath"] != null)
@@ -3263,6 +3266,7 @@ namespace MelriNix.Classes
                                 {
                                     Meldanor_DS_temp = Fill_Comment_Bookmark_Label_Details(Meldanor_DS_temp);
 
+                                    Meldanor_DS = new DataSet();
                                     Meldanor_DS.ReadXml(f.FullName);
                                     DataView dv = new DataView();
                                     if (Meldanor_DS != null && Meldanor_DS.Tables["DestPath"] != null)
@@ -3525,7 +3529,7 @@ namespace MelriNix.Classes
                             {
                                 // Only the SourcePath element under a Sourcepath parent counts. A
                                 // SourcePath tag used elsewhere is ignored.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerXml.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
+                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerText.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
                                 {
                                     if (dtRenameMoveFile.Rows.Count > 0)
                                     {
@@ -3607,7 +3611,7 @@ namespace MelriNix.Classes
                                 // Both sides are normalised with a trailing backslash and full
                                 // path, then compared in lower case. "C:\A" and "c:\a\" therefore
                                 // count as the same source.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(Targetdepth[i].InnerXml.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
+                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(Targetdepth[i].InnerText.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
                                 {
                                     File.Delete(f.FullName);
                                             // strdestpath is concatenated directly, so it must end
@@ -3655,10 +3659,9 @@ namespace MelriNix.Classes
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Nothing To Do, Ignoring Error . .
-
+                throw ex;
             }
             finally
             {

@@ -172,15 +172,20 @@ namespace MelriNix.Classes
         #region "Backup"
 
         /// <summary>
-        /// Walks strPath one '/' segment at a time, starting from the current remote folder, and
-        /// creates each missing level. Empty segments are skipped, so a leading or doubled slash
-        /// adds no level. On success the session is left inside the last folder.
+        /// Walks strPath one '/' segment at a time, starting from the server's root for a path with
+        /// a leading slash and from the current remote folder otherwise, and creates each missing
+        /// level. Empty segments are skipped, so a doubled slash adds no level. On success the
+        /// session is left inside the last folder.
         /// </summary>
         private bool Check_And_Create_dir(Chilkat.Ftp2 ftp, string strPath)
         {
             ArrayList arr = new ArrayList();
             try
             {
+                if (strPath.StartsWith("/"))
+                {
+                    ftp.ChangeRemoteDir("/");
+                }
                 arr.AddRange(strPath.Split('/'));
 
                 string strNewDir = "";
@@ -248,9 +253,10 @@ namespace MelriNix.Classes
                     return false;
                 }
 
-                // Strips the backup root from the file's folder. For example, with root C:\Bkp\
-                // and file C:\Bkp\A\f.db, this gives C:\Bkp\A, then A.
-                string strdir = System.IO.Path.GetDirectoryName(strLocalPath).Replace(strBackup_path, "");
+                // Strips the backup root, without its trailing backslash, from the file's folder. For
+                // example, with root C:\Bkp\ and file C:\Bkp\A\f.db, this gives C:\Bkp\A, then \A;
+                // a file directly in C:\Bkp\ gives an empty folder.
+                string strdir = System.IO.Path.GetDirectoryName(strLocalPath).Replace(strBackup_path.TrimEnd('\\'), "");
 
                 string strbkpFolder = "";
                 // The trailing backslash is removed first, because otherwise the last segment
@@ -266,7 +272,7 @@ namespace MelriNix.Classes
                 }
                 strdir = strbkpFolder + "/" + strdir.Replace(@"\", "/");
                 // Tries the whole path in one step and falls back to creating it level by level.
-                // In the example the target is remote path + /Bkp/A.
+                // In the example the target is remote path + /Bkp//A, the same folder as /Bkp/A.
                 success = ftp.ChangeRemoteDir(strRemotePath.Trim() + "/" + strdir);
                 if (success != true)
                 {
@@ -460,7 +466,7 @@ namespace MelriNix.Classes
                     return false;
                 }
 
-                string strdir = System.IO.Path.GetDirectoryName(strLocalPath).Replace(strBackup_path, "");
+                string strdir = System.IO.Path.GetDirectoryName(strLocalPath).Replace(strBackup_path.TrimEnd('\\'), "");
 
                 string strbkpFolder = "";
                 if (strBackup_path.EndsWith(@"\"))

@@ -18,14 +18,14 @@ namespace BrameRen.Classes.BAL
     {
 
         /// <summary>
-        /// Builds an exact-match XPath on the class attribute, so an element with extra classes is
-        /// not matched; returns null when nothing matches or the XPath throws.
+        /// Builds an exact-match XPath on the class attribute, searched below the given node only, so
+        /// an element with extra classes is not matched; returns null when nothing matches or the XPath throws.
         /// </summary>
         private HtmlNode GetString(HtmlNode link, string cssClassName, string tag_name)
         {
             try {
                 //xpath command: result is SelectSingleNode is returned
-                string xpath = "//" + tag_name + "[@class='" + cssClassName + "']";
+                string xpath = ".//" + tag_name + "[@class='" + cssClassName + "']";
                 return link.SelectSingleNode(xpath);
             } catch {
                 //if the link doesn't contain the tag, it's either not a result, or the format has changed
@@ -251,7 +251,7 @@ namespace BrameRen.Classes.BAL
                     {
                         _URL = GetURL(row);
                         _desc = GetDescription(row);
-                        // Title is always empty here because _title is never assigned.
+                        _title = row.SelectSingleNode(".//h3") == null ? "" : row.SelectSingleNode(".//h3").InnerText;
                         if (_URL != ""){
                             downloadsearch_list.Add(new Search_Result
                             {URL = _URL,

@@ -49,7 +49,10 @@ namespace BrameRen.Classes.DAL
                                 strCommand.ExecuteNonQuery();
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            throw ex;
+                        }
                         finally
                         {
                             if (strData.State == System.Data.ConnectionState.Open)

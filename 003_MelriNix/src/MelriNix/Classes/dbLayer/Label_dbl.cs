@@ -245,24 +245,24 @@ namespace MelriNix.Classes.dbLayer
                             }
                             if (mode == "R")
                             {
-                                cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                cmd.CommandText = "Update Bookmarks_doc SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                 cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
 
-                                cmd.CommandText = "Update Doc_Comments  SET Path=Replace(path,@old_path, @new_path) where Path  like @old_path_like";
+                                cmd.CommandText = "Update Doc_Comments  SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                 cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
 
-                                cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                cmd.CommandText = "Update Label_Documents SET Path=@new_path || substr(Path, length(@old_path) + 1) where Path = @old_path or substr(Path, 1, length(@old_path_like)) = @old_path_like COLLATE NOCASE";
                                 cmd.Parameters.Add(new SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new SQLiteParameter("@old_path_like", old_path.Trim() + Path.DirectorySeparatorChar));
                                 cmd.ExecuteNonQuery();
                             }
                             sqlTran.Commit();
@@ -297,7 +297,7 @@ namespace MelriNix.Classes.dbLayer
 
             string str_SQL_1 = "SELECT Label_Master.Label_ID FROM Label_Master " +
                                  "Left outer join Label_Documents on Label_Master.Label_ID=Label_Documents.Label_ID" +
-                                 "        and Path = @Path LIMIT 1";
+                                 "        where Path = @Path LIMIT 1";
             using (SQLiteConnection cn = new SQLiteConnection(strCon))
             {
                 using (SQLiteCommand cmd = new SQLiteCommand(cn))
@@ -312,6 +312,7 @@ namespace MelriNix.Classes.dbLayer
                             sda.Fill(ds, "t0");
 
                             cmd.CommandText = str_SQL_1;
+                            cmd.Parameters.Clear();
                             cmd.Parameters.Add(new SQLiteParameter("@Path", strPath.Trim()));
                             sda.Fill(ds, "t1");
                             sda.Dispose();
@@ -1440,8 +1441,9 @@ namespace MelriNix.Classes.dbLayer
                     }
                     conn.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    throw ex;
                 }
                 finally
                 {
@@ -2511,7 +2513,7 @@ namespace MelriNix.Classes.dbLayer
             {
                 using (SQLiteConnection conn = new SQLiteConnection(strCon))
                 {
-                    using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM Label_Documents WHERE Label_ID=@Label_ID AND Path=@Path", conn))
+                    using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM Label_Documents WHERE Label_ID=@Label_ID AND Path=@Path" + SQLite_NOCASE, conn))
                     {
                         conn.Open();
                         try

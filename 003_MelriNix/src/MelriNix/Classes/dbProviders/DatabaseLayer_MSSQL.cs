@@ -650,6 +650,7 @@ namespace MelriNix.Classes.dbProviders
             }
             catch (System.Exception err)
             {
+                cn.Close();
                 throw err;
             }
         }
