@@ -83,6 +83,26 @@ namespace Taldalin.Tests
         }
 
         [Fact]
+        public void A_DuckDuckGo_result_without_its_snippet_does_not_shift_the_later_ones()
+        {
+            using (PageServer pages = new PageServer())
+            {
+                string block = "<div class=\"links_main links_deep result__body\"><h2><a href=\"/l/?uddg=http%3A%2F%2F127.0.0.1%2F{0}\">{0}</a></h2>{1}</div>";
+                pages.Write("ddg.htm", "<html><body>" + string.Format(block, "one", "<a class=\"result__snippet\">first</a>")
+                    + string.Format(block, "two", "") + string.Format(block, "three", "<a class=\"result__snippet\">third</a>") + "</body></html>");
+                DownloadsTab.DuckDuckGo_Search_URL = pages.BaseURL + "ddg.htm?q=";
+                tab.cmbEngine.SelectedIndex = 1;
+                tab.txtSearch.Text = "anything";
+
+                tab.Search();
+                Wait();
+            }
+
+            Assert.Equal(new[] { "http://127.0.0.1/one", "http://127.0.0.1/three" },
+                new Download_List_bal().Download_List_Display().Select(item => item.URL));
+        }
+
+        [Fact]
         public void Typing_a_prefix_shows_the_titles_and_words_starting_with_it()
         {
             tab.txtSearch.Text = "to";

@@ -56,21 +56,20 @@ namespace BrameRen.Classes.BAL
         #region Duckduckgo
 
         /// <summary>
-        /// The "//" XPaths search the whole document, not just this result, so index picks the
-        /// index-th h2 and the index-th snippet of the page; both lists must line up with the
-        /// result divs.
+        /// The ".//" XPaths search this result only, so a result that lacks its h2 or snippet
+        /// fails alone and does not lend the later results the wrong ones.
         /// </summary>
         private Download_List DuckDuckGo_GetTitle(HtmlNode link, int index)
         {
             //Return Infomashion     
             try {
-                var title= link.SelectNodes("//h2");
-                var aa = title[index];
+                var title= link.SelectNodes(".//h2");
+                var aa = title[0];
                 string link_str = aa.ChildNodes.FindFirst("a").GetAttributeValue("href", null).ToString().Trim();
                 string title_str = aa.ChildNodes.FindFirst("a").InnerText.ToString();
 
-                HtmlNodeCollection elements = link.SelectNodes("//a[contains(@class,'result__snippet')]");
-                var description_str = elements[index].InnerText.ToString();
+                HtmlNodeCollection elements = link.SelectNodes(".//a[contains(@class,'result__snippet')]");
+                var description_str = elements[0].InnerText.ToString();
                 link_str = link_str.Substring(link_str.LastIndexOf("uddg=") + 5);
                 link_str = Uri.UnescapeDataString(link_str);
                 
@@ -98,8 +97,7 @@ namespace BrameRen.Classes.BAL
                 HtmlWeb hw = new HtmlWeb();                
                 HtmlNodeCollection hnc = hw.Load(url).DocumentNode.SelectNodes("//div[contains(@class,'links_main links_deep result__body')]");
                 int index = 0;
-                // index advances for every result, so a failed result does not shift the later
-                // ones onto its h2 and snippet.
+                // index advances for every result, failed ones included.
                 foreach (HtmlNode link in hnc)
                 {
                     try
