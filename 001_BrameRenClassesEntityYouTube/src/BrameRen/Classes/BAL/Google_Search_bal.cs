@@ -18,8 +18,9 @@ namespace BrameRen.Classes.BAL
     {
 
         /// <summary>
-        /// Builds an exact-match XPath on the class attribute, searched below the given node only, so
-        /// an element with extra classes is not matched; returns null when nothing matches or the XPath throws.
+        /// Builds an exact-match XPath on the class attribute, searched below the given node only,
+        /// so an element with extra classes is not matched; returns null when nothing matches or
+        /// the XPath throws.
         /// </summary>
         private HtmlNode GetString(HtmlNode link, string cssClassName, string tag_name)
         {
