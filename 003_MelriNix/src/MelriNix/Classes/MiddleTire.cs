@@ -442,11 +442,12 @@ namespace MelriNix.Classes
             FileInfo fi = new FileInfo(strSourcepath);
             try
             {
-                if (overwrite && File.Exists(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath)))
+                string strTarget = strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath);
+                if (overwrite && File.Exists(strTarget))
                 {
-                    File.Delete(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                    File.Delete(strTarget);
                 }
-                fi.MoveTo(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                fi.MoveTo(strTarget);
 
             }
             catch (Exception ex)

@@ -250,7 +250,8 @@ namespace BrameRen.Classes.BAL
                     {
                         _URL = GetURL(row);
                         _desc = GetDescription(row);
-                        _title = row.SelectSingleNode(".//h3") == null ? "" : row.SelectSingleNode(".//h3").InnerText;
+                        HtmlNode h3 = row.SelectSingleNode(".//h3");
+                        _title = h3 == null ? "" : h3.InnerText;
                         if (_URL != ""){
                             downloadsearch_list.Add(new Search_Result
                             {URL = _URL,
