@@ -1,4 +1,3 @@
-using System;using System.Collections.Generic;using System.ComponentModel;using System.Data;using System.Drawing;using System.Linq;using System.Text;using System.Windows.Forms;
 using System.Windows.Forms;
 
 namespace CalmeTec
@@ -18,7 +17,7 @@ namespace CalmeTec
         /// </summary>
         private void HTMLControl_info_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            //This line of code makes the UserControl ediable.
+            //This line of code makes the UserControl editable.
             (HTMLControl_info.Document.DomDocument as mshtml.IHTMLDocument2).designMode = "On";
         }
     }
