@@ -22,12 +22,12 @@ namespace BrameRen.Classes.DAL
                 string commandText = "ALTER TABLE Download_List ADD " + strColumnName.Trim() + " NVARCHAR(300)";
 
                 bool blnColumnExists = false;
-                using (System.Data.SQLite.SQLiteConnection strData = new System.Data.SQLite.SQLiteConnection(strCon))
+                using (System.Data.SQLite.SQLiteConnection conn = new System.Data.SQLite.SQLiteConnection(strCon))
                 {
-                    using (System.Data.SQLite.SQLiteDataAdapter rReader = new System.Data.SQLite.SQLiteDataAdapter(strColumnQuery, strCon))
+                    using (System.Data.SQLite.SQLiteDataAdapter da = new System.Data.SQLite.SQLiteDataAdapter(strColumnQuery, strCon))
                     {
                         DataSet ds = new DataSet();
-                        rReader.Fill(ds);
+                        da.Fill(ds);
                         foreach (DataRow dr in ds.Tables[0].Rows)
                         {
                             // The column-name match is exact and case-sensitive, so a differently
@@ -41,12 +41,12 @@ namespace BrameRen.Classes.DAL
 
                     if (blnColumnExists == false)
                     {
-                        strData.Open();
+                        conn.Open();
                         try
                         {
-                            using (System.Data.SQLite.SQLiteCommand strCommand = new System.Data.SQLite.SQLiteCommand(commandText, strData))
+                            using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(commandText, conn))
                             {
-                                strCommand.ExecuteNonQuery();
+                                cmd.ExecuteNonQuery();
                             }
                         }
                         catch (Exception ex)
@@ -55,9 +55,9 @@ namespace BrameRen.Classes.DAL
                         }
                         finally
                         {
-                            if (strData.State == System.Data.ConnectionState.Open)
+                            if (conn.State == System.Data.ConnectionState.Open)
                             {
-                                strData.Close();
+                                conn.Close();
                             }
                         }
                     }
