@@ -44,8 +44,8 @@ namespace BrameRen.Classes.DAL
         {
             try
             {
-                Google_API_Settings D;
-                D = new Google_API_Settings();
+                Google_API_Settings google_API_Settings;
+                google_API_Settings = new Google_API_Settings();
 
                 DataSet ds;
                 string sql = "Select * from Google_API_Settings";
@@ -53,10 +53,10 @@ namespace BrameRen.Classes.DAL
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     // A DBNull value is not null, so it reaches decryption as an empty string.
-                    D.API_KEY = dr["API_KEY"] == null ? "" : decryptQueryString(dr["API_KEY"].ToString());
-                    D.CX = dr["CX"] == null ? "" : decryptQueryString(dr["CX"].ToString());
+                    google_API_Settings.API_KEY = dr["API_KEY"] == null ? "" : decryptQueryString(dr["API_KEY"].ToString());
+                    google_API_Settings.CX = dr["CX"] == null ? "" : decryptQueryString(dr["CX"].ToString());
                 }
-                return D;
+                return google_API_Settings;
             }
             catch (Exception ex)
             {
