@@ -22,7 +22,7 @@ namespace BrameRen.Classes.BAL
         /// so an element with extra classes is not matched; returns null when nothing matches or
         /// the XPath throws.
         /// </summary>
-        private HtmlNode GetString(HtmlNode link, string cssClassName, string tag_name)
+        private HtmlNode GetNode(HtmlNode link, string cssClassName, string tag_name)
         {
             try {
                 //xpath command: result is SelectSingleNode is returned
@@ -35,11 +35,11 @@ namespace BrameRen.Classes.BAL
         }
         /// <summary>
         /// Throws NullReferenceException when the row has no span with class "st", because
-        /// GetString returned null.
+        /// GetNode returned null.
         /// </summary>
         private string GetDescription(HtmlNode link)
         {
-            return GetString(link, "st", "span").InnerText;
+            return GetNode(link, "st", "span").InnerText;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace BrameRen.Classes.BAL
         /// </summary>
         private string GetURL(HtmlNode link)
         {
-            return GetString(link, "r", "div").InnerText;
+            return GetNode(link, "r", "div").InnerText;
         }
        
 
