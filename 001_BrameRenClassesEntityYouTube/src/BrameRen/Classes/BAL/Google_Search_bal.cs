@@ -65,9 +65,9 @@ namespace BrameRen.Classes.BAL
             //Return Infomashion     
             try {
                 var title= link.SelectNodes(".//h2");
-                var aa = title[0];
-                string link_str = aa.ChildNodes.FindFirst("a").GetAttributeValue("href", null).ToString().Trim();
-                string title_str = aa.ChildNodes.FindFirst("a").InnerText.ToString();
+                var h2 = title[0];
+                string link_str = h2.ChildNodes.FindFirst("a").GetAttributeValue("href", null).ToString().Trim();
+                string title_str = h2.ChildNodes.FindFirst("a").InnerText.ToString();
 
                 HtmlNodeCollection elements = link.SelectNodes(".//a[contains(@class,'result__snippet')]");
                 var description_str = elements[0].InnerText.ToString();
