@@ -197,7 +197,7 @@ namespace BrameRen.Classes.BAL
                     _strResult = download.Download_Default("", strURL);
                 }
 
-                var suggestions = (from suggestion in XDocument.Parse(_strResult).Descendants("CompleteSuggestion")
+                return (from suggestion in XDocument.Parse(_strResult).Descendants("CompleteSuggestion")
                                    select new GoogleSuggestion
                                            {
                                                // Throws if a CompleteSuggestion lacks a suggestion
@@ -205,8 +205,6 @@ namespace BrameRen.Classes.BAL
                                                // call return null.
                                                Phrase = suggestion.Element("suggestion").Attribute("data").Value
                                            }).ToList();
-
-                return suggestions;
             } catch (System.Net.WebException ) {
                 
                 return null;
