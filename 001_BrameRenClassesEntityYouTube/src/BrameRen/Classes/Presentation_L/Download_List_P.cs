@@ -72,11 +72,11 @@ namespace BrameRen.Classes.Presentation_L
             dgDownloadList.Rows[index].Cells["DownloadedDate"].Value = download_List.Download_Date;
 
             // Adding Style
-            if (download_List.Status == 2)
+            if (download_List.Status == Status_Download.Downloaded)
             {
                 dgDownloadList.Rows[index].DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#C5E1A5");
             }
-            else if (download_List.Status == 3)
+            else if (download_List.Status == Status_Download.Error)
             {
                 dgDownloadList.Rows[index].DefaultCellStyle.BackColor = Color.White;
                 dgDownloadList.Rows[index].DefaultCellStyle.ForeColor = Color.Red;
@@ -146,7 +146,7 @@ namespace BrameRen.Classes.Presentation_L
             dgvr.DefaultCellStyle.ForeColor = Color.Black;
             dgvr.DefaultCellStyle.SelectionBackColor = ColorTranslator.FromHtml("#C5E1A5");
             dgvr.DefaultCellStyle.SelectionForeColor = Color.Black;
-            dgvr.Cells["Status"].Value = 2;
+            dgvr.Cells["Status"].Value = Status_Download.Downloaded;
             dgvr.Cells["Download_Status_Text"].Value = "Downloaded";
             // Shows the local time of this call, not a value read back from storage.
             dgvr.Cells["DownloadedDate"].Value = DateTime.Now;
@@ -161,7 +161,7 @@ namespace BrameRen.Classes.Presentation_L
             // BackColor is not reset, so a row that was green keeps its green background under red
             // text.
             dgvr.DefaultCellStyle.ForeColor = Color.Red;
-            dgvr.Cells["Status"].Value = 3;
+            dgvr.Cells["Status"].Value = Status_Download.Error;
             dgvr.Cells["Download_Status_Text"].Value = "Error";
 
             dgvr.Cells["imgBookmarks"].Style.BackColor = Color.White;
@@ -173,7 +173,7 @@ namespace BrameRen.Classes.Presentation_L
             dgvr.DefaultCellStyle.BackColor = Color.White;
             dgvr.DefaultCellStyle.ForeColor = Color.Black;
             dgvr.ErrorText = "";
-            dgvr.Cells["Status"].Value = 1;
+            dgvr.Cells["Status"].Value = Status_Download.Added;
             dgvr.Cells["Download_Status_Text"].Value = "Pending";
 
             dgvr.Cells["imgBookmarks"].Style.BackColor = Color.White;
@@ -188,7 +188,7 @@ namespace BrameRen.Classes.Presentation_L
             dgvr.DefaultCellStyle.BackColor = Color.White;
             dgvr.DefaultCellStyle.ForeColor = Color.Black;
             dgvr.ErrorText = "";
-            dgvr.Cells["Status"].Value = 1;
+            dgvr.Cells["Status"].Value = Status_Download.Added;
             dgvr.Cells["Download_Status_Text"].Value = "Pending";
             dgvr.Cells["imgBookmarks"].Style.BackColor = Color.White;
             dgvr.Cells["imgBookmarks"].Style.SelectionBackColor = Color.White;
