@@ -91,8 +91,7 @@ namespace BrameRen.Classes.Presentation_L
         {
             // The stored ID is written to the entity before the row is drawn, so the grid's ID
             // cell matches the database.
-            int newId = Download_List_Add(download_List);
-            download_List.ID = newId;
+            download_List.ID = Download_List_Add(download_List);
             Download_List_AddRow_In_Grid(dgDownloadList, download_List);
         }
         public void Download_List_AddRow_In_Grid_And_Save(DataGridView dgDownloadList, ArrayList DownloadLinks, string Download_Location, int Download_Type_ID, string Download_Type_Text)
@@ -245,10 +244,9 @@ namespace BrameRen.Classes.Presentation_L
         {
             try
             {
-                string TempFolderPath = MapPath.GetNetworkPath(FolderPath);
                 // True only when the resolved path is a UNC path. Any exception from the lookup
                 // also yields false.
-                if (TempFolderPath.StartsWith(@"\\"))
+                if (MapPath.GetNetworkPath(FolderPath).StartsWith(@"\\"))
                     return true;
                 else
                     return false;
