@@ -117,9 +117,9 @@ namespace BrameRen.Classes.BAL
         {
             try
             {
-                // Status codes are the Status enum values cast to int. Downloaded is the only
+                // Status codes are the Status_Download values. Downloaded is the only
                 // status here that also stores the resulting file path.
-                Download_List_Update_Status_dal(ID, (int)Status_Download.Downloaded, Downloaded_FilePath);
+                Download_List_Update_Status_dal(ID, Status_Download.Downloaded, Downloaded_FilePath);
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace BrameRen.Classes.BAL
             {
                 // Errors go through a separate DAL call so that the message is stored with the
                 // status.
-                Download_List_Update_Status_OnError_dal(ID, (int)Status_Download.Error, ErrorMsg);
+                Download_List_Update_Status_OnError_dal(ID, Status_Download.Error, ErrorMsg);
             }
             catch (Exception ex)
             {
@@ -146,7 +146,7 @@ namespace BrameRen.Classes.BAL
             try
             {
                 // Puts an entry back to Pending, for example for a retry. No file path is passed.
-                Download_List_Update_Status_dal(ID, (int)Status_Download.Added);
+                Download_List_Update_Status_dal(ID, Status_Download.Added);
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace BrameRen.Classes.BAL
             try
             {
                 // Batch form of the same reset, sharing the one status value for every ID.
-                Download_List_Update_Status_dal(IDs, (int)Status_Download.Added);
+                Download_List_Update_Status_dal(IDs, Status_Download.Added);
             }
             catch (Exception ex)
             {
@@ -432,9 +432,9 @@ namespace BrameRen.Classes.BAL
             // them, the totals can disagree with each other.
             var count_navigation = new BrameRen.Classes.Entity.Download_List_Counts_Navigation
             {
-                Pending = Download_List_Display_Count_dal((int)Status_Download.Added),
-                Downloaded = Download_List_Display_Count_dal((int)Status_Download.Downloaded),
-                Errors = Download_List_Display_Count_dal((int)Status_Download.Error),
+                Pending = Download_List_Display_Count_dal(Status_Download.Added),
+                Downloaded = Download_List_Display_Count_dal(Status_Download.Downloaded),
+                Errors = Download_List_Display_Count_dal(Status_Download.Error),
                 Archives = Download_List_Display_Archives_Count_dal(),
                 BookMarks = Download_List_Display_Bookmarks_Count_dal()
             };

@@ -823,15 +823,15 @@ namespace BrameRen.Classes.DAL
                 // The default sort is newest added first; completed and error lists sort by
                 // Download_Date since that is when they reached that status.
                 string sortbyDate = " ORDER BY DL.Added_Date DESC";
-                if (Status_Download_ID == (int)Status_Download.Added)
+                if (Status_Download_ID == Status_Download.Added)
                 {
                     sortbyDate = " ORDER BY DL.Added_Date DESC";
                 }
-                else if (Status_Download_ID == (int)Status_Download.Downloaded)
+                else if (Status_Download_ID == Status_Download.Downloaded)
                 {
                     sortbyDate = " ORDER BY DL.Download_Date DESC";
                 }
-                else if (Status_Download_ID == (int)Status_Download.Error)
+                else if (Status_Download_ID == Status_Download.Error)
                 {
                     sortbyDate = " ORDER BY DL.Download_Date DESC";
                 }
