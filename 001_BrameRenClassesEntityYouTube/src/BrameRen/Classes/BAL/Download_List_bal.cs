@@ -356,9 +356,7 @@ namespace BrameRen.Classes.BAL
         {
             try
             {
-                // The literal 1 here, and 2 and 3 below, must stay equal to the Pending,
-                // Downloaded and Error values of the Status enum used elsewhere in this class.
-                return Download_List_Display(1);
+                return Download_List_Display(Status_Download.Added);
             }
             catch (Exception ex)
             {
@@ -370,7 +368,7 @@ namespace BrameRen.Classes.BAL
         {
             try
             {
-                return Download_List_Display(2);
+                return Download_List_Display(Status_Download.Downloaded);
             }
             catch (Exception ex)
             {
@@ -382,7 +380,7 @@ namespace BrameRen.Classes.BAL
         {
             try
             {
-                return Download_List_Display(3);
+                return Download_List_Display(Status_Download.Error);
             }
             catch (Exception ex)
             {

@@ -395,7 +395,7 @@ namespace BrameRen.Classes.DAL
                 // Changing the folder also puts the row back to status 1, so an item that was done
                 // or failed goes back to the queue state used for new adds.
                 string sQuery = "UPDATE Download_List SET Download_Location=@Download_Location, Status=@Status WHERE ID=@ID";
-                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Location", Download_Location.Trim(), "@Status", (1).ToString());
+                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Location", Download_Location.Trim(), "@Status", Status_Download.Added.ToString());
             }
             catch (Exception ex)
             {
@@ -412,7 +412,7 @@ namespace BrameRen.Classes.DAL
             {
                 // As with the folder change, a new type puts the row back to status 1.
                 string sQuery = "UPDATE Download_List SET Download_Type_ID=@Download_Type_ID, Status=@Status WHERE ID=@ID";
-                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Type_ID", Download_Type_ID.Trim(), "@Status", (1).ToString());
+                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Type_ID", Download_Type_ID.Trim(), "@Status", Status_Download.Added.ToString());
             }
             catch (Exception ex)
             {
@@ -428,7 +428,7 @@ namespace BrameRen.Classes.DAL
             try
             {
                 string sQuery = "UPDATE Download_List SET Download_Type_ID=@Download_Type_ID,Download_Location=@Download_Location, Status=@Status WHERE ID=@ID";
-                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Type_ID", Download_Type_ID.Trim(), "@Download_Location", Download_Location.Trim(), "@Status", (1).ToString());
+                this.SQLInsert_Update_Delete_Data(sQuery, "@ID", ID, "@Download_Type_ID", Download_Type_ID.Trim(), "@Download_Location", Download_Location.Trim(), "@Status", Status_Download.Added.ToString());
             }
             catch (Exception ex)
             {
