@@ -428,7 +428,7 @@ namespace BrameRen.Classes.BAL
         {
             // Five separate count queries rather than one snapshot. If the list changes between
             // them, the totals can disagree with each other.
-            var count_navigation = new BrameRen.Classes.Entity.Download_List_Counts_Navigation
+            return new BrameRen.Classes.Entity.Download_List_Counts_Navigation
             {
                 Pending = Download_List_Display_Count_dal(Status_Download.Added),
                 Downloaded = Download_List_Display_Count_dal(Status_Download.Downloaded),
@@ -436,7 +436,6 @@ namespace BrameRen.Classes.BAL
                 Archives = Download_List_Display_Archives_Count_dal(),
                 BookMarks = Download_List_Display_Bookmarks_Count_dal()
             };
-            return count_navigation;
         }
     }
 }

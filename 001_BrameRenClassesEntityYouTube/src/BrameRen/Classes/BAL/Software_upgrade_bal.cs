@@ -13,8 +13,7 @@ namespace BrameRen.Classes.BAL
         public Product_detail Product_Details_Get(int ProductID, string Product_Version)
         {
             try {                
-                Product_detail Prodetails = Product_Details_Get_WSDL(ProductID, Product_Version);                
-                return Prodetails;
+                return Product_Details_Get_WSDL(ProductID, Product_Version);
             }
             catch (Exception ex) { 
                 throw ex;
