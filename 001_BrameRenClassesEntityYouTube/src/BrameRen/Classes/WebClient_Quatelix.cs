@@ -66,9 +66,9 @@ namespace BrameRen.Classes
                 string data = "";
                 byte[] iData = DownloadData(url);
                 data = System.Text.Encoding.UTF8.GetString(iData);                // If UTF does not return data then selecting default language 
-                // When the UTF-8 text contains clsChrector.srtsp, the same bytes are decoded again
+                // When the UTF-8 text contains clsChrector.strReplacementChar, the same bytes are decoded again
                 // with the system's ANSI code page.
-                if (data.Contains(clsChrector.srtsp))
+                if (data.Contains(clsChrector.strReplacementChar))
                 {
                     data = System.Text.Encoding.Default.GetString(iData);
                 }

@@ -229,7 +229,7 @@ namespace BrameRen.Classes
         /// <summary>
         /// The replacement character that a UTF-8 decode leaves for bytes it cannot read.
         /// </summary>
-        public static string srtsp = "\uFFFD";
+        public static string strReplacementChar = "\uFFFD";
     }
 
     /// <summary>
