@@ -31,8 +31,8 @@ namespace BrameRen.Classes
                         DirectoryInfo pathInfo = new DirectoryInfo(originalPath);
                         // This keeps the part after the root, so "Z:\docs\a" with Z mapped to
                         // "\\srv\share" becomes "\\srv\share\docs\a".
-                        string pathRoot = Path.GetFullPath(originalPath).Substring(Path.GetPathRoot(originalPath).Length);
-                        return Path.Combine(lpRemoteName.ToString().TrimEnd(), pathRoot);
+                        string pathAfterRoot = Path.GetFullPath(originalPath).Substring(Path.GetPathRoot(originalPath).Length);
+                        return Path.Combine(lpRemoteName.ToString().TrimEnd(), pathAfterRoot);
                     }
                 }
             }
