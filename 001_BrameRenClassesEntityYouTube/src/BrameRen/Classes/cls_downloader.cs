@@ -211,12 +211,12 @@ namespace BrameRen.Classes
 		s = s.Replace("&amp;","&");
 			// Singleline lets . cross newlines so multi-line script blocks are removed; the lazy
 			// .*? stops at the first closing tag, so two scripts are removed separately.
-			string str1 = System.Text.RegularExpressions.Regex.Replace(s, @"<script[^>]*?>.*?</script>","", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-		str1 = str1.Replace("\t", " ");
+			string strText = System.Text.RegularExpressions.Regex.Replace(s, @"<script[^>]*?>.*?</script>","", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		strText = strText.Replace("\t", " ");
 		/////// Replaces tabs into white space
-		str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"([\r\n])+", " ");
-			str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s\s+", " ");
-			return str1.Trim();
+		strText = System.Text.RegularExpressions.Regex.Replace(strText, @"([\r\n])+", " ");
+			strText = System.Text.RegularExpressions.Regex.Replace(strText, @"\s\s+", " ");
+			return strText.Trim();
 		}///////////////////// End of fetchText()
 
 		//////////////////////// To Get the absulute url from the given one
