@@ -615,11 +615,11 @@ namespace MelriNix.Classes
                 // Expands the parent first so that the new child is visible when its editor opens.
                 TreeView_labels.SelectedNode.Expand();
                 TreeView_labels.LabelEdit = true;
-                System.Windows.Forms.TreeNode tnode1 = TreeView_labels.SelectedNode;
+                System.Windows.Forms.TreeNode tnParent = TreeView_labels.SelectedNode;
                 // Key and text are both "New node". AfterLabelEdit uses that name to tell an
                 // unsaved node from a stored one.
                 TreeView_labels.SelectedNode.Nodes.Add("New node", "New node");
-                tnode1.Expand();
+                tnParent.Expand();
                 TreeView_labels.SelectedNode.LastNode.BeginEdit();
 
 
