@@ -933,31 +933,31 @@ namespace MelriNix.Classes
         public double getFileSizeInKB(long filesizeinByte)
         {
             double sizeinKB = 0;
-            string[] strRetval = null;
+            string[] strKBParts = null;
             try
             {
                 // Size in KB rounded to 2 places, or to a whole number when the first decimal
                 // digit is 5 or more. For example, 1536 bytes gives 1.5 KB, so the first decimal
                 // is 5 and the result is 2. A value that rounds to 0 returns 0.
-                double a = (double)filesizeinByte + 0.0;
+                double dblBytes = (double)filesizeinByte;
 
                 // 1 KB.
-                if (Math.Round((a / 1024), 2) > 0)
+                if (Math.Round((dblBytes / 1024), 2) > 0)
                 {
                     // The split on '.' assumes a culture whose decimal separator is '.'. Under
                     // another culture there is one piece, so the 2-decimal branch is taken.
-                    strRetval = Convert.ToDouble(Convert.ToString(Math.Round((a / 1024), 2))).ToString().Split('.');
-                    if (strRetval.Length > 1)
+                    strKBParts = Convert.ToDouble(Convert.ToString(Math.Round((dblBytes / 1024), 2))).ToString().Split('.');
+                    if (strKBParts.Length > 1)
                     {
-                        sizeinKB = Convert.ToDouble(strRetval[1].ToString().Substring(0, 1));
+                        sizeinKB = Convert.ToDouble(strKBParts[1].ToString().Substring(0, 1));
                     }
                     if (sizeinKB >= 5)
                     {
-                        sizeinKB = Math.Round((a / 1024), 0);
+                        sizeinKB = Math.Round((dblBytes / 1024), 0);
                     }
                     else
                     {
-                        sizeinKB = Math.Round((a / 1024), 2);
+                        sizeinKB = Math.Round((dblBytes / 1024), 2);
                     }
                 }
 
@@ -969,7 +969,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                strRetval = null;
+                strKBParts = null;
             }
         }
 
