@@ -552,7 +552,7 @@ namespace MelriNix.Classes
                     if (TreeView_labels.SelectedNode.Text.Trim() != "")
                     {
                         string[] strArray = TreeView_labels.SelectedNode.Text.Split('(');
-                        bool blRet = false;
+                        bool blCountExists = false;
                         if (strArray.Length > 0)
                         {
                             TreeView_labels.SelectedNode.Text = "";
@@ -561,10 +561,10 @@ namespace MelriNix.Classes
                             {
                                 TreeView_labels.SelectedNode.Text += strArray[i].ToString();
                                 TreeView_labels.SelectedNode.Text += "(";
-                                blRet = true;
+                                blCountExists = true;
                             }
 
-                            if (blRet)
+                            if (blCountExists)
                             {
                                 // Removes the extra '(' appended by the loop after the last kept
                                 // piece.
@@ -573,7 +573,7 @@ namespace MelriNix.Classes
                             }
                         }
                         // Text without '(' gives a single piece and is kept as it is.
-                        if (!blRet)
+                        if (!blCountExists)
                         {
                             TreeView_labels.SelectedNode.Text = strArray[0];
                         }
