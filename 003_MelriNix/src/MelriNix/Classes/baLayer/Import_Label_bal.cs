@@ -34,9 +34,9 @@ namespace MelriNix.Classes.baLayer
 
             else
             {
-                TreeNode_Add_Async_Delegate a = new TreeNode_Add_Async_Delegate(TreeNode_Add_Async);
+                TreeNode_Add_Async_Delegate objDelegate = new TreeNode_Add_Async_Delegate(TreeNode_Add_Async);
 
-                treeName.Invoke(a, new object[] { treeName,tree_Node, label_Master, IsXML_has_LabelCount });
+                treeName.Invoke(objDelegate, new object[] { treeName,tree_Node, label_Master, IsXML_has_LabelCount });
             }
         }
 
@@ -57,9 +57,9 @@ namespace MelriNix.Classes.baLayer
 
             else
             {
-                TreeNode_Add_Top_Root_Async_Delegate a = new TreeNode_Add_Top_Root_Async_Delegate(TreeNode_Add_Top_Root_Async);
+                TreeNode_Add_Top_Root_Async_Delegate objDelegate = new TreeNode_Add_Top_Root_Async_Delegate(TreeNode_Add_Top_Root_Async);
 
-                treeName.Invoke(a, new object[] { treeName, TotalCount });
+                treeName.Invoke(objDelegate, new object[] { treeName, TotalCount });
             }
         }
       
