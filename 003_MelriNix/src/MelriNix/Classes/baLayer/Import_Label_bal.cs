@@ -390,16 +390,16 @@ namespace MelriNix.Classes.baLayer
         /// </summary>
         public void GetLables_BeforeExpand(TreeViewCancelEventArgs e, TreeView treeView)
         {
-            TreeNode[] selectedNode = null;
+            TreeNode[] tnPlaceholder = null;
             try
             {
 
                 if (e.Node.Nodes.Count <= 1)
                 {
-                    selectedNode = treeView.Nodes.Find("Temp" + e.Node.Name.Trim(), true);
-                    if (selectedNode != null && selectedNode.Length > 0)
+                    tnPlaceholder = treeView.Nodes.Find("Temp" + e.Node.Name.Trim(), true);
+                    if (tnPlaceholder != null && tnPlaceholder.Length > 0)
                     {
-                        selectedNode[0].Remove();
+                        tnPlaceholder[0].Remove();
                         GetLables_inTree(Convert.ToInt32(e.Node.Name), e.Node.Nodes);
                     }
                 }
@@ -410,7 +410,7 @@ namespace MelriNix.Classes.baLayer
             {
                 MessageBox.Show(ex.Message);
             }
-            finally { selectedNode = null; }
+            finally { tnPlaceholder = null; }
         }
 
         /// <summary>
