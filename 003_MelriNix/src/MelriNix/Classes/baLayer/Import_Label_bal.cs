@@ -174,7 +174,7 @@ namespace MelriNix.Classes.baLayer
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     tree_Node.Add(row["Label_ID"].ToString(), row["Label_Name"].ToString().Trim() + " (" + row["ChildCount"].ToString() + ")");
-                    TreeNode[] tn = tree_Node.Find(row["Label_ID"].ToString().ToString().Trim(), true);
+                    TreeNode[] tn = tree_Node.Find(row["Label_ID"].ToString().Trim(), true);
 
                     if (tn != null && tn.Length > 0)
                     {
