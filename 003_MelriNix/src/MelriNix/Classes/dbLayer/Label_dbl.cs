@@ -2212,16 +2212,16 @@ namespace MelriNix.Classes.dbLayer
 
 
 
-        public int Attach_Personal_Label_Email(string strLabelID, string str)
+        public int Attach_Personal_Label_Email(string strLabelID, string strPath)
         {
             Label_Documents label_Documents = new Label_Documents();
             try
             {
                 label_Documents.Label_ID = Convert.ToInt32(strLabelID.Trim());
-                label_Documents.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                label_Documents.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                label_Documents.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                label_Documents.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                label_Documents.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                label_Documents.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                label_Documents.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                label_Documents.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
 
                 if (!IsLabelAttached(strLabelID, label_Documents.strPath))
                 {
@@ -2594,16 +2594,16 @@ namespace MelriNix.Classes.dbLayer
 
 
 
-        public void Attach_Personal_Comments_Email(string strComments, string str)
+        public void Attach_Personal_Comments_Email(string strComments, string strPath)
         {
             Doc_Comments doc_Comments = new Doc_Comments();
             try
             {
                 doc_Comments.Comments = (strComments.Trim());
-                doc_Comments.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                doc_Comments.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                doc_Comments.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                doc_Comments.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                doc_Comments.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                doc_Comments.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                doc_Comments.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                doc_Comments.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
                 Doc_Comments_Insert(doc_Comments);
 
             }
@@ -2989,16 +2989,16 @@ namespace MelriNix.Classes.dbLayer
                 bookmarks_doc = null;
             }
         }
-        public int Attach_Bookmarks_Email(string str)
+        public int Attach_Bookmarks_Email(string strPath)
         {
             Bookmarks_doc bookmarks_doc = new Bookmarks_doc();
             try
             {
 
-                bookmarks_doc.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                bookmarks_doc.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                bookmarks_doc.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                bookmarks_doc.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                bookmarks_doc.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                bookmarks_doc.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                bookmarks_doc.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                bookmarks_doc.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
                 if (!IsBookmarksAttached(bookmarks_doc.strPath))
                 {
                     Bookmark_Insert(bookmarks_doc);
