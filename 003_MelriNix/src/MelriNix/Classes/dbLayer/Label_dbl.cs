@@ -1517,21 +1517,21 @@ namespace MelriNix.Classes.dbLayer
             char[] delim = { ',' };
 
             List<FileInfo> fileList = new List<FileInfo>();
-            ArrayList arrList = new ArrayList();
+            ArrayList arrSearched = new ArrayList();
             bool IsExt = false;
-            ArrayList arrList1 = new ArrayList();
+            ArrayList arrPatterns = new ArrayList();
             try
             {
-                arrList1.AddRange(searchPatterns.Split(delim, StringSplitOptions.RemoveEmptyEntries));
-                foreach (string searchPattern in arrList1)
+                arrPatterns.AddRange(searchPatterns.Split(delim, StringSplitOptions.RemoveEmptyEntries));
+                foreach (string searchPattern in arrPatterns)
                 {
                     IsExt = false;
-                    if (arrList.Count > 0)
+                    if (arrSearched.Count > 0)
                     {
                         // Only a repeated pattern is skipped: outside Windows "*.doc" does not also match "*.docx".
                         for (int i = searchPattern.Trim().Length; i <= searchPattern.Trim().Length; i++)
                         {
-                            if (arrList.Contains(searchPattern.Trim().Substring(0, i).Trim()))
+                            if (arrSearched.Contains(searchPattern.Trim().Substring(0, i).Trim()))
                             {
                                 IsExt = true;
                                 break;
@@ -1544,7 +1544,7 @@ namespace MelriNix.Classes.dbLayer
                     }
                     if (!IsExt)
                     {
-                        arrList.Add(searchPattern);
+                        arrSearched.Add(searchPattern);
                         fileList.AddRange(dir.GetFiles(searchPattern.Trim()));
                     }
                 }
@@ -1558,8 +1558,8 @@ namespace MelriNix.Classes.dbLayer
             }
             finally
             {
-                arrList = null;
-                arrList1 = null;
+                arrSearched = null;
+                arrPatterns = null;
             }
 
 
