@@ -1212,7 +1212,7 @@ namespace MelriNix.Classes.dbLayer
                                     if (strLabel_Name.Trim() != "")
                                     {
                                         lastID = Label_Master_Insert_Update(cmd, strLabel_Name.ToString(), Destination_Label_ID);
-                                        Label_Master_Transfer_Recursiv_FromXML(cmd, Convert.ToInt32(Id), lastID, lst_Label_Master);
+                                        Label_Master_Transfer_Recursiv_FromXML(cmd, Id, lastID, lst_Label_Master);
                                     }
                                 }
                             }
@@ -1377,7 +1377,7 @@ namespace MelriNix.Classes.dbLayer
                                         if (strLabel_Name.Trim() != "")
                                         {
                                             lastID = Label_Master_Insert_Update(cmd, strLabel_Name.ToString(), Destination_Label_ID);
-                                            Label_Master_Transfer_Recursiv_FromXML_Async(cmd, Convert.ToInt32(Id), lastID, lst_Label_Master, backgroundWorker);
+                                            Label_Master_Transfer_Recursiv_FromXML_Async(cmd, Id, lastID, lst_Label_Master, backgroundWorker);
                                         }
                                     }
                                 }
