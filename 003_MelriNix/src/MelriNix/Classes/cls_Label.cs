@@ -552,7 +552,7 @@ namespace MelriNix.Classes
                     if (TreeView_labels.SelectedNode.Text.Trim() != "")
                     {
                         string[] strArray = TreeView_labels.SelectedNode.Text.Split('(');
-                        bool blRet = false;
+                        bool blCountExists = false;
                         if (strArray.Length > 0)
                         {
                             TreeView_labels.SelectedNode.Text = "";
@@ -561,10 +561,10 @@ namespace MelriNix.Classes
                             {
                                 TreeView_labels.SelectedNode.Text += strArray[i].ToString();
                                 TreeView_labels.SelectedNode.Text += "(";
-                                blRet = true;
+                                blCountExists = true;
                             }
 
-                            if (blRet)
+                            if (blCountExists)
                             {
                                 // Removes the extra '(' appended by the loop after the last kept
                                 // piece.
@@ -573,7 +573,7 @@ namespace MelriNix.Classes
                             }
                         }
                         // Text without '(' gives a single piece and is kept as it is.
-                        if (!blRet)
+                        if (!blCountExists)
                         {
                             TreeView_labels.SelectedNode.Text = strArray[0];
                         }
@@ -615,11 +615,11 @@ namespace MelriNix.Classes
                 // Expands the parent first so that the new child is visible when its editor opens.
                 TreeView_labels.SelectedNode.Expand();
                 TreeView_labels.LabelEdit = true;
-                System.Windows.Forms.TreeNode tnode1 = TreeView_labels.SelectedNode;
+                System.Windows.Forms.TreeNode tnParent = TreeView_labels.SelectedNode;
                 // Key and text are both "New node". AfterLabelEdit uses that name to tell an
                 // unsaved node from a stored one.
                 TreeView_labels.SelectedNode.Nodes.Add("New node", "New node");
-                tnode1.Expand();
+                tnParent.Expand();
                 TreeView_labels.SelectedNode.LastNode.BeginEdit();
 
 
@@ -933,31 +933,31 @@ namespace MelriNix.Classes
         public double getFileSizeInKB(long filesizeinByte)
         {
             double sizeinKB = 0;
-            string[] strRetval = null;
+            string[] strKBParts = null;
             try
             {
                 // Size in KB rounded to 2 places, or to a whole number when the first decimal
                 // digit is 5 or more. For example, 1536 bytes gives 1.5 KB, so the first decimal
                 // is 5 and the result is 2. A value that rounds to 0 returns 0.
-                double a = (double)filesizeinByte + 0.0;
+                double dblBytes = (double)filesizeinByte;
 
                 // 1 KB.
-                if (Math.Round((a / 1024), 2) > 0)
+                if (Math.Round((dblBytes / 1024), 2) > 0)
                 {
                     // The split on '.' assumes a culture whose decimal separator is '.'. Under
                     // another culture there is one piece, so the 2-decimal branch is taken.
-                    strRetval = Convert.ToDouble(Convert.ToString(Math.Round((a / 1024), 2))).ToString().Split('.');
-                    if (strRetval.Length > 1)
+                    strKBParts = Convert.ToDouble(Convert.ToString(Math.Round((dblBytes / 1024), 2))).ToString().Split('.');
+                    if (strKBParts.Length > 1)
                     {
-                        sizeinKB = Convert.ToDouble(strRetval[1].ToString().Substring(0, 1));
+                        sizeinKB = Convert.ToDouble(strKBParts[1].ToString().Substring(0, 1));
                     }
                     if (sizeinKB >= 5)
                     {
-                        sizeinKB = Math.Round((a / 1024), 0);
+                        sizeinKB = Math.Round((dblBytes / 1024), 0);
                     }
                     else
                     {
-                        sizeinKB = Math.Round((a / 1024), 2);
+                        sizeinKB = Math.Round((dblBytes / 1024), 2);
                     }
                 }
 
@@ -969,7 +969,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                strRetval = null;
+                strKBParts = null;
             }
         }
 

@@ -34,9 +34,9 @@ namespace MelriNix.Classes.baLayer
 
             else
             {
-                TreeNode_Add_Async_Delegate a = new TreeNode_Add_Async_Delegate(TreeNode_Add_Async);
+                TreeNode_Add_Async_Delegate objDelegate = new TreeNode_Add_Async_Delegate(TreeNode_Add_Async);
 
-                treeName.Invoke(a, new object[] { treeName,tree_Node, label_Master, IsXML_has_LabelCount });
+                treeName.Invoke(objDelegate, new object[] { treeName,tree_Node, label_Master, IsXML_has_LabelCount });
             }
         }
 
@@ -57,9 +57,9 @@ namespace MelriNix.Classes.baLayer
 
             else
             {
-                TreeNode_Add_Top_Root_Async_Delegate a = new TreeNode_Add_Top_Root_Async_Delegate(TreeNode_Add_Top_Root_Async);
+                TreeNode_Add_Top_Root_Async_Delegate objDelegate = new TreeNode_Add_Top_Root_Async_Delegate(TreeNode_Add_Top_Root_Async);
 
-                treeName.Invoke(a, new object[] { treeName, TotalCount });
+                treeName.Invoke(objDelegate, new object[] { treeName, TotalCount });
             }
         }
       
@@ -174,7 +174,7 @@ namespace MelriNix.Classes.baLayer
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     tree_Node.Add(row["Label_ID"].ToString(), row["Label_Name"].ToString().Trim() + " (" + row["ChildCount"].ToString() + ")");
-                    TreeNode[] tn = tree_Node.Find(row["Label_ID"].ToString().ToString().Trim(), true);
+                    TreeNode[] tn = tree_Node.Find(row["Label_ID"].ToString().Trim(), true);
 
                     if (tn != null && tn.Length > 0)
                     {
@@ -390,16 +390,16 @@ namespace MelriNix.Classes.baLayer
         /// </summary>
         public void GetLables_BeforeExpand(TreeViewCancelEventArgs e, TreeView treeView)
         {
-            TreeNode[] selectedNode = null;
+            TreeNode[] tnPlaceholder = null;
             try
             {
 
                 if (e.Node.Nodes.Count <= 1)
                 {
-                    selectedNode = treeView.Nodes.Find("Temp" + e.Node.Name.Trim(), true);
-                    if (selectedNode != null && selectedNode.Length > 0)
+                    tnPlaceholder = treeView.Nodes.Find("Temp" + e.Node.Name.Trim(), true);
+                    if (tnPlaceholder != null && tnPlaceholder.Length > 0)
                     {
-                        selectedNode[0].Remove();
+                        tnPlaceholder[0].Remove();
                         GetLables_inTree(Convert.ToInt32(e.Node.Name), e.Node.Nodes);
                     }
                 }
@@ -410,7 +410,7 @@ namespace MelriNix.Classes.baLayer
             {
                 MessageBox.Show(ex.Message);
             }
-            finally { selectedNode = null; }
+            finally { tnPlaceholder = null; }
         }
 
         /// <summary>

@@ -1212,7 +1212,7 @@ namespace MelriNix.Classes.dbLayer
                                     if (strLabel_Name.Trim() != "")
                                     {
                                         lastID = Label_Master_Insert_Update(cmd, strLabel_Name.ToString(), Destination_Label_ID);
-                                        Label_Master_Transfer_Recursiv_FromXML(cmd, Convert.ToInt32(Id), lastID, lst_Label_Master);
+                                        Label_Master_Transfer_Recursiv_FromXML(cmd, Id, lastID, lst_Label_Master);
                                     }
                                 }
                             }
@@ -1377,7 +1377,7 @@ namespace MelriNix.Classes.dbLayer
                                         if (strLabel_Name.Trim() != "")
                                         {
                                             lastID = Label_Master_Insert_Update(cmd, strLabel_Name.ToString(), Destination_Label_ID);
-                                            Label_Master_Transfer_Recursiv_FromXML_Async(cmd, Convert.ToInt32(Id), lastID, lst_Label_Master, backgroundWorker);
+                                            Label_Master_Transfer_Recursiv_FromXML_Async(cmd, Id, lastID, lst_Label_Master, backgroundWorker);
                                         }
                                     }
                                 }
@@ -1517,21 +1517,21 @@ namespace MelriNix.Classes.dbLayer
             char[] delim = { ',' };
 
             List<FileInfo> fileList = new List<FileInfo>();
-            ArrayList arrList = new ArrayList();
+            ArrayList arrSearched = new ArrayList();
             bool IsExt = false;
-            ArrayList arrList1 = new ArrayList();
+            ArrayList arrPatterns = new ArrayList();
             try
             {
-                arrList1.AddRange(searchPatterns.Split(delim, StringSplitOptions.RemoveEmptyEntries));
-                foreach (string searchPattern in arrList1)
+                arrPatterns.AddRange(searchPatterns.Split(delim, StringSplitOptions.RemoveEmptyEntries));
+                foreach (string searchPattern in arrPatterns)
                 {
                     IsExt = false;
-                    if (arrList.Count > 0)
+                    if (arrSearched.Count > 0)
                     {
                         // Only a repeated pattern is skipped: outside Windows "*.doc" does not also match "*.docx".
                         for (int i = searchPattern.Trim().Length; i <= searchPattern.Trim().Length; i++)
                         {
-                            if (arrList.Contains(searchPattern.Trim().Substring(0, i).Trim()))
+                            if (arrSearched.Contains(searchPattern.Trim().Substring(0, i).Trim()))
                             {
                                 IsExt = true;
                                 break;
@@ -1544,7 +1544,7 @@ namespace MelriNix.Classes.dbLayer
                     }
                     if (!IsExt)
                     {
-                        arrList.Add(searchPattern);
+                        arrSearched.Add(searchPattern);
                         fileList.AddRange(dir.GetFiles(searchPattern.Trim()));
                     }
                 }
@@ -1558,8 +1558,8 @@ namespace MelriNix.Classes.dbLayer
             }
             finally
             {
-                arrList = null;
-                arrList1 = null;
+                arrSearched = null;
+                arrPatterns = null;
             }
 
 
@@ -2212,16 +2212,16 @@ namespace MelriNix.Classes.dbLayer
 
 
 
-        public int Attach_Personal_Label_Email(string strLabelID, string str)
+        public int Attach_Personal_Label_Email(string strLabelID, string strPath)
         {
             Label_Documents label_Documents = new Label_Documents();
             try
             {
                 label_Documents.Label_ID = Convert.ToInt32(strLabelID.Trim());
-                label_Documents.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                label_Documents.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                label_Documents.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                label_Documents.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                label_Documents.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                label_Documents.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                label_Documents.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                label_Documents.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
 
                 if (!IsLabelAttached(strLabelID, label_Documents.strPath))
                 {
@@ -2594,16 +2594,16 @@ namespace MelriNix.Classes.dbLayer
 
 
 
-        public void Attach_Personal_Comments_Email(string strComments, string str)
+        public void Attach_Personal_Comments_Email(string strComments, string strPath)
         {
             Doc_Comments doc_Comments = new Doc_Comments();
             try
             {
                 doc_Comments.Comments = (strComments.Trim());
-                doc_Comments.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                doc_Comments.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                doc_Comments.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                doc_Comments.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                doc_Comments.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                doc_Comments.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                doc_Comments.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                doc_Comments.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
                 Doc_Comments_Insert(doc_Comments);
 
             }
@@ -2989,16 +2989,16 @@ namespace MelriNix.Classes.dbLayer
                 bookmarks_doc = null;
             }
         }
-        public int Attach_Bookmarks_Email(string str)
+        public int Attach_Bookmarks_Email(string strPath)
         {
             Bookmarks_doc bookmarks_doc = new Bookmarks_doc();
             try
             {
 
-                bookmarks_doc.strPath = Functions.Get_path_OR_EntryID(str).ToString().Trim();
-                bookmarks_doc.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(str).ToString().Trim());
-                bookmarks_doc.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(str, 2).ToString().Trim();
-                bookmarks_doc.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(str, 3).ToString().Trim();
+                bookmarks_doc.strPath = Functions.Get_path_OR_EntryID(strPath).ToString().Trim();
+                bookmarks_doc.Doc_Type_ID = Convert.ToInt32(Functions.Get_Item_Type_ID(strPath).ToString().Trim());
+                bookmarks_doc.OutlookFolderEntryID = Functions.Get_path_OR_EntryID(strPath, 2).ToString().Trim();
+                bookmarks_doc.OutlookFolderStoreID = Functions.Get_path_OR_EntryID(strPath, 3).ToString().Trim();
                 if (!IsBookmarksAttached(bookmarks_doc.strPath))
                 {
                     Bookmark_Insert(bookmarks_doc);
