@@ -282,7 +282,7 @@ namespace MelriNix.Classes.dbProviders
         /// Description: Executes a SQL statement that does not return any data, but perform ACTION Query
         /// </summary>
         /// <param name="strSp">SQL statement that will be executed</param>
-        public void DataManipulation11111111(string strSp)
+        public void DataManipulation(string strSp)
         {
             // Runs one statement with no parameters on its own connection. The command type is
             // left at its default, which is text.
