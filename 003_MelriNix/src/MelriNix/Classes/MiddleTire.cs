@@ -810,7 +810,7 @@ namespace MelriNix.Classes
        #endregion
 
         #region ============== IsNumeric ===========
-        public bool IsNumeric1(string str)
+        public bool IsNumeric(string str)
         {
             return !System.Text.RegularExpressions.Regex.IsMatch(str, "[^0-9]");
         }
