@@ -179,7 +179,7 @@ namespace MelriNix.Classes.dbProviders
                     // NOT NULL, CHECK and foreign-key failures all carry it, and all of them are
                     // rewrapped with the same message. The original exception is kept as the inner
                     // exception.
-                    if (ex.ErrorCode == 19)
+                    if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                         throw (new System.Exception(Functions.Msg_AlreadyExist, ex));
                     else
                         throw ex;
@@ -262,7 +262,7 @@ namespace MelriNix.Classes.dbProviders
                 }
                 catch (System.Data.SQLite.SQLiteException ex)
                 {
-                    if (ex.ErrorCode == 19)
+                    if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                         throw (new System.Exception(Functions.Msg_AlreadyExist, ex));
                     else
                         throw ex;
