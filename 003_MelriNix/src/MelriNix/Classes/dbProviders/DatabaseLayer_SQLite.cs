@@ -1069,8 +1069,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // Reads only the first column of the first row; any other rows and columns are
             // ignored.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1085,8 +1083,7 @@ namespace MelriNix.Classes.dbProviders
                             // ExecuteScalar gives null when the query returns no rows, and
                             // DBNull.Value when the first column of the first row is NULL. Callers
                             // must tell the two apart.
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
@@ -1116,8 +1113,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // One string-bound parameter. The returned value follows the same null and DBNull
             // rules as the parameterless overload.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1130,8 +1125,7 @@ namespace MelriNix.Classes.dbProviders
                         {
                             cmd.CommandType = CommandType.Text;
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter1, usparameter1));
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
@@ -1160,8 +1154,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // Two string-bound parameters, added in argument order; otherwise as the one-pair
             // overload.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1175,8 +1167,7 @@ namespace MelriNix.Classes.dbProviders
                             cmd.CommandType = CommandType.Text;
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter1, usparameter1));
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter2, usparameter2));
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
