@@ -164,17 +164,17 @@ namespace MelriNix.Classes
         /// </summary>
         public void SortListView_Thread(int sortOrder, int intColumnIndex, int ColumnDataTypeID, ArrayList arr)
         {
-         ArrayList  arr1=new ArrayList();
+         ArrayList  arrSortParams=new ArrayList();
          try
          {
              System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(Call_ColumnSoring_Thread));
              th.Priority = System.Threading.ThreadPriority.Lowest;
 
-             arr1.Add(arr);
-             arr1.Add(sortOrder);
-             arr1.Add(intColumnIndex);
-             arr1.Add(ColumnDataTypeID);
-             th.Start(arr1);
+             arrSortParams.Add(arr);
+             arrSortParams.Add(sortOrder);
+             arrSortParams.Add(intColumnIndex);
+             arrSortParams.Add(ColumnDataTypeID);
+             th.Start(arrSortParams);
          }
          catch (Exception ex)
          {
