@@ -190,7 +190,7 @@ namespace MelriNix.Classes
         {
             try
             {
-                (((ArrayList)objparam)[0] as ArrayList).Sort((IComparer)new cls_Sort_Arrylist_ListView(Convert.ToInt32(((ArrayList)objparam)[1]), Convert.ToInt32(((ArrayList)objparam)[2]), Convert.ToInt32(((ArrayList)objparam)[3])));
+                (((ArrayList)objparam)[0] as ArrayList).Sort(new cls_Sort_Arrylist_ListView(Convert.ToInt32(((ArrayList)objparam)[1]), Convert.ToInt32(((ArrayList)objparam)[2]), Convert.ToInt32(((ArrayList)objparam)[3])));
 
             }
             catch(Exception ex)
