@@ -69,8 +69,8 @@ namespace MelriNix.Classes.dbLayer
             try
             {
                 // COUNT(id) skips rows whose id is null.
-                object OBJ = ExecScalar("Select Count(id) from Document_bookmarks_prd");
-                if (Convert.ToInt32(OBJ) > 0)
+                object objRowCount = ExecScalar("Select Count(id) from Document_bookmarks_prd");
+                if (Convert.ToInt32(objRowCount) > 0)
                 { return true; }
                 else
                     return false;
