@@ -270,25 +270,24 @@ namespace MelriNix.Classes
         /// </summary>
         public static DateTime Convert_LocalTime_To_GMT(object objDate)
         {
-            DateTime dt;
             try
             {
                 if (!((string.IsNullOrEmpty(objDate.ToString()))))
                 {
                     DateTime d = DateTime.SpecifyKind(DateTime.Parse(objDate.ToString().Trim()), DateTimeKind.Unspecified);
 
-                    return dt = d.ToUniversalTime();
+                    return d.ToUniversalTime();
                 }
                 else
                 {
                     DateTime d = DateTime.Now;
-                    return dt = d.ToUniversalTime();
+                    return d.ToUniversalTime();
                 }
             }
             catch
             {
 
-                return dt = DateTime.Now.ToUniversalTime();
+                return DateTime.Now.ToUniversalTime();
             }
         }
     }
