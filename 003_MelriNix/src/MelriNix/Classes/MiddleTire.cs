@@ -976,13 +976,11 @@ namespace MelriNix.Classes
         public bool isMSExcelExist()
         {
             
-            bool found = false;
             try
             {
                 Microsoft.Win32.RegistryKey classesRoot = Microsoft.Win32.Registry.ClassesRoot;
                 Microsoft.Win32.RegistryKey key = classesRoot.OpenSubKey("Excel.Application");
-                found = key != null;
-                return found;
+                return key != null;
             }
             catch { return false; }
         }
