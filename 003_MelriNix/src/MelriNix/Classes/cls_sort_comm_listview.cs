@@ -13,11 +13,11 @@ namespace MelriNix.Classes
         private int intClm;
         private int intDataTypeID;
         //defining Sort direction by default in Ascending order
-        private SortOrder intCompType = System.Windows.Forms.SortOrder.Ascending;
+        private SortOrder sortDirection = System.Windows.Forms.SortOrder.Ascending;
 
         public cls_sort_comm_listview(SortOrder sortOrder, int clmIndex, int DataTypeID)
         {
-            this.intCompType = sortOrder;
+            this.sortDirection = sortOrder;
             this.intClm = clmIndex;
             this.intDataTypeID = DataTypeID;
         }
@@ -64,7 +64,7 @@ namespace MelriNix.Classes
                 }
 
 
-                if (this.intCompType == System.Windows.Forms.SortOrder.Ascending)
+                if (this.sortDirection == System.Windows.Forms.SortOrder.Ascending)
                 {
                     return intCompare;
                 }
