@@ -810,7 +810,7 @@ namespace MelriNix.Classes
        #endregion
 
         #region ============== IsNumeric ===========
-        public bool IsNumeric1(string str)
+        public bool IsNumeric(string str)
         {
             return !System.Text.RegularExpressions.Regex.IsMatch(str, "[^0-9]");
         }
@@ -976,13 +976,11 @@ namespace MelriNix.Classes
         public bool isMSExcelExist()
         {
             
-            bool found = false;
             try
             {
                 Microsoft.Win32.RegistryKey classesRoot = Microsoft.Win32.Registry.ClassesRoot;
                 Microsoft.Win32.RegistryKey key = classesRoot.OpenSubKey("Excel.Application");
-                found = key != null;
-                return found;
+                return key != null;
             }
             catch { return false; }
         }

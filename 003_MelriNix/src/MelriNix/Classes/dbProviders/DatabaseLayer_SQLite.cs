@@ -179,7 +179,7 @@ namespace MelriNix.Classes.dbProviders
                     // NOT NULL, CHECK and foreign-key failures all carry it, and all of them are
                     // rewrapped with the same message. The original exception is kept as the inner
                     // exception.
-                    if (ex.ErrorCode == 19)
+                    if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                         throw (new System.Exception(Functions.Msg_AlreadyExist, ex));
                     else
                         throw ex;
@@ -262,7 +262,7 @@ namespace MelriNix.Classes.dbProviders
                 }
                 catch (System.Data.SQLite.SQLiteException ex)
                 {
-                    if (ex.ErrorCode == 19)
+                    if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                         throw (new System.Exception(Functions.Msg_AlreadyExist, ex));
                     else
                         throw ex;
@@ -282,7 +282,7 @@ namespace MelriNix.Classes.dbProviders
         /// Description: Executes a SQL statement that does not return any data, but perform ACTION Query
         /// </summary>
         /// <param name="strSp">SQL statement that will be executed</param>
-        public void DataManipulation11111111(string strSp)
+        public void DataManipulation(string strSp)
         {
             // Runs one statement with no parameters on its own connection. The command type is
             // left at its default, which is text.
@@ -1069,8 +1069,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // Reads only the first column of the first row; any other rows and columns are
             // ignored.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1085,8 +1083,7 @@ namespace MelriNix.Classes.dbProviders
                             // ExecuteScalar gives null when the query returns no rows, and
                             // DBNull.Value when the first column of the first row is NULL. Callers
                             // must tell the two apart.
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
@@ -1116,8 +1113,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // One string-bound parameter. The returned value follows the same null and DBNull
             // rules as the parameterless overload.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1130,8 +1125,7 @@ namespace MelriNix.Classes.dbProviders
                         {
                             cmd.CommandType = CommandType.Text;
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter1, usparameter1));
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
@@ -1160,8 +1154,6 @@ namespace MelriNix.Classes.dbProviders
         {
             // Two string-bound parameters, added in argument order; otherwise as the one-pair
             // overload.
-            object objscalar = null;
-
             try
             {
                 using (SQLiteConnection con = new SQLiteConnection(strCon))
@@ -1175,8 +1167,7 @@ namespace MelriNix.Classes.dbProviders
                             cmd.CommandType = CommandType.Text;
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter1, usparameter1));
                             cmd.Parameters.Add(new SQLiteParameter(dbparameter2, usparameter2));
-                            objscalar = cmd.ExecuteScalar();
-                            return objscalar;
+                            return cmd.ExecuteScalar();
                         }
                         catch (Exception ex)
                         {
