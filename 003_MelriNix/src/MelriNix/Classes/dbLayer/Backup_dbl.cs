@@ -136,9 +136,9 @@ namespace MelriNix.Classes.dbLayer
                             // The new row's ID is read back as MAX(ID) on the same connection, not
                             // from last_insert_rowid. It matches the inserted row only while no
                             // other writer adds a higher ID between the INSERT and this query.
-                            using (SQLiteCommand abc = new SQLiteCommand("Select MAX(ID) from Bakup_list", cnn))
+                            using (SQLiteCommand cmdMaxID = new SQLiteCommand("Select MAX(ID) from Bakup_list", cnn))
                             {
-                                return Convert.ToInt32(abc.ExecuteScalar());
+                                return Convert.ToInt32(cmdMaxID.ExecuteScalar());
                             }
                         }
                         catch (Exception ex)
@@ -218,9 +218,9 @@ namespace MelriNix.Classes.dbLayer
                             // After an update this returns the highest ID in Bakup_list, not the
                             // ID passed in. Callers that need the updated row must use their own
                             // ID value.
-                            using (SQLiteCommand abc = new SQLiteCommand("Select MAX(ID) from Bakup_list", cnn))
+                            using (SQLiteCommand cmdMaxID = new SQLiteCommand("Select MAX(ID) from Bakup_list", cnn))
                             {
-                                return Convert.ToInt32(abc.ExecuteScalar());
+                                return Convert.ToInt32(cmdMaxID.ExecuteScalar());
                             }
                         }
                         catch (Exception ex)
