@@ -578,10 +578,10 @@ namespace MelriNix.Classes.dbLayer
             
             // The connection string comes from a separate DatabaseLayer_SQLite instance rather
             // than this class's strCon.
-            DatabaseLayer_SQLite ve = new DatabaseLayer_SQLite();
+            DatabaseLayer_SQLite dbl = new DatabaseLayer_SQLite();
             try
             {
-                using (SQLiteConnection sqliteConnection = new SQLiteConnection(ve.strCon))
+                using (SQLiteConnection sqliteConnection = new SQLiteConnection(dbl.strCon))
                 {
                     using (SQLiteCommand sqliteCommand = new SQLiteCommand(sqliteConnection))
                     {
