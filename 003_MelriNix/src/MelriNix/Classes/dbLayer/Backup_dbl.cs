@@ -974,16 +974,16 @@ namespace MelriNix.Classes.dbLayer
                     cmdQry.CommandText = "Select * from " + strTableName + " Where 1 = 2";
                     sda.SelectCommand = cmdQry;
 
-                    using (SQLiteCommandBuilder sqllcomBul = new SQLiteCommandBuilder())
+                    using (SQLiteCommandBuilder cmdBuilder = new SQLiteCommandBuilder())
                     {
-                        sqllcomBul.DataAdapter = sda;
+                        cmdBuilder.DataAdapter = sda;
 
                         // The generated insert command is cloned and the builder detached, so the
                         // adapter keeps a fixed insert command. Without detaching, the builder
                         // would keep regenerating commands for the adapter on Update.
-                        using (SQLiteCommand cmd = sda.InsertCommand = (SQLiteCommand)(sqllcomBul.GetInsertCommand()).Clone())
+                        using (SQLiteCommand cmd = sda.InsertCommand = (SQLiteCommand)(cmdBuilder.GetInsertCommand()).Clone())
                         {
-                            sqllcomBul.DataAdapter = null;
+                            cmdBuilder.DataAdapter = null;
 
                             // AcceptChanges followed by SetAdded marks every row as Added, so
                             // Update inserts all of them. Rows already Added would otherwise raise
