@@ -398,8 +398,7 @@ namespace MelriNix.Classes
             {
                 strExtension = Path.GetExtension(filename);
                 
-                DateTime time = DateTime.Now;
-                strTime = time.ToString().Replace("/", "").Replace(" ", "").Replace(":", "");
+                strTime = DateTime.Now.ToString().Replace("/", "").Replace(" ", "").Replace(":", "");
                 strFileName = Path.GetFileNameWithoutExtension(filename) + "_" +strBackup_Verion_File_PostFIX + "_" + strTime + strExtension;
 
                 return strFileName;
