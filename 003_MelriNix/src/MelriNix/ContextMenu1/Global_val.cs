@@ -49,16 +49,16 @@ namespace MelriNix.ContextMenu1
             {
                 IEnumerable<ContextMenu_SelectedPaths> enmrbleLstFiles = lstSelectedPaths.Where(X => X.Commands == strCommands && X.PathType == 1);
 
-                foreach (ContextMenu_SelectedPaths strContextPath in enmrbleLstFiles)
+                foreach (ContextMenu_SelectedPaths objSelectedPath in enmrbleLstFiles)
                 {
-                    arr.Add(strContextPath.Paths.Trim() + "|1");
+                    arr.Add(objSelectedPath.Paths.Trim() + "|1");
                 }
 
                 IEnumerable<ContextMenu_SelectedPaths> enmrbleLstFolders = lstSelectedPaths.Where(X => X.Commands == strCommands && X.PathType == 2);
 
-                foreach (ContextMenu_SelectedPaths strContextPath in enmrbleLstFolders)
+                foreach (ContextMenu_SelectedPaths objSelectedPath in enmrbleLstFolders)
                 {
-                    arr.Add(strContextPath.Paths.Trim() + "|2");
+                    arr.Add(objSelectedPath.Paths.Trim() + "|2");
                 }
 
 
@@ -87,9 +87,9 @@ namespace MelriNix.ContextMenu1
 
                 IEnumerable<ContextMenu_SelectedPaths> enmrbleLstFolders = lstSelectedPaths.Where(X => X.Commands == strCommands && X.PathType == 2);
 
-                foreach (ContextMenu_SelectedPaths strContextPath in enmrbleLstFolders)
+                foreach (ContextMenu_SelectedPaths objSelectedPath in enmrbleLstFolders)
                 {
-                    arr.Add(strContextPath.Paths.Trim());
+                    arr.Add(objSelectedPath.Paths.Trim());
                 }
 
 
