@@ -38,12 +38,12 @@ namespace MelriNix.Classes1
         /// nothing added, when the shell gives no icon for the path. The list keeps its own copy,
         /// so the shell's handle is destroyed here.
         /// </summary>
-        public int GetFileIcon(string srtFileName, ImageList imgList)
+        public int GetFileIcon(string strFileName, ImageList imgList)
         {
             SHFILEINFO _SHFILEINFO = new SHFILEINFO();
             IntPtr _IconIntPtr = Win32.SHGetFileInfo(
 
-            srtFileName, 0, ref _SHFILEINFO, (uint)System.Runtime.InteropServices.Marshal.SizeOf(_SHFILEINFO), 
+            strFileName, 0, ref _SHFILEINFO, (uint)System.Runtime.InteropServices.Marshal.SizeOf(_SHFILEINFO), 
             ( Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
             if (_SHFILEINFO.hIcon == IntPtr.Zero)
             {
