@@ -157,12 +157,12 @@ threadComEvent
                     // lost, because the auto-reset event has already cleared.
                     if (Application.OpenForms.Count > 0)
                     {
-                        Form frm1 = Application.OpenForms[0];
+                        Form frmMain = Application.OpenForms[0];
                         
                         // Invoke runs ThreadFormVisable on the form's UI thread and blocks this
                         // worker until it returns, because forms must be touched from their own
                         // thread.
-                        frm1.Invoke(new SetFormVisableDelegate(ThreadFormVisable), new object[] { frm1 });
+                        frmMain.Invoke(new SetFormVisableDelegate(ThreadFormVisable), new object[] { frmMain });
                     }
                 }
             }
