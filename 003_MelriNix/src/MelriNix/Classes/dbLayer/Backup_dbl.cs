@@ -596,13 +596,13 @@ namespace MelriNix.Classes.dbLayer
                             // the filled data.
                             using (DataSet dsData = new DataSet())
                             {
-                                string SQL0 = "Select * from Bakup_list where ID=@Backup_list_ID";
-                                string SQL1 = "Select * from FTP_Upload_List where Backup_list_ID=@Backup_list_ID";
+                                string strSQL_Bakup_list = "Select * from Bakup_list where ID=@Backup_list_ID";
+                                string strSQL_FTP_Upload_List = "Select * from FTP_Upload_List where Backup_list_ID=@Backup_list_ID";
 
-                                sqliteCommand.CommandText = SQL0;
+                                sqliteCommand.CommandText = strSQL_Bakup_list;
                                 sqliteDataAdapter.Fill(dsData, "t0");
 
-                                sqliteCommand.CommandText = SQL1;
+                                sqliteCommand.CommandText = strSQL_FTP_Upload_List;
                                 sqliteDataAdapter.Fill(dsData, "t1");
 
                                 // The explicit Dispose comes before the using block ends. The
@@ -876,69 +876,69 @@ namespace MelriNix.Classes.dbLayer
                         {
                             using (DataSet dsData = new DataSet())
                             {
-                                string SQL = "Select * from Backup_Source_Error";
-                                string SQL1 = "Select * from Bakup_list";
-                                string SQL2 = "Select * from Bakup_Source";
-                                string SQL4 = "Select * from Bookmarks_doc";
-                                string SQL6 = "Select * from Doc_Comments";
-                                string SQL7 = "Select * from FTP_Upload_List";
-                                string SQL8 = "Select * from Label_Documents";
-                                string SQL9 = "Select * from Label_Master";
-                                string SQL10 = "Select * from Reports_Track";
-                                string SQL11 = "Select * from Reports_Track_Settings";
-                                string SQL12 = "Select * from Backup_Application_Data";
-                                string SQL13 = "Select * from Sync_List";
-                                string SQL14 = "Select * from Friends_Master";
-                                string SQL15 = "Select * from Message_Details";
-                                string SQL16 = "Select * from Message_Attachment";
+                                string strSQL_Backup_Source_Error = "Select * from Backup_Source_Error";
+                                string strSQL_Bakup_list = "Select * from Bakup_list";
+                                string strSQL_Bakup_Source = "Select * from Bakup_Source";
+                                string strSQL_Bookmarks_doc = "Select * from Bookmarks_doc";
+                                string strSQL_Doc_Comments = "Select * from Doc_Comments";
+                                string strSQL_FTP_Upload_List = "Select * from FTP_Upload_List";
+                                string strSQL_Label_Documents = "Select * from Label_Documents";
+                                string strSQL_Label_Master = "Select * from Label_Master";
+                                string strSQL_Reports_Track = "Select * from Reports_Track";
+                                string strSQL_Reports_Track_Settings = "Select * from Reports_Track_Settings";
+                                string strSQL_Backup_Application_Data = "Select * from Backup_Application_Data";
+                                string strSQL_Sync_List = "Select * from Sync_List";
+                                string strSQL_Friends_Master = "Select * from Friends_Master";
+                                string strSQL_Message_Details = "Select * from Message_Details";
+                                string strSQL_Message_Attachment = "Select * from Message_Attachment";
 
-                                sqliteCommand.CommandText = SQL;
+                                sqliteCommand.CommandText = strSQL_Backup_Source_Error;
                                 // The adapter opens and closes the connection itself when it is
                                 // closed, so each Fill here runs in its own read, not in one
                                 // snapshot.
                                 sqliteDataAdapter.Fill(dsData, "Table");
 
-                                sqliteCommand.CommandText = SQL1;
+                                sqliteCommand.CommandText = strSQL_Bakup_list;
                                 sqliteDataAdapter.Fill(dsData, "Table1");
 
-                                sqliteCommand.CommandText = SQL2;
+                                sqliteCommand.CommandText = strSQL_Bakup_Source;
                                 sqliteDataAdapter.Fill(dsData, "Table2");
 
-                                sqliteCommand.CommandText = SQL4;
+                                sqliteCommand.CommandText = strSQL_Bookmarks_doc;
                                 sqliteDataAdapter.Fill(dsData, "Table3");
 
-                                sqliteCommand.CommandText = SQL6;
+                                sqliteCommand.CommandText = strSQL_Doc_Comments;
                                 sqliteDataAdapter.Fill(dsData, "Table4");
 
-                                sqliteCommand.CommandText = SQL7;
+                                sqliteCommand.CommandText = strSQL_FTP_Upload_List;
                                 sqliteDataAdapter.Fill(dsData, "Table5");
 
-                                sqliteCommand.CommandText = SQL8;
+                                sqliteCommand.CommandText = strSQL_Label_Documents;
                                 sqliteDataAdapter.Fill(dsData, "Table6");
 
-                                sqliteCommand.CommandText = SQL9;
+                                sqliteCommand.CommandText = strSQL_Label_Master;
                                 sqliteDataAdapter.Fill(dsData, "Table7");
 
-                                sqliteCommand.CommandText = SQL10;
+                                sqliteCommand.CommandText = strSQL_Reports_Track;
                                 sqliteDataAdapter.Fill(dsData, "Table8");
 
-                                sqliteCommand.CommandText = SQL11;
+                                sqliteCommand.CommandText = strSQL_Reports_Track_Settings;
                                 sqliteDataAdapter.Fill(dsData, "Table9");
 
-                                sqliteCommand.CommandText = SQL12;
+                                sqliteCommand.CommandText = strSQL_Backup_Application_Data;
                                 sqliteDataAdapter.Fill(dsData, "Table10");
 
-                                sqliteCommand.CommandText = SQL13;
+                                sqliteCommand.CommandText = strSQL_Sync_List;
                                 sqliteDataAdapter.Fill(dsData, "Sync_List");
 
 
-                                sqliteCommand.CommandText = SQL14;
+                                sqliteCommand.CommandText = strSQL_Friends_Master;
                                 sqliteDataAdapter.Fill(dsData, "Friends_Master");
 
-                                sqliteCommand.CommandText = SQL15;
+                                sqliteCommand.CommandText = strSQL_Message_Details;
                                 sqliteDataAdapter.Fill(dsData, "Message_Details");
 
-                                sqliteCommand.CommandText = SQL16;
+                                sqliteCommand.CommandText = strSQL_Message_Attachment;
                                 sqliteDataAdapter.Fill(dsData, "Message_Attachment");
 
                                 sqliteDataAdapter.Dispose();
