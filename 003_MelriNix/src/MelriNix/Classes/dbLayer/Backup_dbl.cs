@@ -159,7 +159,7 @@ namespace MelriNix.Classes.dbLayer
                 // SQLite result code 19 is SQLITE_CONSTRAINT. A unique or other constraint
                 // violation turns into the shared "already exists" message, with the SQLite error
                 // kept as the inner exception.
-                if (ex.ErrorCode == 19)
+                if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                 {
                     throw new Exception(Functions.Msg_AlreadyExist, ex);
                 }
@@ -241,7 +241,7 @@ namespace MelriNix.Classes.dbLayer
                 // Code 19 (SQLITE_CONSTRAINT) on update, for example a rename that clashes with
                 // another job's unique value, gets the same "already exists" message as the
                 // insert.
-                if (ex.ErrorCode == 19)
+                if (ex.ErrorCode == (int)SQLiteErrorCode.Constraint)
                 {
                     throw new Exception(Functions.Msg_AlreadyExist, ex);
                 }
