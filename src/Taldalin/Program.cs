@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MelriNix.Classes.ContextMenu1;
+using MelriNix.Classes.ContextMenu;
 
 namespace Taldalin
 {

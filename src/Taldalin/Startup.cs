@@ -5,7 +5,7 @@ using System.IO;
 using BrameRen.Classes;
 using BrameRen.Classes.BAL;
 using MelriNix.Classes;
-using MelriNix.ContextMenu1;
+using MelriNix.ContextMenu;
 using Taldalin.Forms;
 
 namespace Taldalin

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MelriNix.Classes.dbLayer;
-using MelriNix.ContextMenu1;
+using MelriNix.ContextMenu;
 using MelriNix.Windows.Forms.Components;
 using Taldalin.Forms;
 using Xunit;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using MelriNix.Classes;
-using MelriNix.ContextMenu1;
+using MelriNix.ContextMenu;
 
 namespace Taldalin.Forms
 {

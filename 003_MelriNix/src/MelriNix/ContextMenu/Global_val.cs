@@ -4,7 +4,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace MelriNix.ContextMenu1
+namespace MelriNix.ContextMenu
 {
     public static class Global_val
     {

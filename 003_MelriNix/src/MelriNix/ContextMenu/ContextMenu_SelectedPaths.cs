@@ -1,4 +1,4 @@
-namespace MelriNix.ContextMenu1
+namespace MelriNix.ContextMenu
 {
     /// <summary>
     /// One path handed over on the command line: PathType 1 file, 2 folder; Commands is the verb.

@@ -4,7 +4,7 @@ using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace MelriNix.Classes.ContextMenu1
+namespace MelriNix.Classes.ContextMenu
 {
     /// <summary>
     /// Single-instance guard built on a named auto-reset event that all processes open by the same
