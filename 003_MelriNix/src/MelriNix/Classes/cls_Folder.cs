@@ -9,7 +9,7 @@ using System.Collections;
 
 namespace MelriNix.Classes
 {
-    class Win32
+    partial class Win32
     {
         /// <summary>
         /// SHGFI_ICON must be set for hIcon to be filled. SHGFI_LARGEICON is zero, so large is the
@@ -29,6 +29,20 @@ namespace MelriNix.Classes
         [DllImport("user32.dll")]
         public static extern bool DestroyIcon(IntPtr hIcon);
 
+    }
+    /// <summary>
+    /// The shell's file information record, laid out as SHGetFileInfo fills it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct SHFILEINFO
+    {
+        public IntPtr hIcon;
+        public int iIcon;
+        public uint dwAttributes;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string szDisplayName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+        public string szTypeName;
     }
     public class cls_Manage_files : MiddleTire
     {

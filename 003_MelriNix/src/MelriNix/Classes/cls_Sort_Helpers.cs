@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace MelriNix.Classes
@@ -25,20 +24,5 @@ namespace MelriNix.Classes
             : base((SortOrder)sortOrder, clmIndex, DataTypeID)
         {
         }
-    }
-
-    /// <summary>
-    /// The shell's file information record, laid out as SHGetFileInfo fills it.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-    public struct SHFILEINFO
-    {
-        public IntPtr hIcon;
-        public int iIcon;
-        public uint dwAttributes;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
-        public string szDisplayName;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
-        public string szTypeName;
     }
 }

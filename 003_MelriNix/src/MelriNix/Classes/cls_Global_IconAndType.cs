@@ -1,8 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using MelriNix.Classes;
-namespace MelriNix.Classes1
+namespace MelriNix.Classes
 {
     public class GetIconTaldalin
     {
@@ -12,22 +11,11 @@ namespace MelriNix.Classes1
     }
 
 
-    class Win32
+    /// <summary>
+    /// The icon-list part of Win32; its shell constants and imports are in cls_Folder.cs.
+    /// </summary>
+    partial class Win32
     {
-        public  const uint SHGFI_ICON = 0x000000100;     // get icon
-        public  const uint SHGFI_LARGEICON = 0x000000000;// get large icon
-        public  const uint SHGFI_SMALLICON = 0x000000001;// get small icon  
-
-        [DllImport("shell32.dll")]
-        public static extern IntPtr SHGetFileInfo(string pszPath,
-            uint dwFileAttributes,
-            ref SHFILEINFO psfi,
-            uint cbSizeFileInfo,
-            uint uFlags);
-
-        [DllImport("user32.dll")]
-        public static extern bool DestroyIcon(IntPtr hIcon);
-
         /// <summary>
         /// Counts the icons this instance has added. It matches ImageList indexes only if every
         /// image in imgList comes through this method.
