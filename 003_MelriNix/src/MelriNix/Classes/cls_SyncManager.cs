@@ -1754,18 +1754,18 @@ namespace MelriNix.Classes
             ds_XmlData = new DataSet();
                 ds_AcutalData = new DataSet();
 
-                string testleetable = "";
+                string strfolderpath = "";
                 string filename = "";
 
                 ds_XmlData.ReadXml(xmlfilename);
-                testleetable = Path.GetDirectoryName(xmlfilename).ToString();
+                strfolderpath = Path.GetDirectoryName(xmlfilename).ToString();
 
                 if (ds_XmlData.Tables["BookmarkDetails"] != null && intbookmark == 1)
                 {
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         // Reloads the database rows for the target before each save. The duplicate
                         // checks then see rows inserted for earlier entries.
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
@@ -1779,7 +1779,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1802,7 +1802,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                            filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
 
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
@@ -1848,18 +1848,18 @@ namespace MelriNix.Classes
                 ds_XmlData = new DataSet();
                 ds_AcutalData = new DataSet();
 
-                string testleetable = "";
+                string strfolderpath = "";
                 string filename = "";
 
                 ds_XmlData.ReadXml(xmlfilename);
-                testleetable = Path.GetDirectoryName(strfilepath).ToString();
+                strfolderpath = Path.GetDirectoryName(strfilepath).ToString();
 
                 if (ds_XmlData.Tables["BookmarkDetails"] != null && intbookmark == 1)
                 {
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), intbookmark, 0, 0, "");
                     }
@@ -1869,7 +1869,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1890,7 +1890,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                            filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
 
