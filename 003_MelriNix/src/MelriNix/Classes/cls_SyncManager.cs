@@ -2385,7 +2385,7 @@ namespace MelriNix.Classes
             DataView dv1 = new DataView();
             DataView dv1_temp = new DataView();
             string destpath = "";
-            int intx = 0;
+            int intstart = 0;
 
             DataTable dt_label_temp = new DataTable("dt_label_temp");
             dt_label_temp.Columns.Add("Label_ID", typeof(int));
@@ -2406,10 +2406,10 @@ namespace MelriNix.Classes
                     {
                         dv1.Table = ds_SyncDetailspath_Temp.Tables["DestPath"];
 
-                        // Root of the XML paths. intx is one past its length because SUBSTRING in
+                        // Root of the XML paths. intstart is one past its length because SUBSTRING in
                         // DataView expressions is 1-based.
                         destpath = dv1[0][0].ToString();
-                        intx = destpath.Length + 1;
+                        intstart = destpath.Length + 1;
 
                         int Acutalsourcelength = exacatpath.Length;
 
@@ -2429,7 +2429,7 @@ namespace MelriNix.Classes
                             // Example: root "C:\R" (4 characters) and Path "C:\R\a.txt" give
                             // SUBSTRING(Path,5,...) = "\a.txt", so exacatpath needs its leading
                             // backslash. A length of LEN-1 always reaches the end of the string.
-                            dv1.RowFilter = " SUBSTRING(Path," + intx + ", LEN(Path) - 1)= '" + exacatpath.Replace("'", "''") + "'";
+                            dv1.RowFilter = " SUBSTRING(Path," + intstart + ", LEN(Path) - 1)= '" + exacatpath.Replace("'", "''") + "'";
                             if (dv1.Count > 0)
                             {
                                 dv1_temp.Table = ds_SyncDetailspath.Tables[0];
@@ -2451,7 +2451,7 @@ namespace MelriNix.Classes
                         {
                             dv1.Table = ds_SyncDetailspath_Temp.Tables["CommentDetails"];
                             dv1.RowFilter = " len(path) >=" + sourcepath.Length;
-                            dv1.RowFilter = " SUBSTRING(Path," + intx + ", LEN(Path) - 1 )= '" + exacatpath.Replace("'", "''") + "'";
+                            dv1.RowFilter = " SUBSTRING(Path," + intstart + ", LEN(Path) - 1 )= '" + exacatpath.Replace("'", "''") + "'";
                             for (int j = 0; j <= dv1.Count - 1; j++)
                             {
                                 dv1_temp.Table = ds_SyncDetailspath.Tables[1];
