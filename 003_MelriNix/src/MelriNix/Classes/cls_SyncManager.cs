@@ -3072,7 +3072,7 @@ namespace MelriNix.Classes
         {
             List<FileInfo> results = new List<FileInfo>();
             ArrayList arrlst_query = new ArrayList();
-            bool flag = false;
+            bool isqueried = false;
             ArrayList arrlst_search = new ArrayList();
 
             try
@@ -3082,22 +3082,22 @@ namespace MelriNix.Classes
 
                 for (int i = 0; i <= arrlst_search.Count - 1; i++)
                 {
-                    flag = false;
-                    string str2 = (string)arrlst_search[i];
+                    isqueried = false;
+                    string str_pattern = (string)arrlst_search[i];
 
                     if (arrlst_query.Count <= 0)
                     {
-                        flag = false;
+                        isqueried = false;
                     }
                     else
                     {
-                        for (int m = 3; m <= str2.Trim().Length; m++)
+                        for (int m = 3; m <= str_pattern.Trim().Length; m++)
                         {
                             // Prefixes start at three characters so that "*.d" and similar stems
                             // count as a match.
-                            if (arrlst_query.Contains(str2.Trim().Substring(0, m).Trim()))
+                            if (arrlst_query.Contains(str_pattern.Trim().Substring(0, m).Trim()))
                             {
-                                flag = true;
+                                isqueried = true;
                                 break;
 
                             }
@@ -3105,12 +3105,12 @@ namespace MelriNix.Classes
                         }
                     }  
 
-                    if (!flag)
+                    if (!isqueried)
                     {
                         arrlst_query.Add((string)arrlst_search[i]);
                         // The same file can be added twice when two different queried patterns
                         // both match it.
-                        results.AddRange( dir .GetFiles(str2.Trim()));
+                        results.AddRange( dir .GetFiles(str_pattern.Trim()));
 
                     }
 
