@@ -2371,14 +2371,14 @@ namespace MelriNix.Classes
         /// <param name="synccomments"></param>
         /// <param name="synclabels"></param>
         /// <param name="ds_SyncDetailspath"></param>
-        /// <param name="lbl_execs_tatus"></param>
+        /// <param name="lbl_exec_status"></param>
         /// <param name="strdestpath"></param>
         /// <param name="filename"></param>
         /// <param name="dt_label"></param>
         /// <returns></returns>
         
         public DataTable Save_Bookmark_Comments_Label_Details(string sourcepath, string drstpath, string exacatpath, string FileNameIncludes, string FileNameExcludes, DataSet ds_SyncDetailspath_Temp, int syncbookmark,
-            int synccomments, int synclabels, DataSet ds_SyncDetailspath, int lbl_execs_tatus, string strdestpath, string filename,DataTable dt_label)
+            int synccomments, int synclabels, DataSet ds_SyncDetailspath, int lbl_exec_status, string strdestpath, string filename,DataTable dt_label)
         {
 
 
@@ -2474,13 +2474,13 @@ namespace MelriNix.Classes
 
                             DataView dv = new DataView();
                             DataView dv2_1 = new DataView();
-                            DataView dv_labelids1 = new DataView();
+                            DataView dv_labelids = new DataView();
                             dv.Table = ds_SyncDetailspath_Temp.Tables["DestPath"];
                             // Label rows are matched by the full recorded path: root plus
                             // filename.
                             dv = CheckLabelExist(ds_SyncDetailspath_Temp.Tables["LabelDetails"], dv[0][0] + filename);
 
-                            dv_labelids1.Table = dt_label;
+                            dv_labelids.Table = dt_label;
 
                             if (dv != null && dv.Count > 0)
                             {
@@ -2488,15 +2488,15 @@ namespace MelriNix.Classes
                                 {
                                     // The ids added here go to dt_label_temp, which is returned.
                                     // Ids already in dt_label are not rebuilt.
-                                    if (dv_labelids1.Count > 0)
+                                    if (dv_labelids.Count > 0)
                                     {
                                         for (int k = 0; k <= dv.Count - 1; k++)
                                         {
                                             if (dt_label != null)
                                             {
-                                                dv_labelids1.Table = dt_label;
-                                                dv_labelids1.RowFilter = " Label_ID='" + dv[j][3].ToString() + "'";
-                                                if (dv_labelids1 != null && dv_labelids1.Count <= 0 && dv[j][3].ToString() != "")
+                                                dv_labelids.Table = dt_label;
+                                                dv_labelids.RowFilter = " Label_ID='" + dv[j][3].ToString() + "'";
+                                                if (dv_labelids != null && dv_labelids.Count <= 0 && dv[j][3].ToString() != "")
                                                 {
                                                     dt_label_temp.Rows.Add(new object[] { Convert.ToInt32(dv[j][3]) });
                                                     GetLables_inHilarcy_1(dv[j][3].ToString(), ds_SyncDetailspath, ds_SyncDetailspath_Temp);
