@@ -3007,14 +3007,14 @@ namespace MelriNix.Classes
                 xmldoc.XmlResolver = null;
 
                 xmldoc.Load(xmlpath);
-                XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
-                for (int i = 0; i < Targetdepth.Count; i++)
+                XmlNodeList xmlnodes = xmldoc.GetElementsByTagName(tagname);
+                for (int i = 0; i < xmlnodes.Count; i++)
                 {
-                    if (Targetdepth[i].InnerText.Trim() == oldPath.Trim() && Targetdepth[i].ParentNode.LocalName.Trim() != "DestPath")
+                    if (xmlnodes[i].InnerText.Trim() == oldPath.Trim() && xmlnodes[i].ParentNode.LocalName.Trim() != "DestPath")
                     {
                         // Paths are read and written as text, so characters such as '&' or '<'
                         // in a path are escaped, not read as XML syntax.
-                        Targetdepth[i].InnerText = newpath;
+                        xmlnodes[i].InnerText = newpath;
                     }
                 }
                 xmldoc.Save(xmlpath);
@@ -3045,10 +3045,10 @@ namespace MelriNix.Classes
 
 
                 xmldoc.Load(xmlpath);
-                XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
-                for (int i = 0; i < Targetdepth.Count; i++)
+                XmlNodeList xmlnodes = xmldoc.GetElementsByTagName(tagname);
+                for (int i = 0; i < xmlnodes.Count; i++)
                 {
-                    Targetdepth[i].InnerText = newrootpath + Targetdepth[i].InnerText.Substring(oldrootpath.Length);
+                    xmlnodes[i].InnerText = newrootpath + xmlnodes[i].InnerText.Substring(oldrootpath.Length);
 
                 }
                 xmldoc.Save(xmlpath);
@@ -3508,7 +3508,7 @@ namespace MelriNix.Classes
             // GetFiles runs before the try, so a missing folder throws to the caller here.
             FileInfo[] info =GetFiles (dir , "*.xml");
             XmlDocument xmldoc;
-            XmlNodeList Targetdepth;
+            XmlNodeList xmlnodes;
             int i;
             try
             {
@@ -3524,12 +3524,12 @@ namespace MelriNix.Classes
                             xmldoc = new XmlDocument();
                             xmldoc.XmlResolver = null;
                             xmldoc.Load(f.FullName);
-                            Targetdepth = xmldoc.GetElementsByTagName("SourcePath");
-                            for (i = 0; i < Targetdepth.Count; i++)
+                            xmlnodes = xmldoc.GetElementsByTagName("SourcePath");
+                            for (i = 0; i < xmlnodes.Count; i++)
                             {
                                 // Only the SourcePath element under a Sourcepath parent counts. A
                                 // SourcePath tag used elsewhere is ignored.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerText.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
+                                if (xmlnodes[i].ParentNode.LocalName.Trim() == "Sourcepath" && xmlnodes[i].InnerText.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
                                 {
                                     if (dtRenameMoveFile.Rows.Count > 0)
                                     {
@@ -3596,7 +3596,7 @@ namespace MelriNix.Classes
                     info = GetFiles(dir, "*.xml");
 
                             XmlDocument xmldoc;
-                            XmlNodeList Targetdepth;
+                            XmlNodeList xmlnodes;
                             int i;
                     foreach (FileInfo f in info)
                     {
@@ -3605,13 +3605,13 @@ namespace MelriNix.Classes
                             xmldoc = new XmlDocument();
                             xmldoc.XmlResolver = null;
                             xmldoc.Load(f.FullName);
-                            Targetdepth = xmldoc.GetElementsByTagName("SourcePath");
-                            for (i = 0; i < Targetdepth.Count; i++)
+                            xmlnodes = xmldoc.GetElementsByTagName("SourcePath");
+                            for (i = 0; i < xmlnodes.Count; i++)
                             {
                                 // Both sides are normalised with a trailing backslash and full
                                 // path, then compared in lower case. "C:\A" and "c:\a\" therefore
                                 // count as the same source.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(Targetdepth[i].InnerText.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
+                                if (xmlnodes[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(xmlnodes[i].InnerText.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
                                 {
                                     File.Delete(f.FullName);
                                             // strdestpath is concatenated directly, so it must end
