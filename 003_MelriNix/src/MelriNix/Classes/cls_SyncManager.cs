@@ -2018,7 +2018,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
             dt_label_map.Columns.Add("Label_ID_XML", typeof(int));
             dt_label_map.Columns.Add("Label_ID_DB", typeof(int));
 
@@ -2186,7 +2186,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
             try
             {
 
@@ -2393,7 +2393,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
 
             try
             {
@@ -2634,7 +2634,7 @@ namespace MelriNix.Classes
             bool isexists = false;
 
 
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
 
             try
             {
