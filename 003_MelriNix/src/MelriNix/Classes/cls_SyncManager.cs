@@ -161,25 +161,25 @@ namespace MelriNix.Classes
                 bool value = false;
                 // Fallback date for an unknown DtFiletype. It passes only if the range covers
                 // 1999-01-01.
-                DateTime Dt_Temp=new DateTime(1999,1,1);
+                DateTime Dt_FileDate=new DateTime(1999,1,1);
                 if (DtFiletype == 1)
                 {
-                    Dt_Temp = f.LastWriteTime.Date;
+                    Dt_FileDate = f.LastWriteTime.Date;
                 }
                 else if (DtFiletype == 2)
                 {
-                    Dt_Temp = f.CreationTime.Date;
+                    Dt_FileDate = f.CreationTime.Date;
                 }
                 else if (DtFiletype == 3)
                 {
-                    Dt_Temp = f.LastAccessTime.Date;
+                    Dt_FileDate = f.LastAccessTime.Date;
 
                 }
                
                 // File dates are cut to midnight, but DtFrom and DtTo are compared as passed. A
                 // DtTo carrying a time of day still admits its own date, while a DtFrom with a
                 // time excludes its own date.
-                if (Dt_Temp >= DtFrom && Dt_Temp <= DtTo)
+                if (Dt_FileDate >= DtFrom && Dt_FileDate <= DtTo)
                 {
                     
                         value = true;
