@@ -3320,18 +3320,18 @@ namespace MelriNix.Classes
         {
             string strSource_RootPath = "";
             string target_Path = "";
-            DataSet dt_XMLData = new DataSet();
+            DataSet ds_XMLFileData = new DataSet();
 
             try
             {
-                dt_XMLData.ReadXml(strXML_FilePath);
+                ds_XMLFileData.ReadXml(strXML_FilePath);
 
-                if (dt_XMLData != null)
+                if (ds_XMLFileData != null)
                 {
                     // Row 0 must exist whenever the DestPath table exists, or Rows[0] throws.
-                    if (dt_XMLData.Tables["DestPath"] != null && !string.IsNullOrEmpty(dt_XMLData.Tables["DestPath"].Rows[0][0].ToString().Trim()))
+                    if (ds_XMLFileData.Tables["DestPath"] != null && !string.IsNullOrEmpty(ds_XMLFileData.Tables["DestPath"].Rows[0][0].ToString().Trim()))
                     {
-                        strSource_RootPath = dt_XMLData.Tables["DestPath"].Rows[0][0].ToString().Trim();
+                        strSource_RootPath = ds_XMLFileData.Tables["DestPath"].Rows[0][0].ToString().Trim();
                     }
                     if (IsLabel)
                     {
@@ -3340,11 +3340,11 @@ namespace MelriNix.Classes
 
                         try
                         {
-                            if (dt_XMLData.Tables["LabelMaster"] != null)
+                            if (ds_XMLFileData.Tables["LabelMaster"] != null)
                             {
                                 // The whole XML label master is sent, so parents are present even
                                 // for labels with no remaining target.
-                                foreach (DataRow dr in dt_XMLData.Tables["LabelMaster"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["LabelMaster"].Rows)
                                 {
                                     list_label_master.Add(new MelriNix.Classes.Entity.Label_Master()
                                     {
@@ -3358,9 +3358,9 @@ namespace MelriNix.Classes
                                 }                            
                             }
 
-                            if (dt_XMLData.Tables["LabelDetails"] != null)
+                            if (ds_XMLFileData.Tables["LabelDetails"] != null)
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["LabelDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["LabelDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath,strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3402,11 +3402,11 @@ namespace MelriNix.Classes
                         List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
 
 
-                        if (dt_XMLData.Tables["CommentDetails"] != null)
+                        if (ds_XMLFileData.Tables["CommentDetails"] != null)
                         {
                             try
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["CommentDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["CommentDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath,strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3446,11 +3446,11 @@ namespace MelriNix.Classes
 
                         List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
 
-                        if (dt_XMLData.Tables["BookmarkDetails"] != null)
+                        if (ds_XMLFileData.Tables["BookmarkDetails"] != null)
                         {
                             try
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["BookmarkDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["BookmarkDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath, strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3495,7 +3495,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                dt_XMLData.Dispose();
+                ds_XMLFileData.Dispose();
             }
             
         }
@@ -3570,22 +3570,22 @@ namespace MelriNix.Classes
 
         public void Sync_Descriptors_Generate_XML_On_Desctination(string strsourcepath, string strdestpath, bool IsLabel, bool IsComments, bool IsBookmarks)
         {
-            DataSet dt_synDB = new DataSet();
+            DataSet ds_synDB = new DataSet();
 
 
 
 
             try
             {
-                dt_synDB = GetDataSet_To_Generate_Descriptors_Sync_XML(strsourcepath, strdestpath, IsLabel, IsComments, IsBookmarks);
+                ds_synDB = GetDataSet_To_Generate_Descriptors_Sync_XML(strsourcepath, strdestpath, IsLabel, IsComments, IsBookmarks);
 
                 
                 bool IsSync=false;
                 // Assumes the data layer always returns at least three tables.
-                if (dt_synDB.Tables[0].Rows.Count > 0 || dt_synDB.Tables[1].Rows.Count > 0 || dt_synDB.Tables[2].Rows.Count > 0)
+                if (ds_synDB.Tables[0].Rows.Count > 0 || ds_synDB.Tables[1].Rows.Count > 0 || ds_synDB.Tables[2].Rows.Count > 0)
                 {
 
-                    if(dt_synDB!=null)
+                    if(ds_synDB!=null)
                     {
 
                         DirectoryInfo dir=null;
@@ -3618,7 +3618,7 @@ namespace MelriNix.Classes
                                             // with a separator. The name comes from the current
                                             // culture's DateTime text with ':' and '/' removed.
                                             // Any other characters, such as spaces, remain.
-                                            dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                                            ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
                                     IsSync = true;
                                     break;
                                 }
@@ -3630,7 +3630,7 @@ namespace MelriNix.Classes
 
                     if (!IsSync)
                     {
-                                    dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                                    ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
                         IsSync = true;
                     }
 
@@ -3652,7 +3652,7 @@ namespace MelriNix.Classes
                         if (!IsSync)
                         {
 
-                            dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                            ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
 
                         }
                     }
@@ -3665,7 +3665,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                dt_synDB.Dispose();
+                ds_synDB.Dispose();
             }
         }
 
