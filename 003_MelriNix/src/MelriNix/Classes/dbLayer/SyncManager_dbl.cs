@@ -703,9 +703,9 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
                 cmd.CommandText = "Select Label_ID from Label_Master where Label_Name=@Label_Name" + "" + " COLLATE NOCASE" + " AND P_Label_ID=@P_Label_ID";
                 cmd.Parameters.Add(new SQLiteParameter("@Label_Name", Label_Name.Trim()));
                 cmd.Parameters.Add(new SQLiteParameter("@P_Label_ID", P_Label_ID));
-                object obj = cmd.ExecuteScalar();
-                if (obj != null)
-                    return Convert.ToInt32(obj);
+                object objLabel_ID = cmd.ExecuteScalar();
+                if (objLabel_ID != null)
+                    return Convert.ToInt32(objLabel_ID);
 
                 cmd.Parameters.Clear();
                 cmd.CommandText = @"INSERT INTO Label_Master(Label_Name,P_Label_ID) VALUES(@Label_Name,@P_Label_ID)";
