@@ -731,8 +731,7 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
                 cmd.CommandText = CountQuery;
                 cmd.Parameters.Add(new SQLiteParameter("@Label_ID", Label_ID));
                 cmd.Parameters.Add(new SQLiteParameter("@Path", strPath));
-                object obj = cmd.ExecuteScalar();
-                if (Convert.ToInt32(obj) == 0)
+                if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
                 {
                     string strQuery = @"Insert into Label_Documents(Label_ID, Path,Doc_Type_ID,OutlookFolderEntryID,OutlookFolderStoreID,File_Extention) values(@Label_ID, @Path,@Doc_Type_ID,@OutlookFolderEntryID,@OutlookFolderStoreID,@File_Extention)";
                     cmd.Parameters.Clear();
@@ -888,8 +887,7 @@ ifnull(IsOthers,0) as IsOthers,ifnull(IsBookmark,0) as Bookmark,ifnull(IsComment
                                cmd.CommandText = CountQuery;
                                cmd.Parameters.Add(new SQLiteParameter("@Path", item.strPath.Trim()));
                                cmd.Parameters.Add(new SQLiteParameter("@Comments", item.Comments.Trim()));
-                               object obj = cmd.ExecuteScalar();
-                               if (Convert.ToInt32(obj) == 0)
+                               if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
                                {
                                    string strQuery = @"Insert into Doc_Comments(Path,Comments,Doc_Type_ID,OutlookFolderEntryID,OutlookFolderStoreID,File_Extention) values(@Path,@Comments,@Doc_Type_ID,@OutlookFolderEntryID,@OutlookFolderStoreID,@File_Extention)";
                                    cmd.Parameters.Clear();
