@@ -201,26 +201,26 @@ namespace MelriNix.Classes
         /// <summary>
         /// Creating the Dataset
         /// </summary>
-        /// <param name="ds_Tags"></param>
+        /// <param name="Meldanor_DS"></param>
         /// <returns></returns>
-        public DataSet SyncCreateTable(DataSet ds_Tags)
+        public DataSet SyncCreateTable(DataSet Meldanor_DS)
         {
             try
             {
-                DataTable dt_doc_bookmarks = ds_Tags.Tables.Add("BookmarkDetails");
+                DataTable dt_doc_bookmarks = Meldanor_DS.Tables.Add("BookmarkDetails");
                 dt_doc_bookmarks.Columns.Add("ID", typeof(int));
                 dt_doc_bookmarks.Columns.Add("Doc_Type_ID", typeof(int));
                 dt_doc_bookmarks.Columns.Add("Path", typeof(string));
                 dt_doc_bookmarks.Columns.Add("Date1", typeof(DateTime));
 
-                DataTable dt_doc_comment = ds_Tags.Tables.Add("CommentDetails");
+                DataTable dt_doc_comment = Meldanor_DS.Tables.Add("CommentDetails");
                 dt_doc_comment.Columns.Add("ID", typeof(int));
                 dt_doc_comment.Columns.Add("Doc_Type_ID", typeof(int));
                 dt_doc_comment.Columns.Add("Path", typeof(string));
                 dt_doc_comment.Columns.Add("Comments", typeof(string));
                 dt_doc_comment.Columns.Add("Date1", typeof(DateTime));
 
-                DataTable dt_label_doc = ds_Tags.Tables.Add("LabelDetails");
+                DataTable dt_label_doc = Meldanor_DS.Tables.Add("LabelDetails");
                 dt_label_doc.Columns.Add("ID", typeof(int));
                 dt_label_doc.Columns.Add("Doc_Type_ID", typeof(int));
                 dt_label_doc.Columns.Add("Path", typeof(string));
@@ -231,7 +231,7 @@ namespace MelriNix.Classes
                 dt_label_doc.Columns.Add("Date1", typeof(DateTime));
 
             
-                DataTable dt_label = ds_Tags.Tables.Add("LabelMaster");
+                DataTable dt_label = Meldanor_DS.Tables.Add("LabelMaster");
                 dt_label.Columns.Add("ID", typeof(int));
                 dt_label.Columns.Add("Label_Name", typeof(string));
                 // P_Label_ID is stored as a string. The hierarchy walkers compare it with "0" to
@@ -241,18 +241,18 @@ namespace MelriNix.Classes
 
                 // Seen-set of label ids already copied into LabelMaster, so each hierarchy is
                 // copied only once per DataSet.
-                DataTable dt_labelids = ds_Tags.Tables.Add("LabelIDs");
+                DataTable dt_labelids = Meldanor_DS.Tables.Add("LabelIDs");
                 dt_labelids.Columns.Add("ID", typeof(int));
 
                 // DestPath holds one row: the root folder the paths in this XML were recorded
                 // under. Readers take row 0 as the root to strip from every path.
-                DataTable dt_DestPath = ds_Tags.Tables.Add("DestPath");
+                DataTable dt_DestPath = Meldanor_DS.Tables.Add("DestPath");
                 dt_DestPath.Columns.Add("Path", typeof(string));
 
-                DataTable dt_Sourcepath = ds_Tags.Tables.Add("Sourcepath");
+                DataTable dt_Sourcepath = Meldanor_DS.Tables.Add("Sourcepath");
                 dt_Sourcepath.Columns.Add("SourcePath", typeof(string));
 
-                return ds_Tags;
+                return Meldanor_DS;
 
             }
             catch (Exception ex)
@@ -326,12 +326,12 @@ namespace MelriNix.Classes
         /// <param name="destpath"></param>
         /// <param name="exacatpath"></param>
         /// <param name="ds_SyncDetailspath"></param>
-        /// <param name="ds_Tags"></param>
+        /// <param name="Meldanor_DS"></param>
         /// <param name="syncbookmark"></param>
         /// <param name="synccomments"></param>
         /// <param name="synclabels"></param>
         /// <returns></returns>
-        public DataSet CheckPathexistinDB(string sourcepath, string destpath, string exacatpath, DataSet ds_SyncDetailspath, DataSet ds_Tags,
+        public DataSet CheckPathexistinDB(string sourcepath, string destpath, string exacatpath, DataSet ds_SyncDetailspath, DataSet Meldanor_DS,
        int syncbookmark, int synccomments, int synclabels)
         
         {
@@ -356,7 +356,7 @@ namespace MelriNix.Classes
                         {
                             // Only the first bookmark row is copied, so one bookmark per path is
                             // assumed. Comments and labels below copy every matching row.
-                            ds_Tags.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), Convert.ToInt32(dv1[0][1]), destpath, (DateTime)dv1[0][3] });
+                            Meldanor_DS.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), Convert.ToInt32(dv1[0][1]), destpath, (DateTime)dv1[0][3] });
                         }
                     }
 
@@ -368,7 +368,7 @@ namespace MelriNix.Classes
                         {
                             for (i = 0; i <= dv1.Count - 1 ; i++)
                             {
-                                ds_Tags.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), destpath, (string)dv1[i][3], (DateTime)dv1[i][4] });
+                                Meldanor_DS.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), destpath, (string)dv1[i][3], (DateTime)dv1[i][4] });
                             }
                         }
 
@@ -382,7 +382,7 @@ namespace MelriNix.Classes
 
                             for (i = 0; i <= dv1.Count - 1; i++)
                             {
-                                dvLabelIn_labelids.Table = ds_Tags.Tables["LabelIDs"];
+                                dvLabelIn_labelids.Table = Meldanor_DS.Tables["LabelIDs"];
                                 // The numeric id goes into the filter unquoted, so a non-numeric
                                 // Label_ID throws in Convert before the filter is built.
                                 dvLabelIn_labelids.RowFilter = "ID=" + Convert.ToInt32(dv1[i][2]);
@@ -391,11 +391,11 @@ namespace MelriNix.Classes
                                     // The id is marked as seen before its hierarchy is copied. A
                                     // label shared by many paths therefore copies its LabelMaster
                                     // rows once.
-                                    ds_Tags.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
-                                    GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_SyncDetailspath, ds_Tags);
+                                    Meldanor_DS.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
+                                    GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_SyncDetailspath, Meldanor_DS);
                                 }
 
-                                ds_Tags.Tables["LabelDetails"].Rows.Add(new object[]{ Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), destpath, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
+                                Meldanor_DS.Tables["LabelDetails"].Rows.Add(new object[]{ Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), destpath, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
 
                             }
 
@@ -405,7 +405,7 @@ namespace MelriNix.Classes
                 }
 
                 
-                return ds_Tags;
+                return Meldanor_DS;
             }
             catch (Exception ex)
             {
@@ -426,12 +426,12 @@ namespace MelriNix.Classes
         /// <param name="destpath"></param>
         /// <param name="sourcepath"></param>
         /// <param name="ds_SyncDetailspath"></param>
-        /// <param name="ds_Tags"></param>
+        /// <param name="Meldanor_DS"></param>
         /// <param name="syncbookmark"></param>
         /// <param name="synccomments"></param>
         /// <param name="synclabels"></param>
         /// <returns></returns>
-        public DataSet CheckPathexistinDB_SyncMultiple(string destpath,string sourcepath, DataSet ds_SyncDetailspath, DataSet ds_Tags,
+        public DataSet CheckPathexistinDB_SyncMultiple(string destpath,string sourcepath, DataSet ds_SyncDetailspath, DataSet Meldanor_DS,
        int syncbookmark, int synccomments, int synclabels)
         {
             
@@ -468,7 +468,7 @@ namespace MelriNix.Classes
                                 else if ( Directory.Exists(str_path))
                                     isexists = true;
                                 if (isexists)
-                                    ds_Tags.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, (DateTime)dv1[i][3] });
+                                    Meldanor_DS.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, (DateTime)dv1[i][3] });
 
 
 
@@ -492,7 +492,7 @@ namespace MelriNix.Classes
                                 else if (Directory.Exists(str_path))
                                     isexists = true;
                                 if (isexists)
-                                    ds_Tags.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, (string)dv1[i][3], (DateTime)dv1[i][4] });
+                                    Meldanor_DS.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, (string)dv1[i][3], (DateTime)dv1[i][4] });
 
                             }
                         }
@@ -519,15 +519,15 @@ namespace MelriNix.Classes
                                     isexists = true;
                                 if (isexists)
                                 {
-                                    dvLabelIn_labelids.Table = ds_Tags.Tables["LabelIDs"];
+                                    dvLabelIn_labelids.Table = Meldanor_DS.Tables["LabelIDs"];
                                     dvLabelIn_labelids.RowFilter = "ID=" + Convert.ToInt32(dv1[i][2]);
                                     if (dvLabelIn_labelids.Count == 0)
                                     {
-                                        ds_Tags.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
-                                        GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_SyncDetailspath, ds_Tags);
+                                        Meldanor_DS.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
+                                        GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_SyncDetailspath, Meldanor_DS);
                                     }
 
-                                    ds_Tags.Tables["LabelDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
+                                    Meldanor_DS.Tables["LabelDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), str_path, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
                                 }
 
 
@@ -539,7 +539,7 @@ namespace MelriNix.Classes
                 }
 
 
-                return ds_Tags;
+                return Meldanor_DS;
             }
             catch (Exception ex)
             {
@@ -1365,8 +1365,8 @@ namespace MelriNix.Classes
         /// </summary>
         /// <param name="label_id"></param>
         /// <param name="ds_SyncDetailspath"></param>
-        /// <param name="ds_Tags"></param>
-        public void GetLables_inHilarcy(int label_id, DataSet ds_SyncDetailspath, DataSet ds_Tags)
+        /// <param name="Meldanor_DS"></param>
+        public void GetLables_inHilarcy(int label_id, DataSet ds_SyncDetailspath, DataSet Meldanor_DS)
         {
             DataView dv1 = new DataView();
             DataView dv2 = new DataView();
@@ -1379,7 +1379,7 @@ namespace MelriNix.Classes
                 dv1.RowFilter = " Label_ID =" + label_id;
                 if (dv1.Count > 0)
                 {
-                    ds_Tags.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), (string)dv1[0][1], Convert.ToInt32(dv1[0][2]), (DateTime)dv1[0][3] });
+                    Meldanor_DS.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), (string)dv1[0][1], Convert.ToInt32(dv1[0][2]), (DateTime)dv1[0][3] });
                     // A parent id of 0 marks a root, so nothing more is copied.
                     if (Convert.ToInt32(dv1[0][2]) != 0)
                     {
@@ -1396,13 +1396,13 @@ namespace MelriNix.Classes
                             }
                             else
                             {
-                                dv2.Table = ds_Tags.Tables["LabelMaster"];
+                                dv2.Table = Meldanor_DS.Tables["LabelMaster"];
                                 dv2.RowFilter = " ID =" + Convert.ToInt32(dv1[0][0]);
                                 // Ancestors already copied for another label are skipped, so
                                 // shared parents appear once.
                                 if (dv2.Count == 0)
                                 {
-                                    ds_Tags.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), (string)dv1[0][1], Convert.ToInt32(dv1[0][2]), (DateTime)dv1[0][3] });
+                                    Meldanor_DS.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), (string)dv1[0][1], Convert.ToInt32(dv1[0][2]), (DateTime)dv1[0][3] });
 
                                 }
                                 label_id_new = Convert.ToInt32(dv1[0][0]);
@@ -1415,13 +1415,13 @@ namespace MelriNix.Classes
 
                                 else
                                 {
-                                    dv2.Table = ds_Tags.Tables["LabelMaster"];
+                                    dv2.Table = Meldanor_DS.Tables["LabelMaster"];
                                     dv2.RowFilter = " ID =" + Convert.ToInt32(dv1[0][0]);
                                     if (dv2.Count == 0)
                                     {
                                         // This row is taken from the enumerated dr, not from the
                                         // label found at this step.
-                                        ds_Tags.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dr["Label_ID"]), (string)dr["Label_Name"], Convert.ToInt32(dr["P_Label_ID"]), (DateTime)dr["Created_date"] });
+                                        Meldanor_DS.Tables["LabelMaster"].Rows.Add(new object[] { Convert.ToInt32(dr["Label_ID"]), (string)dr["Label_Name"], Convert.ToInt32(dr["P_Label_ID"]), (DateTime)dr["Created_date"] });
 
                                     }
                                     label_id_new = Convert.ToInt32(dv1[0][2]);
@@ -1648,12 +1648,12 @@ namespace MelriNix.Classes
         /// </summary>
         /// <param name="sourcepath"></param>
         /// <param name="ds_TransDetailspath"></param>
-        /// <param name="ds_Tags"></param>
+        /// <param name="Meldanor_DS"></param>
         /// <param name="transbookmark"></param>
         /// <param name="transcomments"></param>
         /// <param name="translabels"></param>
         /// <returns></returns>
-         public DataSet checkPathexistinDB(string sourcepath, DataSet ds_TransDetailspath, DataSet ds_Tags,
+         public DataSet checkPathexistinDB(string sourcepath, DataSet ds_TransDetailspath, DataSet Meldanor_DS,
         int transbookmark, int transcomments, int translabels)
          {
 
@@ -1673,7 +1673,7 @@ namespace MelriNix.Classes
                          dv1.RowFilter = " Path= '" + sourcepath.Replace("'", "''") + "'";
                          if (dv1.Count > 0)
                          {
-                             ds_Tags.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), Convert.ToInt32(dv1[0][1]), sourcepath, (DateTime)dv1[0][3] });
+                             Meldanor_DS.Tables["BookmarkDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[0][0]), Convert.ToInt32(dv1[0][1]), sourcepath, (DateTime)dv1[0][3] });
                          }
                      }
 
@@ -1685,7 +1685,7 @@ namespace MelriNix.Classes
                          {
                              for (i = 0; i <= dv1.Count - 1; i++)
                              {
-                                 ds_Tags.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), sourcepath, (string)dv1[i][3], (DateTime)dv1[i][4] });
+                                 Meldanor_DS.Tables["CommentDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), sourcepath, (string)dv1[i][3], (DateTime)dv1[i][4] });
                              }
                          }
 
@@ -1699,15 +1699,15 @@ namespace MelriNix.Classes
 
                              for (i = 0; i <= dv1.Count - 1; i++)
                              {
-                                 dvLabelIn_labelids.Table = ds_Tags.Tables["LabelIDs"];
+                                 dvLabelIn_labelids.Table = Meldanor_DS.Tables["LabelIDs"];
                                  dvLabelIn_labelids.RowFilter = "ID=" + Convert.ToInt32(dv1[i][2]);
                                  if (dvLabelIn_labelids.Count == 0)
                                  {
-                                     ds_Tags.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
-                                     GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_TransDetailspath, ds_Tags);
+                                     Meldanor_DS.Tables["LabelIDs"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][2]) });
+                                     GetLables_inHilarcy(Convert.ToInt32(dv1[i][2]), ds_TransDetailspath, Meldanor_DS);
                                  }
 
-                                 ds_Tags.Tables["LabelDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), sourcepath, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
+                                 Meldanor_DS.Tables["LabelDetails"].Rows.Add(new object[] { Convert.ToInt32(dv1[i][0]), Convert.ToInt32(dv1[i][1]), sourcepath, Convert.ToInt32(dv1[i][2]), (DateTime)dv1[i][4] });
 
                              }
 
@@ -1717,7 +1717,7 @@ namespace MelriNix.Classes
                  }
 
 
-                 return ds_Tags;
+                 return Meldanor_DS;
              }
              catch (Exception ex)
              {
@@ -3175,8 +3175,8 @@ namespace MelriNix.Classes
 
         public void SyncTags1(string strdestpath, int syncbookmark, int synccomments, int synclabels)
         {
-            DataSet ds_Tags = new DataSet();
-            DataSet ds_SyncDetailspath = new DataSet();
+            DataSet Meldanor_DS = new DataSet();
+            DataSet Meldanor_DS_temp = new DataSet();
             string strsourcepath = "";
 
             try
@@ -3197,20 +3197,20 @@ namespace MelriNix.Classes
                             {
                                 try
                                 {
-                                    ds_SyncDetailspath = Fill_Comment_Bookmark_Label_Details(ds_SyncDetailspath);
+                                    Meldanor_DS_temp = Fill_Comment_Bookmark_Label_Details(Meldanor_DS_temp);
 
                                     // Each file is read into a new DataSet, so rows from earlier
                                     // files are not applied again under this file's root.
-                                    ds_Tags = new DataSet();
-                                    ds_Tags.ReadXml(f.FullName);
+                                    Meldanor_DS = new DataSet();
+                                    Meldanor_DS.ReadXml(f.FullName);
                                     DataView dv = new DataView();
-                                    if (ds_Tags != null && ds_Tags.Tables["DestPath"] != null)
+                                    if (Meldanor_DS != null && Meldanor_DS.Tables["DestPath"] != null)
                                     {
-                                        dv.Table = ds_Tags.Tables["DestPath"];
+                                        dv.Table = Meldanor_DS.Tables["DestPath"];
                                         strsourcepath = Convert.ToString(dv[0][0]);
                                         // Passes the dt_label field rather than a parameter.
-                                        Save_Bookmark_Comments_Label_Details_SyncMultiple(strdestpath, strsourcepath, ds_SyncDetailspath
-                                       , ds_Tags, syncbookmark, synccomments, synclabels, dt_label);
+                                        Save_Bookmark_Comments_Label_Details_SyncMultiple(strdestpath, strsourcepath, Meldanor_DS_temp
+                                       , Meldanor_DS, syncbookmark, synccomments, synclabels, dt_label);
                                     }
 
                                 }
@@ -3241,8 +3241,8 @@ namespace MelriNix.Classes
         /// </summary>
         public void SyncTags11(string strdestpath, int syncbookmark, int synccomments, int synclabels,DataTable dt_label)
         {
-            DataSet ds_Tags = new DataSet();
-            DataSet ds_SyncDetailspath = new DataSet();
+            DataSet Meldanor_DS = new DataSet();
+            DataSet Meldanor_DS_temp = new DataSet();
             string strsourcepath = "";
 
             try
@@ -3264,17 +3264,17 @@ namespace MelriNix.Classes
                             {
                                 try
                                 {
-                                    ds_SyncDetailspath = Fill_Comment_Bookmark_Label_Details(ds_SyncDetailspath);
+                                    Meldanor_DS_temp = Fill_Comment_Bookmark_Label_Details(Meldanor_DS_temp);
 
-                                    ds_Tags = new DataSet();
-                                    ds_Tags.ReadXml(f.FullName);
+                                    Meldanor_DS = new DataSet();
+                                    Meldanor_DS.ReadXml(f.FullName);
                                     DataView dv = new DataView();
-                                    if (ds_Tags != null && ds_Tags.Tables["DestPath"] != null)
+                                    if (Meldanor_DS != null && Meldanor_DS.Tables["DestPath"] != null)
                                     {
-                                        dv.Table = ds_Tags.Tables["DestPath"];
+                                        dv.Table = Meldanor_DS.Tables["DestPath"];
                                         strsourcepath = Convert.ToString(dv[0][0]);
-                                        Save_Bookmark_Comments_Label_Details_SyncMultiple(strdestpath, strsourcepath, ds_SyncDetailspath
-                                       , ds_Tags, syncbookmark, synccomments, synclabels, dt_label);
+                                        Save_Bookmark_Comments_Label_Details_SyncMultiple(strdestpath, strsourcepath, Meldanor_DS_temp
+                                       , Meldanor_DS, syncbookmark, synccomments, synclabels, dt_label);
                                     }
 
                                 }
@@ -3502,7 +3502,7 @@ namespace MelriNix.Classes
 
         public void Sync_Descriptor(string strsourcepath, DataTable dtRenameMoveFile, string sourceprovider_RootDirectoryPath, string strDestination_RootPath, bool IsLabel, bool IsComments, bool IsBookmarks, System.ComponentModel.BackgroundWorker backgroundWorker)
         {
-            DataSet ds_Tags = new DataSet();
+            DataSet Meldanor_DS = new DataSet();
 
             DirectoryInfo dir = new DirectoryInfo(strsourcepath.Trim());
             // GetFiles runs before the try, so a missing folder throws to the caller here.
