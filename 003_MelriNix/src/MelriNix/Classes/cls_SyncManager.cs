@@ -161,25 +161,25 @@ namespace MelriNix.Classes
                 bool value = false;
                 // Fallback date for an unknown DtFiletype. It passes only if the range covers
                 // 1999-01-01.
-                DateTime Dt_Temp=new DateTime(1999,1,1);
+                DateTime Dt_FileDate=new DateTime(1999,1,1);
                 if (DtFiletype == 1)
                 {
-                    Dt_Temp = f.LastWriteTime.Date;
+                    Dt_FileDate = f.LastWriteTime.Date;
                 }
                 else if (DtFiletype == 2)
                 {
-                    Dt_Temp = f.CreationTime.Date;
+                    Dt_FileDate = f.CreationTime.Date;
                 }
                 else if (DtFiletype == 3)
                 {
-                    Dt_Temp = f.LastAccessTime.Date;
+                    Dt_FileDate = f.LastAccessTime.Date;
 
                 }
                
                 // File dates are cut to midnight, but DtFrom and DtTo are compared as passed. A
                 // DtTo carrying a time of day still admits its own date, while a DtFrom with a
                 // time excludes its own date.
-                if (Dt_Temp >= DtFrom && Dt_Temp <= DtTo)
+                if (Dt_FileDate >= DtFrom && Dt_FileDate <= DtTo)
                 {
                     
                         value = true;
@@ -1754,18 +1754,18 @@ namespace MelriNix.Classes
             ds_XmlData = new DataSet();
                 ds_AcutalData = new DataSet();
 
-                string testleetable = "";
+                string strfolderpath = "";
                 string filename = "";
 
                 ds_XmlData.ReadXml(xmlfilename);
-                testleetable = Path.GetDirectoryName(xmlfilename).ToString();
+                strfolderpath = Path.GetDirectoryName(xmlfilename).ToString();
 
                 if (ds_XmlData.Tables["BookmarkDetails"] != null && intbookmark == 1)
                 {
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         // Reloads the database rows for the target before each save. The duplicate
                         // checks then see rows inserted for earlier entries.
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
@@ -1779,7 +1779,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1802,7 +1802,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                            filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
 
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
@@ -1848,18 +1848,18 @@ namespace MelriNix.Classes
                 ds_XmlData = new DataSet();
                 ds_AcutalData = new DataSet();
 
-                string testleetable = "";
+                string strfolderpath = "";
                 string filename = "";
 
                 ds_XmlData.ReadXml(xmlfilename);
-                testleetable = Path.GetDirectoryName(strfilepath).ToString();
+                strfolderpath = Path.GetDirectoryName(strfilepath).ToString();
 
                 if (ds_XmlData.Tables["BookmarkDetails"] != null && intbookmark == 1)
                 {
                     foreach (DataRow dr in ds_XmlData.Tables["BookmarkDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), intbookmark, 0, 0, "");
                     }
@@ -1869,7 +1869,7 @@ namespace MelriNix.Classes
                     foreach (DataRow dr in ds_XmlData.Tables["CommentDetails"].Rows)
                     {
                         filename = "";
-                        filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                        filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                         ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                         Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, intcomment, 0, "");
 
@@ -1890,7 +1890,7 @@ namespace MelriNix.Classes
                         foreach (DataRow dr in ds_XmlData.Tables["LabelDetails"].Rows)
                         {
                             filename = "";
-                            filename = Path.Combine(testleetable, Path.GetFileName(dr["path"].ToString()));
+                            filename = Path.Combine(strfolderpath, Path.GetFileName(dr["path"].ToString()));
                             ds_AcutalData = Fill_Comment_Bookmark_Label_Details(ds_AcutalData, filename);
                             Save_Bookmark_Comments_Label_Details(filename, dr["path"].ToString(), 0, 0, intlabel, dr["Label_ID"].ToString());
 
@@ -2018,7 +2018,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
             dt_label_map.Columns.Add("Label_ID_XML", typeof(int));
             dt_label_map.Columns.Add("Label_ID_DB", typeof(int));
 
@@ -2186,7 +2186,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
             try
             {
 
@@ -2371,21 +2371,21 @@ namespace MelriNix.Classes
         /// <param name="synccomments"></param>
         /// <param name="synclabels"></param>
         /// <param name="ds_SyncDetailspath"></param>
-        /// <param name="lbl_execs_tatus"></param>
+        /// <param name="lbl_exec_status"></param>
         /// <param name="strdestpath"></param>
         /// <param name="filename"></param>
         /// <param name="dt_label"></param>
         /// <returns></returns>
         
         public DataTable Save_Bookmark_Comments_Label_Details(string sourcepath, string drstpath, string exacatpath, string FileNameIncludes, string FileNameExcludes, DataSet ds_SyncDetailspath_Temp, int syncbookmark,
-            int synccomments, int synclabels, DataSet ds_SyncDetailspath, int lbl_execs_tatus, string strdestpath, string filename,DataTable dt_label)
+            int synccomments, int synclabels, DataSet ds_SyncDetailspath, int lbl_exec_status, string strdestpath, string filename,DataTable dt_label)
         {
 
 
             DataView dv1 = new DataView();
             DataView dv1_temp = new DataView();
             string destpath = "";
-            int intx = 0;
+            int intstart = 0;
 
             DataTable dt_label_temp = new DataTable("dt_label_temp");
             dt_label_temp.Columns.Add("Label_ID", typeof(int));
@@ -2393,7 +2393,7 @@ namespace MelriNix.Classes
             List<MelriNix.Classes.Entity.Label_Documents> list_label = new List<MelriNix.Classes.Entity.Label_Documents>();
             List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
             List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
 
             try
             {
@@ -2406,10 +2406,10 @@ namespace MelriNix.Classes
                     {
                         dv1.Table = ds_SyncDetailspath_Temp.Tables["DestPath"];
 
-                        // Root of the XML paths. intx is one past its length because SUBSTRING in
+                        // Root of the XML paths. intstart is one past its length because SUBSTRING in
                         // DataView expressions is 1-based.
                         destpath = dv1[0][0].ToString();
-                        intx = destpath.Length + 1;
+                        intstart = destpath.Length + 1;
 
                         int Acutalsourcelength = exacatpath.Length;
 
@@ -2429,7 +2429,7 @@ namespace MelriNix.Classes
                             // Example: root "C:\R" (4 characters) and Path "C:\R\a.txt" give
                             // SUBSTRING(Path,5,...) = "\a.txt", so exacatpath needs its leading
                             // backslash. A length of LEN-1 always reaches the end of the string.
-                            dv1.RowFilter = " SUBSTRING(Path," + intx + ", LEN(Path) - 1)= '" + exacatpath.Replace("'", "''") + "'";
+                            dv1.RowFilter = " SUBSTRING(Path," + intstart + ", LEN(Path) - 1)= '" + exacatpath.Replace("'", "''") + "'";
                             if (dv1.Count > 0)
                             {
                                 dv1_temp.Table = ds_SyncDetailspath.Tables[0];
@@ -2451,7 +2451,7 @@ namespace MelriNix.Classes
                         {
                             dv1.Table = ds_SyncDetailspath_Temp.Tables["CommentDetails"];
                             dv1.RowFilter = " len(path) >=" + sourcepath.Length;
-                            dv1.RowFilter = " SUBSTRING(Path," + intx + ", LEN(Path) - 1 )= '" + exacatpath.Replace("'", "''") + "'";
+                            dv1.RowFilter = " SUBSTRING(Path," + intstart + ", LEN(Path) - 1 )= '" + exacatpath.Replace("'", "''") + "'";
                             for (int j = 0; j <= dv1.Count - 1; j++)
                             {
                                 dv1_temp.Table = ds_SyncDetailspath.Tables[1];
@@ -2474,13 +2474,13 @@ namespace MelriNix.Classes
 
                             DataView dv = new DataView();
                             DataView dv2_1 = new DataView();
-                            DataView dv_labelids1 = new DataView();
+                            DataView dv_labelids = new DataView();
                             dv.Table = ds_SyncDetailspath_Temp.Tables["DestPath"];
                             // Label rows are matched by the full recorded path: root plus
                             // filename.
                             dv = CheckLabelExist(ds_SyncDetailspath_Temp.Tables["LabelDetails"], dv[0][0] + filename);
 
-                            dv_labelids1.Table = dt_label;
+                            dv_labelids.Table = dt_label;
 
                             if (dv != null && dv.Count > 0)
                             {
@@ -2488,15 +2488,15 @@ namespace MelriNix.Classes
                                 {
                                     // The ids added here go to dt_label_temp, which is returned.
                                     // Ids already in dt_label are not rebuilt.
-                                    if (dv_labelids1.Count > 0)
+                                    if (dv_labelids.Count > 0)
                                     {
                                         for (int k = 0; k <= dv.Count - 1; k++)
                                         {
                                             if (dt_label != null)
                                             {
-                                                dv_labelids1.Table = dt_label;
-                                                dv_labelids1.RowFilter = " Label_ID='" + dv[j][3].ToString() + "'";
-                                                if (dv_labelids1 != null && dv_labelids1.Count <= 0 && dv[j][3].ToString() != "")
+                                                dv_labelids.Table = dt_label;
+                                                dv_labelids.RowFilter = " Label_ID='" + dv[j][3].ToString() + "'";
+                                                if (dv_labelids != null && dv_labelids.Count <= 0 && dv[j][3].ToString() != "")
                                                 {
                                                     dt_label_temp.Rows.Add(new object[] { Convert.ToInt32(dv[j][3]) });
                                                     GetLables_inHilarcy_1(dv[j][3].ToString(), ds_SyncDetailspath, ds_SyncDetailspath_Temp);
@@ -2634,7 +2634,7 @@ namespace MelriNix.Classes
             bool isexists = false;
 
 
-            cls_Label @cls_label = new cls_Label();
+            cls_Label cls_label = new cls_Label();
 
             try
             {
@@ -3007,14 +3007,14 @@ namespace MelriNix.Classes
                 xmldoc.XmlResolver = null;
 
                 xmldoc.Load(xmlpath);
-                XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
-                for (int i = 0; i < Targetdepth.Count; i++)
+                XmlNodeList xmlnodes = xmldoc.GetElementsByTagName(tagname);
+                for (int i = 0; i < xmlnodes.Count; i++)
                 {
-                    if (Targetdepth[i].InnerText.Trim() == oldPath.Trim() && Targetdepth[i].ParentNode.LocalName.Trim() != "DestPath")
+                    if (xmlnodes[i].InnerText.Trim() == oldPath.Trim() && xmlnodes[i].ParentNode.LocalName.Trim() != "DestPath")
                     {
                         // Paths are read and written as text, so characters such as '&' or '<'
                         // in a path are escaped, not read as XML syntax.
-                        Targetdepth[i].InnerText = newpath;
+                        xmlnodes[i].InnerText = newpath;
                     }
                 }
                 xmldoc.Save(xmlpath);
@@ -3045,10 +3045,10 @@ namespace MelriNix.Classes
 
 
                 xmldoc.Load(xmlpath);
-                XmlNodeList Targetdepth = xmldoc.GetElementsByTagName(tagname);
-                for (int i = 0; i < Targetdepth.Count; i++)
+                XmlNodeList xmlnodes = xmldoc.GetElementsByTagName(tagname);
+                for (int i = 0; i < xmlnodes.Count; i++)
                 {
-                    Targetdepth[i].InnerText = newrootpath + Targetdepth[i].InnerText.Substring(oldrootpath.Length);
+                    xmlnodes[i].InnerText = newrootpath + xmlnodes[i].InnerText.Substring(oldrootpath.Length);
 
                 }
                 xmldoc.Save(xmlpath);
@@ -3072,7 +3072,7 @@ namespace MelriNix.Classes
         {
             List<FileInfo> results = new List<FileInfo>();
             ArrayList arrlst_query = new ArrayList();
-            bool flag = false;
+            bool isqueried = false;
             ArrayList arrlst_search = new ArrayList();
 
             try
@@ -3082,22 +3082,22 @@ namespace MelriNix.Classes
 
                 for (int i = 0; i <= arrlst_search.Count - 1; i++)
                 {
-                    flag = false;
-                    string str2 = (string)arrlst_search[i];
+                    isqueried = false;
+                    string str_pattern = (string)arrlst_search[i];
 
                     if (arrlst_query.Count <= 0)
                     {
-                        flag = false;
+                        isqueried = false;
                     }
                     else
                     {
-                        for (int m = 3; m <= str2.Trim().Length; m++)
+                        for (int m = 3; m <= str_pattern.Trim().Length; m++)
                         {
                             // Prefixes start at three characters so that "*.d" and similar stems
                             // count as a match.
-                            if (arrlst_query.Contains(str2.Trim().Substring(0, m).Trim()))
+                            if (arrlst_query.Contains(str_pattern.Trim().Substring(0, m).Trim()))
                             {
-                                flag = true;
+                                isqueried = true;
                                 break;
 
                             }
@@ -3105,12 +3105,12 @@ namespace MelriNix.Classes
                         }
                     }  
 
-                    if (!flag)
+                    if (!isqueried)
                     {
                         arrlst_query.Add((string)arrlst_search[i]);
                         // The same file can be added twice when two different queried patterns
                         // both match it.
-                        results.AddRange( dir .GetFiles(str2.Trim()));
+                        results.AddRange( dir .GetFiles(str_pattern.Trim()));
 
                     }
 
@@ -3320,18 +3320,18 @@ namespace MelriNix.Classes
         {
             string strSource_RootPath = "";
             string target_Path = "";
-            DataSet dt_XMLData = new DataSet();
+            DataSet ds_XMLFileData = new DataSet();
 
             try
             {
-                dt_XMLData.ReadXml(strXML_FilePath);
+                ds_XMLFileData.ReadXml(strXML_FilePath);
 
-                if (dt_XMLData != null)
+                if (ds_XMLFileData != null)
                 {
                     // Row 0 must exist whenever the DestPath table exists, or Rows[0] throws.
-                    if (dt_XMLData.Tables["DestPath"] != null && !string.IsNullOrEmpty(dt_XMLData.Tables["DestPath"].Rows[0][0].ToString().Trim()))
+                    if (ds_XMLFileData.Tables["DestPath"] != null && !string.IsNullOrEmpty(ds_XMLFileData.Tables["DestPath"].Rows[0][0].ToString().Trim()))
                     {
-                        strSource_RootPath = dt_XMLData.Tables["DestPath"].Rows[0][0].ToString().Trim();
+                        strSource_RootPath = ds_XMLFileData.Tables["DestPath"].Rows[0][0].ToString().Trim();
                     }
                     if (IsLabel)
                     {
@@ -3340,11 +3340,11 @@ namespace MelriNix.Classes
 
                         try
                         {
-                            if (dt_XMLData.Tables["LabelMaster"] != null)
+                            if (ds_XMLFileData.Tables["LabelMaster"] != null)
                             {
                                 // The whole XML label master is sent, so parents are present even
                                 // for labels with no remaining target.
-                                foreach (DataRow dr in dt_XMLData.Tables["LabelMaster"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["LabelMaster"].Rows)
                                 {
                                     list_label_master.Add(new MelriNix.Classes.Entity.Label_Master()
                                     {
@@ -3358,9 +3358,9 @@ namespace MelriNix.Classes
                                 }                            
                             }
 
-                            if (dt_XMLData.Tables["LabelDetails"] != null)
+                            if (ds_XMLFileData.Tables["LabelDetails"] != null)
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["LabelDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["LabelDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath,strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3402,11 +3402,11 @@ namespace MelriNix.Classes
                         List<MelriNix.Classes.Entity.Doc_Comments> list_comments = new List<MelriNix.Classes.Entity.Doc_Comments>();
 
 
-                        if (dt_XMLData.Tables["CommentDetails"] != null)
+                        if (ds_XMLFileData.Tables["CommentDetails"] != null)
                         {
                             try
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["CommentDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["CommentDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath,strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3446,11 +3446,11 @@ namespace MelriNix.Classes
 
                         List<MelriNix.Classes.Entity.Bookmarks_doc> list_bookmarks = new List<MelriNix.Classes.Entity.Bookmarks_doc>();
 
-                        if (dt_XMLData.Tables["BookmarkDetails"] != null)
+                        if (ds_XMLFileData.Tables["BookmarkDetails"] != null)
                         {
                             try
                             {
-                                foreach (DataRow dr in dt_XMLData.Tables["BookmarkDetails"].Rows)
+                                foreach (DataRow dr in ds_XMLFileData.Tables["BookmarkDetails"].Rows)
                                 {
                                     target_Path = Convert_Path_For_Sync(dr["Path"].ToString().Trim(), strSource_RootPath, strDestination_RootPath);
                                     if (IsValid_File_Folder_Path(target_Path))
@@ -3495,7 +3495,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                dt_XMLData.Dispose();
+                ds_XMLFileData.Dispose();
             }
             
         }
@@ -3508,7 +3508,7 @@ namespace MelriNix.Classes
             // GetFiles runs before the try, so a missing folder throws to the caller here.
             FileInfo[] info =GetFiles (dir , "*.xml");
             XmlDocument xmldoc;
-            XmlNodeList Targetdepth;
+            XmlNodeList xmlnodes;
             int i;
             try
             {
@@ -3524,12 +3524,12 @@ namespace MelriNix.Classes
                             xmldoc = new XmlDocument();
                             xmldoc.XmlResolver = null;
                             xmldoc.Load(f.FullName);
-                            Targetdepth = xmldoc.GetElementsByTagName("SourcePath");
-                            for (i = 0; i < Targetdepth.Count; i++)
+                            xmlnodes = xmldoc.GetElementsByTagName("SourcePath");
+                            for (i = 0; i < xmlnodes.Count; i++)
                             {
                                 // Only the SourcePath element under a Sourcepath parent counts. A
                                 // SourcePath tag used elsewhere is ignored.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Targetdepth[i].InnerText.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
+                                if (xmlnodes[i].ParentNode.LocalName.Trim() == "Sourcepath" && xmlnodes[i].InnerText.ToString().ToLower() == sourceprovider_RootDirectoryPath.ToString().ToLower())
                                 {
                                     if (dtRenameMoveFile.Rows.Count > 0)
                                     {
@@ -3570,22 +3570,22 @@ namespace MelriNix.Classes
 
         public void Sync_Descriptors_Generate_XML_On_Desctination(string strsourcepath, string strdestpath, bool IsLabel, bool IsComments, bool IsBookmarks)
         {
-            DataSet dt_synDB = new DataSet();
+            DataSet ds_synDB = new DataSet();
 
 
 
 
             try
             {
-                dt_synDB = GetDataSet_To_Generate_Descriptors_Sync_XML(strsourcepath, strdestpath, IsLabel, IsComments, IsBookmarks);
+                ds_synDB = GetDataSet_To_Generate_Descriptors_Sync_XML(strsourcepath, strdestpath, IsLabel, IsComments, IsBookmarks);
 
                 
                 bool IsSync=false;
                 // Assumes the data layer always returns at least three tables.
-                if (dt_synDB.Tables[0].Rows.Count > 0 || dt_synDB.Tables[1].Rows.Count > 0 || dt_synDB.Tables[2].Rows.Count > 0)
+                if (ds_synDB.Tables[0].Rows.Count > 0 || ds_synDB.Tables[1].Rows.Count > 0 || ds_synDB.Tables[2].Rows.Count > 0)
                 {
 
-                    if(dt_synDB!=null)
+                    if(ds_synDB!=null)
                     {
 
                         DirectoryInfo dir=null;
@@ -3596,7 +3596,7 @@ namespace MelriNix.Classes
                     info = GetFiles(dir, "*.xml");
 
                             XmlDocument xmldoc;
-                            XmlNodeList Targetdepth;
+                            XmlNodeList xmlnodes;
                             int i;
                     foreach (FileInfo f in info)
                     {
@@ -3605,20 +3605,20 @@ namespace MelriNix.Classes
                             xmldoc = new XmlDocument();
                             xmldoc.XmlResolver = null;
                             xmldoc.Load(f.FullName);
-                            Targetdepth = xmldoc.GetElementsByTagName("SourcePath");
-                            for (i = 0; i < Targetdepth.Count; i++)
+                            xmlnodes = xmldoc.GetElementsByTagName("SourcePath");
+                            for (i = 0; i < xmlnodes.Count; i++)
                             {
                                 // Both sides are normalised with a trailing backslash and full
                                 // path, then compared in lower case. "C:\A" and "c:\a\" therefore
                                 // count as the same source.
-                                if (Targetdepth[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(Targetdepth[i].InnerText.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
+                                if (xmlnodes[i].ParentNode.LocalName.Trim() == "Sourcepath" && Path.GetFullPath(xmlnodes[i].InnerText.ToString() + "\\").ToLower() == Path.GetFullPath(strsourcepath.ToString() + "\\").ToLower())
                                 {
                                     File.Delete(f.FullName);
                                             // strdestpath is concatenated directly, so it must end
                                             // with a separator. The name comes from the current
                                             // culture's DateTime text with ':' and '/' removed.
                                             // Any other characters, such as spaces, remain.
-                                            dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                                            ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
                                     IsSync = true;
                                     break;
                                 }
@@ -3630,7 +3630,7 @@ namespace MelriNix.Classes
 
                     if (!IsSync)
                     {
-                                    dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                                    ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
                         IsSync = true;
                     }
 
@@ -3652,7 +3652,7 @@ namespace MelriNix.Classes
                         if (!IsSync)
                         {
 
-                            dt_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
+                            ds_synDB.WriteXml(strdestpath + "ORGSync_" + DateTime.Now.ToString().Replace(":", "").Replace("/", "") + ".xml");
 
                         }
                     }
@@ -3665,7 +3665,7 @@ namespace MelriNix.Classes
             }
             finally
             {
-                dt_synDB.Dispose();
+                ds_synDB.Dispose();
             }
         }
 
