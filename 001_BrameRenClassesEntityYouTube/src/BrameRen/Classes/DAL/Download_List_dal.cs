@@ -52,7 +52,7 @@ namespace BrameRen.Classes.DAL
                                                   "@Title", download_List.Title == null ? "" : download_List.Title.Trim(),
                                                   "@Description", download_List.Description == null ? "" : download_List.Description.Trim(),
                                                   "@Download_Location", download_List.Download_Location == null ? "" : download_List.Download_Location,
-                                                  "@Download_Type_ID", download_List.Download_Type_ID.ToString(), "@Status", "1");
+                                                  "@Download_Type_ID", download_List.Download_Type_ID.ToString(), "@Status", Status_Download.Added.ToString());
 
                 // The new ID is read back as the largest ID in the table rather than from the
                 // insert itself, so it is this row's ID only if no other insert lands between the
